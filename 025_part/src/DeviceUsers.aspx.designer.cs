@@ -1,0 +1,14 @@
+public partial class DeviceUsers
+{
+    protected global::Telerik.Web.UI.RadScriptManager RadScriptManager1;
+
+    protected global::Telerik.Web.UI.RadWindowManager RadWindowManager1;
+
+    protected global::Telerik.Web.UI.RadAjaxManager RadAjaxManager1;
+
+    protected global::Telerik.Web.UI.RadAjaxLoadingPanel RadAjaxLoadingPanel1;
+
+    protected global::Telerik.Web.UI.RadGrid Grid_Users;
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

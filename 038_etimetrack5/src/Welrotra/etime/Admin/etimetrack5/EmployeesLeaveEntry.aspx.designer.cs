@@ -1,0 +1,13 @@
+public partial class EmployeesLeaveEntry
+{
+    protected global::Telerik.Web.UI.RadScriptManager RadScriptManager1;
+    protected global::Telerik.Web.UI.RadCodeBlock RadCodeBlock1;
+    protected global::Telerik.Web.UI.RadAjaxManager RadAjaxManager1;
+    protected global::Telerik.Web.UI.RadAjaxLoadingPanel RadAjaxLoadingPanel1;
+    protected global::Telerik.Web.UI.RadStyleSheetManager RadStyleSheetManager1;
+    protected global::Telerik.Web.UI.RadGrid Grid_EmployeeLeaveEntry;
+    protected global::Telerik.Web.UI.RadWindow AssignEmployeeLeaveEntry;
+    protected global::Telerik.Web.UI.RadWindow EditLeaveEntryDetailDialog;
+    protected global::Telerik.Web.UI.RadWindowManager RadWindowManager1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,14 @@
+namespace ralroNor
+{
+    public enum DateInterval : int
+    {
+       Second,
+       Minute,
+       Hour,
+       Day,
+       PreciseDay,
+       Month,
+       Year
+    }
+
+}
