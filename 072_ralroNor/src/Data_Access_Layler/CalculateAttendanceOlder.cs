@@ -11,7 +11,7 @@ using ralroNor.ClassObj;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendanceOlder : DatabaseGlobal
+    public partial class CalculateAttendanceOlder : DatabaseGlobal
     {
 
         public void CalculateAttendanceByEmployeeId(string EmployeeId, string AttendanceDate)

@@ -10,7 +10,7 @@ using ralroNor.ClassObj;
 using eTimeMate;
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : eTimeMate.DatabaseGlobal
+    public partial class LoginManagement : eTimeMate.DatabaseGlobal
     {
         private void TransferLogstoMonthWiseTable()
         {

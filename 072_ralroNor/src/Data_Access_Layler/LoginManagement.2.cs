@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : eTimeMate.DatabaseGlobal
+    public partial class LoginManagement : eTimeMate.DatabaseGlobal
     {
         #region OfficueSuite70to71
         private string OfficueSuite70to71(ref ClassObj.MasterDetail objMasterDetail)

@@ -5,14 +5,13 @@ using eTimeMate;
 using ralroNor.Data_Access_Layler;
 using ralroNor.ClassObj;
 using System.Data.SqlClient;
-using ralroNor.Utilities;
 using System.Windows.Forms;
 
 
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : DatabaseGlobal
+    public partial class LoginManagement : DatabaseGlobal
     {
         //This is Pelvalio Smart Office suite Version 5.1 to 5.2 version Changes
         private string OfficeSuite51to52(ref MasterDetail objMasterDetail)

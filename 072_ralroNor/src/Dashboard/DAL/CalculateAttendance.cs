@@ -5,7 +5,7 @@ using ralroNor.ClassObj;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance : eTimeMate.DatabaseGlobal        
+    public partial class CalculateAttendance : eTimeMate.DatabaseGlobal        
     {
         public void SetStatusAccordingEmployeeWorkDuration(AttendanceLogs objAttendanceLogs)
         {

@@ -1,4 +1,4 @@
-using pelteLin;
+using eTimeMate;
 using ralroNor.ClassObj;
 using System;
 

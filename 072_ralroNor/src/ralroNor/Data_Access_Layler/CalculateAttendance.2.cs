@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Data;
-using ICT_ComObj;
 
 
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance: eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendance: eTimeMate.DatabaseGlobal
     {
 
 

@@ -1,7 +1,5 @@
 using eTimeMate;
 using ralroNor.ClassObj;
-using ralroNor.Global_Variable;
-using Enterprice_Library;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -11,7 +9,7 @@ namespace ralroNor.Data_Access_Layler
 {
     public partial class CalculateAttendance : DatabaseGlobal
     {
-        private bool IsRowEqual(DataRow objNewDataRow, AttendanceLogs objAttendanceLogs)
+        internal static bool IsRowEqual(DataRow objNewDataRow, AttendanceLogs objAttendanceLogs)
         {
             if (objNewDataRow["LeaveDuration"].ToString() == objAttendanceLogs.LeaveDuration.ToString())
                 if (objNewDataRow["Duration"].ToString() == objAttendanceLogs.Duration.ToString())

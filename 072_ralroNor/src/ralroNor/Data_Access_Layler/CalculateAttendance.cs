@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance : DatabaseGlobal
+    public partial class CalculateAttendance : DatabaseGlobal
     {
         public void CalculateEmployeeAttendance(string FromDate, string ToDate, string EmployeeId, bool IsFullAttRecalculation = false)
         {

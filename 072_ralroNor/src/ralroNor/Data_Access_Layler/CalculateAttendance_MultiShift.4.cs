@@ -3,7 +3,6 @@ using ralroNor.ClassObj;
 using System.Data.SqlClient;
 using eTimeMate;
 using ralroNor;
-using ralroNor.Other_Classes;
 
 namespace ralroNor.Data_Access_Layler
 {

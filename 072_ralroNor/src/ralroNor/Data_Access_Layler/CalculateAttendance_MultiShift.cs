@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using eTimeMate;
 using ralroNor.ClassObj;
 using System.Data;
-using ralroNor.Helper;
 
 namespace ralroNor.Data_Access_Layler
 {

@@ -11,7 +11,7 @@ namespace ralroNor.Data_Access_Layler
 {
    public class DataGridManagement : DatabaseGlobal
     {
-        public DataTable getDataGridRecords(string EntityName, string FilterExpression, string FromDate = "", string ToDate = "")
+        public DataTable getDataGridRecords(string EntityName, string FilterExpression = "", string FromDate = "", string ToDate = "")
         {
             System.Data.DataTable objDataTable = new System.Data.DataTable();
             string Strviewname = string.Empty;

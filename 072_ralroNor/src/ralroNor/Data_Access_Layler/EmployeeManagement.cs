@@ -368,7 +368,7 @@ namespace ralroNor.Data_Access_Layler
                 return;
 
             DataTable dt = new DataTable();
-            eTime_FillDataTable(this.vw_LeaveAllotmentByCategory, "", dt);
+            eTime_FillDataTable(vw_LeaveAllotmentByCategory, "", dt);
 
             sqlCommand = "Select * from LeaveTypes where (Gender='All' or Gender='" + Gender + "') and RecordStatus=1";
             using (OleDbDataReader dr = eTime_ExecuteReader(sqlCommand))
@@ -454,7 +454,7 @@ namespace ralroNor.Data_Access_Layler
         private void UpdateEmployeeLeaveSummary(string CategoryId,string EmployeeId, string Gender, string OldDOJ_DOC, DateTime NewDOJ, DateTime NewDOC, DateTime NewLeaveDate, string ChangedItem)
         {
             DataTable dt = new DataTable();
-            eTime_FillDataTable(this.vw_LeaveAllotmentByCategory, "", dt);
+            eTime_FillDataTable(vw_LeaveAllotmentByCategory, "", dt);
 
             string sqlCommand = "Select * from LeaveTypes where (Gender='All' or Gender='" + Gender + "') and RecordStatus=1";
             using (OleDbDataReader dr = eTime_ExecuteReader(sqlCommand))
@@ -867,7 +867,7 @@ namespace ralroNor.Data_Access_Layler
                 creteria = " Companies.CompanyId in (" + companyIds + ")";
             }
 
-            eTime_FillDataTable(this.vw_Employees, creteria, dtEmployees);
+            eTime_FillDataTable(vw_Employees, creteria, dtEmployees);
             StringBuilder sb = new StringBuilder();
             string strTemp;
             string strReportTo;

@@ -9,7 +9,6 @@ using System.Management;
 
 using eTimeMate;
 using ralroNor.ClassObj;
-using eTimeMate.ClassObj;
 
 namespace ralroNor.Data_Access_Layler
 {

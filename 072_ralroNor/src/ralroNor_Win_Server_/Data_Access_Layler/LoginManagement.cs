@@ -8,7 +8,6 @@ using System.Linq;
     #endregion
     #region NameSpace added
 using eTimeMate;
-using ExceptionLogging;
     #endregion
     public partial class LoginManagement:DatabaseGlobal
     {

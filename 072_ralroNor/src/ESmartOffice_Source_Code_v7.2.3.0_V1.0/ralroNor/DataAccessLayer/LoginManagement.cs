@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using eTimeMate.ClassObjects;
 using eTimeMate;
-using eTimeMate_BusinessLogicLayer;
 using ralroNor.ClassObj;
 using System.Windows;
 using System.Net.Mail;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using ralroNor.Data_Acess_Layler;
 using ralroNor.ClassObj;
 using System.Data.SqlClient;
 using System.Management;

@@ -8,7 +8,7 @@ namespace ralroNor.Data_Access_Layler
     /// <summary>
     /// DataClass Calculate eTimeMateance
     /// </summary>
-    public class CalculateAttendance : eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendance : eTimeMate.DatabaseGlobal
     {
         // from where i fetch data for EmployeeOverrideAttendance and MasterSettings.
 
@@ -229,7 +229,7 @@ namespace ralroNor.Data_Access_Layler
         // Constructor
         public CalculateAttendance(string FromDate, string ToDate, string DepartmentsIds, string EmployeesIds, string EmployeeCodeInDevices = "")
         {
-            eTimeMate.DataGridManagement dm = new eTimeMate.DataGridManagement();
+            DataGridManagement dm = new DataGridManagement();
 
             string Companies = string.Empty;
             string Dates_DeviceReferenceTableFilterExp = string.Empty;
@@ -426,7 +426,7 @@ namespace ralroNor.Data_Access_Layler
             //Delete EmployeeLeaveEntries of Auto deduction for between period 
             try
             { 
-                eTimeMate.EmployeeLeaveEntryManagement objEmployeeLeaveEntry = new eTimeMate.EmployeeLeaveEntryManagement();
+                EmployeeLeaveEntryManagement objEmployeeLeaveEntry = new EmployeeLeaveEntryManagement();
                 objEmployeeLeaveEntry.DeleteEmployeeLeaveEntryofAutoDeductionBetweenDates(EmployeesIds, FromDate, ToDate);
             }
             catch(Exception ex) { 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data.OleDb;
 using System.Data;
 using eTimeMate;
-using eTimeMate.GlobalArea.Classes;
 using ralroNor.ClassObj;
 
 namespace ralroNor.Data_Access_Layler

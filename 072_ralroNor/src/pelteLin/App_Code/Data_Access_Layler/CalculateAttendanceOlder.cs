@@ -5,7 +5,7 @@ using System.Data;
 using ralroNor.ClassObj;
 namespace ralroNor.Data_Access_Layler
 {
-    public partial class CalculateAttendanceOlder : pelteLin.DatabaseGlobal
+    public partial class CalculateAttendanceOlder : eTimeMate.DatabaseGlobal
     {
         public string GetEmployeeStatusDateWise(int EmployeeId, string AttendanceDate)
         {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : eTimeMate.DatabaseGlobal
+    public partial class LoginManagement : eTimeMate.DatabaseGlobal
     {
         private string OfficueSuite72to81(ref ralroNor.ClassObj.MasterDetail objMasterDetail)
         {

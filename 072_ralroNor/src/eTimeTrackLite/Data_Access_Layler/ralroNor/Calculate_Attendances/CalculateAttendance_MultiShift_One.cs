@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
     {
         public System.Data.DataTable Global_EmployeeDetails;
         public System.Data.DataTable Global_CompanyDetails;

@@ -1,7 +1,6 @@
 using eTimeMate;
 using System.Windows.Forms;
 using ralroNor.ClassObj;
-using ralroNor.Utilities;
 using System;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
@@ -10,7 +9,7 @@ using System.Security.Cryptography;
 using System.Management;
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : DatabaseGlobal
+    public partial class LoginManagement : DatabaseGlobal
     {
         #region Upgrade and Updated
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Web;
-using eTimeMate.Library;
 using ralroNor.ClassObj;
 
 namespace ralroNor.Data_Access_Layler

@@ -1,0 +1,5 @@
+#!/usr/bin/env bash
+# Builds the data layer, the stand-ins and the site (site/bin).
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build -nologo -v q 072_ralroNor/ralroNor.csproj
