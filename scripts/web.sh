@@ -19,7 +19,7 @@ stop_pid() {
 start() {
     mkdir -p "$RUN/tmp" "$NG/tmp"
     if ! alive "$RUN/fastcgi.pid"; then
-        HOME=$RUN/tmp TMPDIR=$RUN/tmp MONO_IOMAP=all nohup mono /usr/lib/mono/4.5/fastcgi-mono-server4.exe \
+        HOME=$RUN/tmp TMPDIR=$RUN/tmp MONO_IOMAP=all setsid nohup mono /usr/lib/mono/4.5/fastcgi-mono-server4.exe \
             /socket=tcp:127.0.0.1:9001 /applications=/:"$SITE" /logfile="$RUN/fastcgi.log" /loglevels=Standard \
             >"$RUN/fastcgi.out" 2>&1 </dev/null &
         echo $! >"$RUN/fastcgi.pid"

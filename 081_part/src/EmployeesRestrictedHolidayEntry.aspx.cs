@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ralroNor.Data_Access_Layler;
-using ralroNor.General_Function;
 using ralroNor.ClassObj;
 using Telerik.Web.UI;
 

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Data;
 using System.Configuration;
 using ralroNor;
-using Attendance;
+using static Attendance;
 using ralroNor.Data_Access_Layler;
 using ralroNor.ClassObj;
 using Microsoft.Reporting.WebForms;

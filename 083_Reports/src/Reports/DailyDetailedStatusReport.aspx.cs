@@ -10,7 +10,6 @@ using ralroNor.ClassObj;
 using System.IO;
 using ralroNor;
 using System.Text.RegularExpressions;
-using Attendance = ralroNor.Dataset.Attendance;
 
 
 public partial class Reports_DailyDetailedStatusReport : System.Web.UI.Page

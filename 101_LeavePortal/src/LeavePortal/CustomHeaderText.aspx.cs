@@ -3,8 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Configuration;
-using HRLibrary.BusinessLogic;
-using HRLibrary.DataAccess;
 using Telerik.Web.UI;
 using System.Data;
 

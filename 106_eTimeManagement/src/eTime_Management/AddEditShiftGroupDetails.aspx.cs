@@ -12,11 +12,7 @@ using System.Web.Script.Services;
 using System.Web.Script.Serialization;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
-using ralroNor.Data_Access_Layer;
-using ralroNor.ApplicationObj;
-using ralroNor.Providers;
 using ralroNor;
-using ralroNor.DBConnection.SqlConnection.Database;
 using System.Collections.Generic;
 using Telerik.Web.UI;
 
@@ -86,7 +82,7 @@ public partial class AddEditShiftGroupDetails : System.Web.UI.Page
     {
 
         ShiftGroupManagement objShiftGroup = new ShiftGroupManagement();
-        ShiftGroup objShiftGroupGet = objShiftGroup.GetShiftGroupDetails(Convert.ToInt32(ShiftGroupId));
+        ralroNor.ClassObj.ShiftGroup objShiftGroupGet = objShiftGroup.GetShiftGroupDetails(Convert.ToInt32(ShiftGroupId));
         txt_Name.Text = objShiftGroupGet.ShiftGroupName;
         txt_ShortName.Text = objShiftGroupGet.ShiftGroupCode;
         txt_Description.Text = objShiftGroupGet.Description;

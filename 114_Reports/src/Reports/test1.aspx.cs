@@ -1,4 +1,3 @@
-using DateAndTime;
 using System;
 using System.Web;
 using System.Web.Security;

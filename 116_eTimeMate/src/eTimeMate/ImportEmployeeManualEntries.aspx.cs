@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using ralroNor.Data_Access_Layler ;
 using ralroNor;
-using ralroNor.Configuration;
 using System.Data.OleDb;
 using System.IO;
 using System.Text;

@@ -16,7 +16,6 @@ using System.Data.SqlClient;
 using ralroNor.Data_Access_Layler;
 using ralroNor.ClassObj;
 using ralroNor;
-using ralroNor.App_Code;
 
 using Telerik.Web.UI;
 

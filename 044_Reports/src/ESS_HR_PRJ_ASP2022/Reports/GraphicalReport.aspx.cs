@@ -13,7 +13,7 @@ using Telerik.Web.UI;
 using ralroNor;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
-using Attendance;
+using static Attendance;
 using Microsoft.Reporting.WebForms;
 
 public partial class Reports_GraphicalReport : System.Web.UI.Page

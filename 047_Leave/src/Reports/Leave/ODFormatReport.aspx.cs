@@ -17,7 +17,7 @@ using System.IO;
 using ralroNor;
 using ralroNor.Data_Access_Layler;
 using ralroNor.ClassObj;
-using Attendance;
+using static Attendance;
 
 
 public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page

@@ -8,7 +8,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Text;
 using System.Configuration;
-using Attendance;
+using static Attendance;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 using Telerik.Web.UI;

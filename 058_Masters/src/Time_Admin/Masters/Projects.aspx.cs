@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
-using ralroNor.CommonFunctions;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using ralroNor.Data_Access_Layler;
-using ralroNor.Common;
 
 using Telerik.Web.UI;
 using System.Data.Sql;

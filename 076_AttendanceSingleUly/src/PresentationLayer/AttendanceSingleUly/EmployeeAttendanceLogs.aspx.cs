@@ -13,7 +13,6 @@ using System.Data;
 using System.Data.OleDb;
 using ralroNor;
 using ralroNor.Data_Access_Layler;
-using ralroNor.Utility;
 
 
 public partial class EmployeeAttendanceLogs : System.Web.UI.Page

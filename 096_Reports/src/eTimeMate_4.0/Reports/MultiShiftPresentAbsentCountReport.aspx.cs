@@ -8,11 +8,10 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using ralroNor.CustomExceptionClass;
 using ralroNor.Data_Access_Layler;
 using ralroNor;
 using ralroNor.ClassObj;
-using Attendance;
+using static Attendance;
 using Telerik.Web.UI;
 
 public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.Page

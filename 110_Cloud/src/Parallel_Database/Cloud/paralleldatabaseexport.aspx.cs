@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Oracle.DataAccess.Client;
 using ralroNor.Data_Access_Layler;
 using ralroNor.ClassObj;
 

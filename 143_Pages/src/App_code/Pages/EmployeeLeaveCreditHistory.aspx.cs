@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Collections.Generic;
 using ralroNor.Data_Access_Layler;
-using ralroNor.Services.Entity;
 using Telerik.Web.UI;
 using System.Web.Profile;
 using System.Web.SessionState;

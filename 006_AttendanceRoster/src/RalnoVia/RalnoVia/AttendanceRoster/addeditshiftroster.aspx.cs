@@ -70,7 +70,7 @@ public partial class AddEditShiftRoster : System.Web.UI.Page
         btn_Save.Text = "Update";
         ShiftRotationMasterId = Request.QueryString["ShiftRotationMasterId"] == null ? 0 : Convert.ToInt32(Request.QueryString["ShiftRotationMasterId"]);
         ShiftRosterManagement SRM = new ShiftRosterManagement();
-        ShiftRoster SR = SRM.GetShiftRosterDetails(ShiftRotationMasterId);
+        ralroNor.ClassObj.ShiftRoster SR = SRM.GetShiftRosterDetails(ShiftRotationMasterId);
         txt_RotationName.Text = SR.ShiftRotationMasterName;
         dtp_BeginDay.SelectedDate = Convert.ToDateTime(SR.BeginDay);
         dtp_EndDay.SelectedDate = Convert.ToDateTime(SR.EndDay);

@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
 using System.Data.SqlClient;
-using ralroNor.SQL_Data_Access;
-using ralroNor.Common_Utility.Utilities;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 using System.Data;

@@ -207,7 +207,7 @@ public partial class Reports_DeviceLogsReport : System.Web.UI.Page
         objReportHeaderRow.LoginName = objSystemUser.LoginName;
         HeaderDt.AddReportHeaderFooterRow(objReportHeaderRow);
 
-        DataTable tbl1 = LogDt.OrderBy(row => row.EmployeeName).AsDataView().ToTable();
+        DataTable tbl1 = new DataView(LogDt, "", "EmployeeName", DataViewRowState.CurrentRows).ToTable();
 
 
         GlobalReportViewerClass.ReportName = strReportName;

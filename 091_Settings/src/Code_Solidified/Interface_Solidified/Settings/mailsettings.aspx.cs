@@ -8,8 +8,6 @@ using System.Web.UI.WebControls;
 using ralroNor;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
-using ralroNor.Data_Access.Data_Types;
-using ralroNor.Data_Access_Layler.DatabaseOperations;
 using System.Collections;
 
 public partial class MailSettings : System.Web.UI.Page

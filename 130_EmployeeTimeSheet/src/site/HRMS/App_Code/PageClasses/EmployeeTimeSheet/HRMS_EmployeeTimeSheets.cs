@@ -9,15 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 
 using ralroNor;
-using ralroNor.Security.Authentication;
 using ralroNor.Data_Access_Layler;
-using ralroNor.Exception;
-using ralroNor.Logger;
-using ralroNor.DataValidation.ExceptionChecking;
-using ralroNor.Security_Management;
-using ralroNor.eTimeMate_DataValidation;
-using ralroNor.eTimeMate_Helper;
-using ralroNor.eTimeMate_Exceptions;
 using Telerik.Web.UI;
 
 
