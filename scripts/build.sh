@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds the data layer, the stand-ins and the site (site/bin).
+# Builds the data layer, the stand-ins and the site's DLLs into site/bin.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build -nologo -v q 072_ralroNor/ralroNor.csproj
+dotnet build -nologo -v q eTimeMate.Web.csproj

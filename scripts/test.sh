@@ -1,5 +1,12 @@
 #!/usr/bin/env bash
-# Builds, then runs the tests.
+# Builds, starts the services on a copy of the site that holds the test-only login handler,
+# runs the tests, and stops the services.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/build.sh
+bash scripts/web.sh stop >/dev/null 2>&1 || true
+bash scripts/db.sh start
+rm -rf .run/testsite && mkdir -p .run && cp -r site .run/testsite && cp tests/site/* .run/testsite/
+trap 'bash scripts/web.sh stop' EXIT
+SITE_DIR=.run/testsite bash scripts/web.sh start
+dotnet test tests/eTimeMate.Tests.csproj --logger "console;verbosity=normal"

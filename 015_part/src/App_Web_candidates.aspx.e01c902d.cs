@@ -76,7 +76,7 @@ public class Candidates : System.Web.UI.Page, System.Web.SessionState.IRequiresS
             this.Grid_Candidate.MasterTableView.CommandItemDisplay = Telerik.Web.UI.GridCommandItemDisplay.None;
             this.Grid_Candidate.Columns.FindByUniqueName("EditColumn").Visible = false;
             this.Grid_Candidate.Columns.FindByUniqueName("DeleteColumn").Visible = false;
-            short[] permissionIds = objSystemUser.PermissionIds;
+            short[] permissionIds = (short[])objSystemUser.PermissionIds.ToArray(typeof(short));
             for (int cnt = 0; (cnt < permissionIds.Length); cnt = (cnt + 1)) {
                 short permissionId = permissionIds[cnt];
                 if ((permissionId == 14)) {

@@ -13,9 +13,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using Telerik.Web.UI;
 using ralroNor;
-using Settings = ralroNor.Common.Settings;
-using Message = ralroNor.Common.Message;
-using Helper = ralroNor.Common.Utility;
 using ralroNor.Data_Access_Layler;
 using ralroNor.ClassObj;
 

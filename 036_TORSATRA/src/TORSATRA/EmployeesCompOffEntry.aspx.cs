@@ -73,7 +73,7 @@ public partial class EmployeesCompOffEntry : System.Web.UI.Page
             Grid_EmployeeLeaveEntry.MasterTableView.CommandItemDisplay = GridCommandItemDisplay.None;
             Grid_EmployeeLeaveEntry.Columns.FindByUniqueName("EditColumn").Visible = false;
             Grid_EmployeeLeaveEntry.Columns.FindByUniqueName("DeleteColumn").Visible = false;
-            Int16[] Permissions = objSystemUser.PermissionIds;
+            Int16[] Permissions = (Int16[])objSystemUser.PermissionIds.ToArray(typeof(Int16));
             foreach (Int16 item in Permissions)
             {
                 if (item == 59)//Disable Add,Edit,Delete

@@ -32,7 +32,7 @@ public partial class UploadUserstoDevice : System.Web.UI.Page
         if (!IsPostBack)
         {
             ralroNor.ClassObj.SystemUser objUser = Session["objSystemUser"] as ralroNor.ClassObj.SystemUser;
-            bool isAdmin = objUser.IsAdmin;
+            bool isAdmin = Convert.ToBoolean(objUser.IsAdmin);
         }
     }
 

@@ -22,7 +22,7 @@ public partial class Devices : System.Web.UI.Page
         if (!IsPostBack)
         {
             SystemUser objSU = Session["objSystemUser"] as SystemUser;
-            if (objSU.IsAdmin == false)
+            if (Convert.ToBoolean(objSU.IsAdmin) == false)
             {
             }
         }
@@ -309,7 +309,7 @@ public partial class Devices : System.Web.UI.Page
         if (TimeOut == "")
             TimeOut = "300";
 
-        int seconds = CommonFunction.DateDiff(DateInterval.Second, LastCheckDate, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+        int seconds = CommonFunction.DateDiff_int(DateInterval.Second, LastCheckDate, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
         if (seconds > Convert.ToInt32(TimeOut))
         {
             return "offline";
@@ -328,7 +328,7 @@ public partial class Devices : System.Web.UI.Page
             if (String.IsNullOrEmpty(TimeOut))
                 TimeOut = "300";
 
-            int seconds = CommonFunction.DateDiff(DateInterval.Second, Convert.ToDateTime(LastCheckDate).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss"));
+            int seconds = CommonFunction.DateDiff_int(DateInterval.Second, Convert.ToDateTime(LastCheckDate).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss"));
             if (seconds > Convert.ToInt32(TimeOut))
                 color = System.Drawing.Color.Red;
             else

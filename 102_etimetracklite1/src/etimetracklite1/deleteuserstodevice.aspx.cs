@@ -47,7 +47,7 @@ public class DeleteUserstoDevice : System.Web.UI.Page, IRequiresSessionState
         {
 			SystemUser user_data = Session["objSystemUser"] as SystemUser;
 
-            bool isAdmin = user_data.IsAdmin;
+            bool isAdmin = Convert.ToBoolean(user_data.IsAdmin);
         }
     }
 

@@ -372,7 +372,7 @@ namespace ralroNor.Data_Access_Layler
         /// </summary>
         /// <param name="ListTableName">Table Name</param>
         /// <param name="objComboBox">DropDownList instance</param>
-        public void GetItems_ComboBox(string ListTableName, DropDownList objComboBox, string FilterExpression, Boolean isAll,string strLogedInUserSessionCompaniesIds="",Boolean isNonetoAdd=false,
+        public void GetItems_ComboBox(string ListTableName, DropDownList objComboBox, string FilterExpression = "", Boolean isAll = false,string strLogedInUserSessionCompaniesIds="",Boolean isNonetoAdd=false,
             Boolean isAbsentAdd = false)
         {
             DataTable oldedDataTable = new DataTable();

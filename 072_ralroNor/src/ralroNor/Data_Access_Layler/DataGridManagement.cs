@@ -836,7 +836,7 @@ namespace ralroNor.Data_Access_Layler
             return objDataTable;
             #endregion
         }
-        public DataTable getDataGridRecordsWithMaxRecords(string EntityName, string FilterExpression, int MaxRecords, string FromDate = "", string ToDate = "")
+        public DataTable getDataGridRecordsWithMaxRecords(string EntityName, string FilterExpression = "", int MaxRecords = 0, string FromDate = "", string ToDate = "")
         {
             System.Data.DataTable objDataTable = new System.Data.DataTable();
             string Strviewname = string.Empty;

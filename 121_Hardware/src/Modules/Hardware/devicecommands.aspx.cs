@@ -25,7 +25,7 @@ public class DeviceCommands : System.Web.UI.Page
         if (!IsPostBack)
         {
             SystemUser objSystemUser = Session["objSystemUser"] as SystemUser;
-            if (objSystemUser.IsAdmin)
+            if (Convert.ToBoolean(objSystemUser.IsAdmin))
             {
             }
         }

@@ -16,7 +16,7 @@ public partial class AddEditshiftDetails : System.Web.UI.Page
 {
     #region General
     string PreviousEmployeeCodeInDevive = "";
-    private static ClassObj.MasterDetail objMasterSettingsDetail;
+    private static ralroNor.ClassObj.MasterDetail objMasterSettingsDetail;
     private static string oldFromDate;
     private static string oldToDate;
     #endregion
@@ -256,7 +256,7 @@ public partial class AddEditshiftDetails : System.Web.UI.Page
     private void LoadShiftDetails(string ShiftId)
     {
         ShiftManagement objPayroll = new ShiftManagement();
-        ClassObj.Shift objClsShift = objPayroll.GetShiftDetails(Convert.ToInt32(ShiftId));
+        ralroNor.ClassObj.Shift objClsShift = objPayroll.GetShiftDetails(Convert.ToInt32(ShiftId));
 
         txt_ShiftName.Text = objClsShift.ShiftName;
         txt_ShiftCode.Text = objClsShift.ShiftCode;
