@@ -199,6 +199,8 @@ namespace System.Data.OleDb
         public OleDbDataAdapter(string selectCommandText, string selectConnectionString) : this(selectCommandText, new OleDbConnection(selectConnectionString))
         {
         }
+
+        public new OleDbCommand SelectCommand { get { return (OleDbCommand)base.SelectCommand; } set { base.SelectCommand = value; } }
     }
 
     public sealed class OleDbException : DbException

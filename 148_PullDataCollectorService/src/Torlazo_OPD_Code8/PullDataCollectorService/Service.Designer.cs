@@ -2,7 +2,7 @@ using System;
 
 namespace PushDataCollectorService
 {
-    public class torraNia_PushDataCollectorService : System.ServiceProcess.ServiceBase
+    public partial class torraNia_PushDataCollectorService : System.ServiceProcess.ServiceBase
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         string FileDirectory = "";
@@ -60,7 +60,7 @@ namespace PushDataCollectorService
         public string GetConnectionstring()
         {
             String StrConnectionString = "";
-            string AppPath = FileDirectory + "\\DatabaseSettings.txt";
+            string AppPath = System.IO.Path.Combine(FileDirectory, "DatabaseSettings.txt");
             var contents = System.IO.File.ReadAllLines(AppPath);
             string oRAServiceName = "";
             string IsMSJetUsePassword = "false";
@@ -173,13 +173,13 @@ namespace PushDataCollectorService
                     GetEmployeeBioDatatable();
                     GetDevicesDatatable();
                     #endregion
-                    var ErrorPath = FileDirectory + "\\ErrorFiles";
+                    var ErrorPath = System.IO.Path.Combine(FileDirectory, "ErrorFiles");
 
                     #region "Process File in DeviceLogs"
                     AddInfoLog("Enter timer1_Elapsed for DeviceLogs");
                     try
                     {
-                        System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(FileDirectory + "\\DeviceLogs");
+                        System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(System.IO.Path.Combine(FileDirectory, "DeviceLogs"));
                         System.IO.FileInfo[] Filesdevice = d.GetFiles();
 
                         if (!System.IO.Directory.Exists(ErrorPath))
@@ -232,11 +232,11 @@ namespace PushDataCollectorService
                                     if (ex.Message.Contains("ConnectionOpen (Connect()") != true && ex.Message.Contains("Could not find file") != true)
                                     {
                                         log.Info("Error-" + System.DateTime.Now.ToString() + "-Data Collector Windows Service(timer1_Elapsed)--->" + ex.Message);
-                                        if (System.IO.File.Exists(ErrorPath + "\\" + fileDevice.Name))
+                                        if (System.IO.File.Exists(System.IO.Path.Combine(ErrorPath, fileDevice.Name)))
                                         {
-                                            System.IO.File.Delete(ErrorPath + "\\" + fileDevice.Name);
+                                            System.IO.File.Delete(System.IO.Path.Combine(ErrorPath, fileDevice.Name));
                                         }
-                                        System.IO.File.Move(fileDevice.FullName, ErrorPath + "\\" + fileDevice.Name);
+                                        System.IO.File.Move(fileDevice.FullName, System.IO.Path.Combine(ErrorPath, fileDevice.Name));
                                     }
                                 }
                             }
@@ -251,18 +251,18 @@ namespace PushDataCollectorService
                     #endregion
 
                     #region "Process File in UserBasicBioInfo"
-                    if (System.IO.Directory.Exists(FileDirectory + "\\UserBasicBioInfo"))
+                    if (System.IO.Directory.Exists(System.IO.Path.Combine(FileDirectory, "UserBasicBioInfo")))
                     {
                         AddClientDeviceEmployeBio();
                     }
                     #endregion
 
                     #region "Process File in EmployeeBio"
-                    var ErrorPath_Other = FileDirectory + "\\EmployeeBioErrorFiles";
+                    var ErrorPath_Other = System.IO.Path.Combine(FileDirectory, "EmployeeBioErrorFiles");
                     AddInfoLog("Enter timer1_Elapsed for EmployeeBio");
                     try
                     {
-                        System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(FileDirectory + "\\EmployeeBio");
+                        System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(System.IO.Path.Combine(FileDirectory, "EmployeeBio"));
                         System.IO.FileInfo[] Files = d.GetFiles();
 
                         DeleteOldErrorText(ErrorPath_Other);
@@ -687,7 +687,7 @@ namespace PushDataCollectorService
         private void AddClientDeviceEmployeBio()
         {
             AddInfoLog("Enter timer1_Elapsed for UserBasicBioInfo");
-            System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(FileDirectory + "\\UserBasicBioInfo");
+            System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(System.IO.Path.Combine(FileDirectory, "UserBasicBioInfo"));
             System.IO.FileInfo[] Files = d.GetFiles();
             if (Files.LongLength > 0)
             {
@@ -911,6 +911,8 @@ namespace PushDataCollectorService
                                     objOleDbCommand = new System.Data.OleDb.OleDbCommand(sqlString, objOleDbConnection);
                                     objOleDbCommand.ExecuteNonQuery();
                                 }
+                                sql = "INSERT INTO " + DeviceLogTable + " (DeviceId, DownloadDate,UserId,LogDate,Direction,AttDirection,WorkCode,StatusCode,VerificationMode,IsApproved) values(?,?,?,?,?,?,?,?,?,1)";
+                                sqlParams = new object[] { column[0], column[1], column[2].Replace("?", ""), column[3], column[4], column[5], column[6], column[7], column[8] };
                                 objOleDbCommand = CreateCommand(sql, sqlParams, objOleDbConnection);
                                 objOleDbCommand.ExecuteNonQuery();
                             }
