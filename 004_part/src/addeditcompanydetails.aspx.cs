@@ -121,7 +121,7 @@ public partial class AddEditCompanyDetails : System.Web.UI.Page
         hdn_oldCompanySNme.Value = ss.CompanySName;
         try
         {
-            Img_Company.ImageUrl = "~/Company Logos/" + txt_ShortName.Text + ".jpg?time=" + System.DateTime.Now.ToString();
+            Img_Company.ImageUrl = ResolveUrl("~/Company Logos/" + txt_ShortName.Text + ".jpg") + "?time=" + System.DateTime.Now.ToString();
         }
         catch (Exception)
         {

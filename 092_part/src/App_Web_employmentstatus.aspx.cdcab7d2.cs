@@ -59,7 +59,7 @@ public class EmploymentStatus : System.Web.UI.Page, System.Web.SessionState.IReq
             Telerik.Web.UI.GridEditFormItem item = ((Telerik.Web.UI.GridEditFormItem)(e.Item));
             ralroNor.Data_Access_Layler.EmployeeManagement _objEmployee = new ralroNor.Data_Access_Layler.EmployeeManagement();
             System.Web.UI.WebControls.TextBox txt_Name = item.FindControl("txt_Name") as System.Web.UI.WebControls.TextBox;
-            string oldValue = ((this.ViewState["OldStatus"] == null)
+            string oldValue = ((e.Item.ItemIndex < 0 || this.ViewState["OldStatus"] == null)
                         ? ""
                         : this.ViewState["OldStatus"].ToString());
             _objEmployee.AddEmploymentStatus(txt_Name.Text, oldValue);

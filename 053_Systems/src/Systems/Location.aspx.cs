@@ -115,7 +115,7 @@ public partial class Location : System.Web.UI.Page
             GridEditFormItem editform = (GridEditFormItem)e.Item;
 
             ralroNor.Data_Access_Layler.EmployeeManagement Employee = new ralroNor.Data_Access_Layler.EmployeeManagement();
-            string OldLocationsName = this.ViewState["OldLocationsName"] == null ? "" : this.ViewState["OldLocationsName"].ToString();
+            string OldLocationsName = e.Item.ItemIndex < 0 || this.ViewState["OldLocationsName"] == null ? "" : this.ViewState["OldLocationsName"].ToString();
          
             Employee.AddLocation(((TextBox)editform.FindControl("txt_LocationName")).Text
                                              , ((TextBox)editform.FindControl("txt_LocationCode")).Text
