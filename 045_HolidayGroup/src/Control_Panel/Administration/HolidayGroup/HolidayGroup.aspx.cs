@@ -105,9 +105,9 @@ public class HolidayGroup : System.Web.UI.Page, System.Web.SessionState.IRequire
 
 
         HolidayGroupManagement objMod = new HolidayGroupManagement();
-        objMod.DeleteHolidayGroup(Convert.ToInt32(HolidayGroupId));
+        string strResult = objMod.DeleteHolidayGroup(Convert.ToInt32(HolidayGroupId));
 
-        MessageBox("Holiday Group Deleted Successfully.", "Failure");
+        MessageBox(strResult, "Failure");
         Grid_HolidayGroup.Rebind();
 
     }

@@ -48,7 +48,7 @@ namespace ralroNor.Data_Access_Layler
         {
             string SQL = "Delete from PRoll_Month where PayrollMonthId=" + PayrollMonthId.ToString();
             eTime_ExecuteNonQuery(SQL);
-            return "Department Month Successfully.";
+            return "Month Deleted Successfully.";
         }
 
         public bool IsAttendanceLocked(string FromDate, string ToDate)
