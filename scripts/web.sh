@@ -1,11 +1,14 @@
 #!/bin/bash
-# Serves the web root (SITE_DIR, default <root>/site) with fastcgi-mono-server4 on 127.0.0.1:9001 behind nginx on 127.0.0.1:8080.
+# Serves the web root (SITE_DIR, default <root>/site) with fastcgi-mono-server4 on 127.0.0.1:9001 behind nginx on 127.0.0.1:8080
+# (FCGI_PORT, WEB_PORT and RUN_DIR set other ports and another state folder).
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 SITE=$(realpath -m "${SITE_DIR:-$ROOT/site}")
-RUN=$ROOT/.run
+RUN=${RUN_DIR:-$ROOT/.run}
+PORT=${WEB_PORT:-8080}
+FPORT=${FCGI_PORT:-9001}
 NG=$RUN/nginx
-URL=http://127.0.0.1:8080/Default.aspx
+URL=http://127.0.0.1:$PORT/Default.aspx
 
 alive() { [ -f "$1" ] && kill -0 "$(cat "$1" 2>/dev/null)" 2>/dev/null; }
 
@@ -20,7 +23,7 @@ start() {
     mkdir -p "$RUN/tmp" "$NG/tmp"
     if ! alive "$RUN/fastcgi.pid"; then
         HOME=$RUN/tmp TMPDIR=$RUN/tmp MONO_IOMAP=all setsid nohup mono /usr/lib/mono/4.5/fastcgi-mono-server4.exe \
-            /socket=tcp:127.0.0.1:9001 /applications=/:"$SITE" /logfile="$RUN/fastcgi.log" /loglevels=Standard \
+            /socket=tcp:127.0.0.1:$FPORT /applications=/:"$SITE" /logfile="$RUN/fastcgi.log" /loglevels=Standard \
             >"$RUN/fastcgi.out" 2>&1 </dev/null &
         echo $! >"$RUN/fastcgi.pid"
     fi
@@ -42,14 +45,14 @@ http {
     client_max_body_size 50m;
     fastcgi_read_timeout 300s;
     server {
-        listen 127.0.0.1:8080;
+        listen 127.0.0.1:$PORT;
         root $SITE;
         index Default.aspx;
         location = / { return 302 /Default.aspx; }
         location ~* \.(png|jpe?g|gif|bmp|ico|svg|css|js|map|woff2?|ttf|eot|html?|txt|pdf|xlsx?|csv)$ { try_files \$uri @mono; }
         location / { try_files /nonexistent @mono; }
         location @mono {
-            fastcgi_pass 127.0.0.1:9001;
+            fastcgi_pass 127.0.0.1:$FPORT;
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;

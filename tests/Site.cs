@@ -11,7 +11,7 @@ namespace eTimeMate.Tests
     // postbacks carrying the page's hidden fields.
     public class Browser
     {
-        public const string Root = "http://127.0.0.1:8080/";
+        public static readonly string Root = System.Environment.GetEnvironmentVariable("ETM_URL") ?? "http://127.0.0.1:8080/";
         private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true });
         public string Html { get; private set; }
         public string Url { get; private set; }
