@@ -106,7 +106,7 @@ CREATE TABLE MasterSettings (
     MonthlyCustomizeReport3Name VARCHAR(50),
     IsDeluserMaAsDeorResi INT,
     IsNewUserInDefault INT,
-    IsAddUserInDevice INT,
+    IsAddUserInDevice INT DEFAULT 0,
     SMSprovision INT,
     RestrictedHolidayprovision INT,
     CompOffprovision INT,
@@ -1000,9 +1000,9 @@ CREATE TABLE Employees (
     DepartmentId INT DEFAULT 0,
     Designation VARCHAR(255),
     CategoryId INT DEFAULT 0,
-    DOJ DATETIME,
-    DOR DATETIME,
-    DOC DATETIME,
+    DOJ DATETIME DEFAULT '1900-01-01',
+    DOR DATETIME DEFAULT '3000-01-01',
+    DOC DATETIME DEFAULT '1900-01-01',
     EmployeeCodeInDevice VARCHAR(50),
     EmployeeRFIDNumber VARCHAR(255),
     EmployementType VARCHAR(255),
@@ -1015,7 +1015,7 @@ CREATE TABLE Employees (
     PermanentAddress VARCHAR(255),
     ContactNo VARCHAR(255),
     Email VARCHAR(255),
-    DOB DATETIME,
+    DOB DATETIME DEFAULT '1900-01-01',
     PlaceOfBirth VARCHAR(255),
     Nomenee1 VARCHAR(255),
     Nomenee2 VARCHAR(255),
@@ -1962,9 +1962,12 @@ INSERT INTO MultiShifts (MultiShiftId, MultiShiftName, MultiShiftCode, MultiShif
 (2, 'Weekly Off', 'WO', '00:00', '00:00', 0, 1, 0, 0, 0, '0', 0, 0),
 (3, 'Holiday', 'H', '00:00', '00:00', 0, 1, 0, 0, 0, '0', 0, 0);
 
-INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeName, LeaveTypeCode, CarryForwardLimit, Gender, YearlyLimit, Description, IsAllowNegativeBalance, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, IsProrated) VALUES
-(1, 'Restricted Holiday', 'RHO', 0, 'All', 5, '', 0, 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, CONCAT(YEAR(NOW()), '-01-01'), 0),
-(2, 'Comp Off', 'COFF', 0, 'All', 0, '', 0, 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, CONCAT(YEAR(NOW()), '-01-01'), 0);
+INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeName, LeaveTypeCode, CarryForwardLimit, Gender, YearlyLimit, Description, IsAllowNegativeBalance, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, LeaveTypeEffFrom, IsProrated) VALUES
+(1, 'Restricted Holiday', 'RHO', 0, 'All', 5, '', 0, 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, CONCAT(YEAR(NOW()), '-01-01'), CONCAT(YEAR(NOW()), '-01-01'), 0),
+(2, 'Comp Off', 'COFF', 0, 'All', 0, '', 0, 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, CONCAT(YEAR(NOW()), '-01-01'), CONCAT(YEAR(NOW()), '-01-01'), 0),
+(3, 'Casual Leave', 'CL', 0, 'All', 0, '', 0, 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, CONCAT(YEAR(NOW()), '-01-01'), CONCAT(YEAR(NOW()), '-01-01'), 0),
+(4, 'Privilege Leave', 'PL', 0, 'All', 0, '', 0, 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, CONCAT(YEAR(NOW()), '-01-01'), CONCAT(YEAR(NOW()), '-01-01'), 0),
+(5, 'Sick Leave', 'SL', 0, 'All', 0, '', 0, 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, CONCAT(YEAR(NOW()), '-01-01'), CONCAT(YEAR(NOW()), '-01-01'), 0);
 
 INSERT INTO EmploymentStatus (Status) VALUES ('Working'), ('Resigned');
 

@@ -5,6 +5,8 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace eTimeMate.Tests
 {
     // Drives the running site as a browser does: one cookie jar, redirects followed,

@@ -49,7 +49,7 @@ public partial class EmployeeDocuments : System.Web.UI.Page
         string filename = employeeCode + "_" + button.Text + extension;
         SettingsManagement objManagement = new SettingsManagement();
         MasterDetail objMasterDetail = objManagement.GetMasterSettingsDetails();
-        string filepath = objMasterDetail.EmployeeDocumentRepository + "\\" + employeeDocumentId + extension;
+        string filepath = objMasterDetail.EmployeeDocumentRepository + "/" + employeeDocumentId + extension;
         WebClient User = new WebClient();
         HttpResponse Response = HttpContext.Current.Response;
 
@@ -104,7 +104,7 @@ public partial class EmployeeDocuments : System.Web.UI.Page
             editedValues.Add("Extension", Extension);
             EmployeeManagement objEmployeeManagement = new EmployeeManagement();
             string documentid = objEmployeeManagement.AddEditDocument(editedValues);
-            fld_EmployeeDocument.PostedFile.SaveAs(Server.MapPath("~/EmployeesDocuments") + "\\" + documentid + Extension);
+            fld_EmployeeDocument.PostedFile.SaveAs(Server.MapPath("~/EmployeesDocuments") + "/" + documentid + Extension);
 
             lbl_Message.Text = "Document Saved Successfully.";
         }

@@ -38,7 +38,7 @@ public class ReportingManagerList : System.Web.UI.Page
     {
         ralroNor.Data_Access_Layler.DataGridManagement DataGridManagement = new ralroNor.Data_Access_Layler.DataGridManagement();
         string RecCnt = "0";
-        string Query = "0" + KeepIdCharacters(Request.QueryString["ReportTo"]) + "0";
+        string Query = "0" + KeepIdCharacters(CurrentReportTo) + "0";
         string Query_Where = "EmployeeId in(" + Query + ")";
         DataTable dtRecords = DataGridManagement.getDataGridRecordsWithMaxRecords("Employee", Query_Where, Convert.ToInt32(RecCnt), "", "");
         Grid_Employee.DataSource = dtRecords;
@@ -49,7 +49,7 @@ public class ReportingManagerList : System.Web.UI.Page
         e.Item.Selected = true;
         GridDataItem dataItem = (e.CommandSource as ImageButton).NamingContainer as GridDataItem;
         string UrlvaueCurrent = ((Telerik.Web.UI.GridEditableItem)dataItem)["EmployeeId"].Text;
-        string ReportingManagers = KeepIdCharacters(Request.QueryString["ReportTo"]);
+        string ReportingManagers = KeepIdCharacters(CurrentReportTo);
         ReportingManagers = ReportingManagers.Replace("," + UrlvaueCurrent + ",", ",");
         ReportingManagers = ReportingManagers.Replace(",0" + UrlvaueCurrent + ",", ",");
         if (ReportingManagers == ",")
@@ -59,8 +59,15 @@ public class ReportingManagerList : System.Web.UI.Page
         string Query = "Update Employees set ReportTo='" + KeepIdCharacters(ReportingManagers) + "' where EmployeeId=" + KeepIdCharacters(Request.QueryString["EmployeeId"]);
         ralroNor.Data_Access_Layler.EmployeeManagement EmployeeManagement = new ralroNor.Data_Access_Layler.EmployeeManagement();
         EmployeeManagement.UpdateEmployeeReportingManager(Query);
+        CurrentReportTo = ReportingManagers;
         Grid_Employee.Rebind();
         MessageBox("Employee Reporting Manager deleted successfully.", "Failure");
+    }
+
+    private string CurrentReportTo
+    {
+        get { return ViewState["ReportTo"] as string ?? Request.QueryString["ReportTo"]; }
+        set { ViewState["ReportTo"] = value; }
     }
 
     private static string KeepIdCharacters(string value)

@@ -114,7 +114,13 @@ public class EmployeeFamailyDetails : System.Web.UI.Page
 
 
 
+        if (!DTP_FamilyMemberDOB.SelectedDate.HasValue)
+        {
+            MessageBox("Please enter valid Date of Birth.");
+            return;
+        }
         Hashtable Field = new Hashtable();
+        Field.Add("EmployeeFamilyMemberId", EmployeeFamilyMemberId);
         Field.Add("EmployeeId", Request.QueryString["EmployeeId"].ToString());
         Field.Add("Name", txt_FamilyName.Text);
         Field.Add("IsNominated", Convert.ToInt32(chk_IsNominated.Checked));
@@ -129,7 +135,7 @@ public class EmployeeFamailyDetails : System.Web.UI.Page
 
 
         EmployeeFamilyMemberManagement EmployeeFamilyMemberObj = new EmployeeFamilyMemberManagement();
-        string result=EmployeeFamilyMemberObj.AddorEditEmployeeFamilyMember(Field, "");
+        string result=EmployeeFamilyMemberObj.AddorEditEmployeeFamilyMember(Field, "EmployeeFamilyMemberId=" + Convert.ToInt32(EmployeeFamilyMemberId));
         MessageBox(result);
 
 

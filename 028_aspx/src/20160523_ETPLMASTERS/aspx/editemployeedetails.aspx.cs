@@ -441,12 +441,12 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
                 }
             }
 
-            string FilePath = imagePath + "\\" + txt_EmpCode.Text + ".jpg";
+            string FilePath = imagePath + "/" + txt_EmpCode.Text + ".jpg";
             if (dlFileName.UploadedFiles.Count > 0)
             {
                 Stream filestream = dlFileName.UploadedFiles[0].InputStream;
                 GenerateThumbnails(0.5, filestream, FilePath);
-                string str = Server.MapPath("Employee Photos\\") + txt_EmpCode.Text + ".jpg";
+                string str = Server.MapPath("Employee Photos/") + txt_EmpCode.Text + ".jpg";
                 if (!FilePath.Equals(str))
                 {
                     if (File.Exists(str))
@@ -458,7 +458,7 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
             }
             try
             {
-                PCB_Photo.ImageUrl = "~/Employee Photos/" + txt_EmpCode.Text + ".jpg?time=" + DateTime.Now.ToString();
+                PCB_Photo.ImageUrl = "~/Employee Photos/" + txt_EmpCode.Text + ".jpg?time=" + DateTime.Now.Ticks;
             }
             catch (Exception)
             {
@@ -585,7 +585,7 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
         {
             SettingsManagement objsm = new SettingsManagement();
             string imagePath = objsm.GetSettingsScaler("mastersettings", "EmployeePhotoRepository");
-            PCB_Photo.ImageUrl = "~/Employee Photos/" + txt_EmpCode.Text + ".jpg?time=" + DateTime.Now.ToString();
+            PCB_Photo.ImageUrl = "~/Employee Photos/" + txt_EmpCode.Text + ".jpg?time=" + DateTime.Now.Ticks;
         }
         catch (Exception)
         {

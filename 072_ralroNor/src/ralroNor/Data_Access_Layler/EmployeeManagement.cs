@@ -1767,7 +1767,7 @@ namespace ralroNor.Data_Access_Layler
         {
             string sqlCommand = generateInsertCommand("EmployeeDocuments", objHashtable);
             eTime_ExecuteNonQuery(sqlCommand);
-            sqlCommand = "select EmployeeDocumentId from EmployeeDocuments where UploadedDate=#" + objHashtable["UploadedDate"].ToString() + "#;";
+            sqlCommand = "select max(EmployeeDocumentId) from EmployeeDocuments where UploadedDate=#" + objHashtable["UploadedDate"].ToString() + "#;";
             return eTime_ExecuteScalar(sqlCommand).ToString();
         }
         public void DeleteDocument(string EmployeeDocumentId)
