@@ -47,13 +47,15 @@ launch() {
     echo "MariaDB running on 127.0.0.1:$PORT"
 }
 
-# database and user etimemate; db/schema.sql into a database without tables
+# database and user etimemate (also owning smartoffice, the access controller database FetchControllerLogsPage reads); db/schema.sql into a database without tables
 setup() {
     sql -e "CREATE DATABASE IF NOT EXISTS etimemate CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
         CREATE USER IF NOT EXISTS 'etimemate'@'127.0.0.1' IDENTIFIED BY 'etimemate';
         CREATE USER IF NOT EXISTS 'etimemate'@'localhost' IDENTIFIED BY 'etimemate';
         GRANT ALL PRIVILEGES ON etimemate.* TO 'etimemate'@'127.0.0.1';
         GRANT ALL PRIVILEGES ON etimemate.* TO 'etimemate'@'localhost';
+        GRANT ALL PRIVILEGES ON smartoffice.* TO 'etimemate'@'127.0.0.1';
+        GRANT ALL PRIVILEGES ON smartoffice.* TO 'etimemate'@'localhost';
         FLUSH PRIVILEGES;"
     local tables
     tables="$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='etimemate'")"

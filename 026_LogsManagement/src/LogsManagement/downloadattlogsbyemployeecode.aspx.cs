@@ -77,7 +77,7 @@ public class DownloadAttLogsByEmployeeCode : System.Web.UI.Page
             String EmployeeCode = "";
             if (drp_EmployeeDeviceCode.SelectedValue.ToString() != "0")
             {
-                EmployeeCode = drp_EmployeeDeviceCode.SelectedItem.Text.Split('-')[1].ToString();
+                EmployeeCode = drp_EmployeeDeviceCode.SelectedItem.Text.Substring(drp_EmployeeDeviceCode.SelectedItem.Text.LastIndexOf('-') + 1);
             }
             objDevice = new DeviceManagement();
             Title = "Download Att logs for Employee-" + EmployeeCode;

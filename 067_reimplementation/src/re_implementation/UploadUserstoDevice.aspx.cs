@@ -237,7 +237,7 @@ public partial class UploadUserstoDevice : System.Web.UI.Page
                         if (row["FingerPrint"].ToString() != "")
                         {
                             intFingerCount = intFingerCount + 1;
-                            strTemp.AppendLine(row["FingerPrint"].ToString() + "$");
+                            strTemp.Append(row["FingerPrint"].ToString() + "$");
                         }
                         if (row["FID"].ToString() != "")
                         {

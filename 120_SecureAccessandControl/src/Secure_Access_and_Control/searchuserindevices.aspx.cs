@@ -26,7 +26,7 @@ public partial class SearchUserInDevices : System.Web.UI.Page
         string EmpMax = "0";
         string EmpDevice = drp_EmployeeDeviceCode.SelectedItem.Text;
 
-        string EmpDeviceCode = EmpDevice.Split(new char[] { '-' })[1].ToString();
+        string EmpDeviceCode = EmpDevice.Substring(EmpDevice.LastIndexOf('-') + 1);
         string Filter = "EmployeeCodeInDevice='" + EmpDeviceCode.Replace("'", "''") + "' and Devices.DeviceId>5";
         DataTable dtr = objMnnt.getDataGridRecordsWithMaxRecords("SearchDeviceUser", Filter, Convert.ToInt32(EmpMax), "", "");
         Grid_Device.DataSource = dtr;
