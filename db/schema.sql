@@ -1796,7 +1796,7 @@ CREATE TABLE ClientIssues (
     Status VARCHAR(50),
     ActivationCode VARCHAR(255),
     Description LONGTEXT,
-    AttachedFile VARCHAR(255)
+    AttachedFile LONGBLOB
 );
 
 CREATE TABLE PRoll_Month (
@@ -1955,7 +1955,8 @@ INSERT INTO Shifts (ShiftId, ShiftName, ShiftCode, BeginTime, EndTime, Break1, B
 (1, 'Weekly Off', 'WO', '00:00', '00:00', 0, 0, 0, 0, 0, '', 0, 0, 0, 0, 0, 0, 0, 1, 0, '1,2,3,4,5,', '11:00', 0, '00:00', 0, '', '', 'Static', 0, 0, '14:30', 0),
 (2, 'General Shift', 'GS', '09:00', '18:00', 0, 0, 0, 0, 540, '', 0, 0, 0, 0, 0, 0, 0, 1, 0, '1,2,3,4,5,', '11:00', 0, '00:00', 0, '', '', 'Static', 0, 0, '14:30', 0),
 (3, 'No Shift', 'NS', '00:00', '00:00', 0, 0, 0, 0, 0, '', 0, 0, 0, 0, 0, 0, 0, 1, 0, '1,2,3,4,5,', '11:00', 0, '00:00', 0, '', '', 'Static', 0, 0, '14:30', 0),
-(4, 'Holiday', 'H', '00:00', '00:00', 0, 0, 0, 0, 0, '', 0, 0, 0, 0, 0, 0, 0, 1, 0, '1,2,3,4,5,', '11:00', 0, '00:00', 0, '', '', 'Static', 0, 0, '14:30', 0);
+(4, 'Holiday', 'H', '00:00', '00:00', 0, 0, 0, 0, 0, '', 0, 0, 0, 0, 0, 0, 0, 1, 0, '1,2,3,4,5,', '11:00', 0, '00:00', 0, '', '', 'Static', 0, 0, '14:30', 0),
+(5, 'General Shift', 'G', '09:00', '18:00', 0, 0, 0, 0, 540, '', 0, 0, 0, 0, 0, 0, 0, 1, 0, '1,2,3,4,5,', '11:00', 0, '00:00', 0, '', '', 'Static', 0, 0, '14:30', 0);
 
 INSERT INTO MultiShifts (MultiShiftId, MultiShiftName, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime, MultiShiftDuration, RecordStatus, PunchBeginDuration, PunchEndDuration, IsGraceTimeApplicable, GraceTime, IsPunchBeginDuration, IsPunchEndDuration) VALUES
 (1, 'No Shift', 'NS', '00:00', '00:00', 0, 1, 0, 0, 0, '0', 0, 0),

@@ -138,7 +138,7 @@ public class EmployeeShiftRegister : System.Web.UI.Page
             EmployeeIds = EmployeeIds.Remove(EmployeeIds.LastIndexOf(","));
         }
 
-        string RecordEmployeeFilter = "EmployeeId in (" + EmployeeIds + ")";
+        string RecordEmployeeFilter = "EmployeeId in (" + (EmployeeIds == "" ? "0" : EmployeeIds) + ")";
 
         dtemployeeshift = objEmployeeGrid.getDataGridRecords("EmployeeShift", DateRangeFilter, "", "");
         dtDepartmentShift = objEmployeeGrid.getDataGridRecords("DepartmentShift", DateRangeFilter, "", "");
