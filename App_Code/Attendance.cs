@@ -595,6 +595,8 @@ public class Attendance : DataSet
         public string LeaveTypeBalance { get => Get<string>(); set => Set(value); }
         public string LeaveTypeTaken { get => Get<string>(); set => Set(value); }
         public string Location { get => Get<string>(); set => Set(value); }
+        public long NumericCode { get => Get<long>(); set => Set(value); }
+        public string StringCode { get => Get<string>(); set => Set(value); }
         public string Team { get => Get<string>(); set => Set(value); }
     }
 

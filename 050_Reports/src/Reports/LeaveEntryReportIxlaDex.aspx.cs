@@ -195,7 +195,7 @@ public partial class Reports_LeaveEntryReportIxlaDex : System.Web.UI.Page
             int year = dteToDate.Year;
             DateTime dteTodate = Convert.ToDateTime(rw["ToDate"]);
             string toDate = dteTodate.ToString("yyyy-MM-dd");
-            double leaveAppliedFor = CommonFunction.DateDiff_int(DateInterval.Day, fromDate, toDate) * Convert.ToDouble(rw["LeaveStatus"]);
+            double leaveAppliedFor = CommonFunction.DateDiff_int(DateInterval.PreciseDay, fromDate, toDate) * Convert.ToDouble(rw["LeaveStatus"]);
             long i = Convert.ToInt64(rw["EmployeeLeaveEntryId"]);
 
             #region Get Approved By

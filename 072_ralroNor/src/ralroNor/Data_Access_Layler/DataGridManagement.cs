@@ -552,6 +552,9 @@ namespace ralroNor.Data_Access_Layler
                 case CURLetters.SessionNameSpaces.Entity.MultiShiftAttendanceLogs_AttClaculation:
                     Strviewname = vw_MultiShiftAttendanceLogs_AttCalculation;
                     break;
+                case "MultiShiftAttendanceLogs":
+                    Strviewname = "SELECT MultiShiftAttendanceLogs.*, EmployeeCode, EmployeeName, Designation, EmployementType, Location, Grade, Team, CompanyFName, DepartmentSName FROM ((MultiShiftAttendanceLogs INNER JOIN Employees ON MultiShiftAttendanceLogs.EmployeeId = Employees.EmployeeId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId";
+                    break;
                 case CURLetters.SessionNameSpaces.Entity.MultiShift:
                     Strviewname = "SELECT * FROM MultiShifts where  RecordStatus=1 and MultiShiftId>3";
                     break;

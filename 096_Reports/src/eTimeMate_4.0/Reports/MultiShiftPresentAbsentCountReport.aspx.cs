@@ -258,7 +258,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                 {
                     int PresentCount = 0;
 
-                    if (MshiftCount > 1)
+                    if (MshiftCount >= 1)
                     {
                         if (dr["MultiShift1StatusCode"].ToString() == "P")
                         {
@@ -267,7 +267,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
 
                     }
 
-                    if (MshiftCount > 2)
+                    if (MshiftCount >= 2)
                     {
                         foreach (DataRow dr1 in dtAttendanceLogs1.Rows)
                         {
@@ -279,7 +279,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
 
                     }
 
-                    if (MshiftCount > 3)
+                    if (MshiftCount >= 3)
                     {
                         foreach (DataRow dr2 in dtAttendanceLogs2.Rows)
                         {
@@ -291,7 +291,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                     }
 
 
-                    if (MshiftCount > 4)
+                    if (MshiftCount >= 4)
                     {
                         foreach (DataRow dr3 in dtAttendanceLogs3.Rows)
                         {
@@ -303,7 +303,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                     }
 
 
-                    if (MshiftCount > 5)
+                    if (MshiftCount >= 5)
                     {
                         foreach (DataRow dr4 in dtAttendanceLogs4.Rows)
                         {
@@ -315,7 +315,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                     }
 
 
-                    if (MshiftCount > 6)
+                    if (MshiftCount >= 6)
                     {
                         foreach (DataRow dr5 in dtAttendanceLogs5.Rows)
                         {
@@ -327,7 +327,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                     }
 
 
-                    if (MshiftCount > 7)
+                    if (MshiftCount >= 7)
                     {
                         foreach (DataRow dr6 in dtAttendanceLogs6.Rows)
                         {
@@ -339,7 +339,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                     }
 
 
-                    if (MshiftCount > 8)
+                    if (MshiftCount >= 8)
                     {
                         foreach (DataRow dr7 in dtAttendanceLogs7.Rows)
                         {
@@ -351,7 +351,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                     }
 
 
-                    if (MshiftCount > 9)
+                    if (MshiftCount >= 9)
                     {
                         foreach (DataRow dr8 in dtAttendanceLogs8.Rows)
                         {
@@ -394,7 +394,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
         System.Data.DataTable dtEmployee = objDataGridManagement.getDataGridRecordsWithMaxRecords("Employee", "EmployeeId in (" + EmployeesIds + ")", 0, "", "");
 
         MultiShiftManagement objMultiMgnt = new MultiShiftManagement();
-        int MShiftCount = objMultiMgnt.GetMultiShiftCount();
+        int MShiftCount = Math.Min(9, objMultiMgnt.GetMultiShiftCount());
         double ProgressBarValue = 0.00;
         progress.SecondaryPercent = 0;
         RadProgressArea1.HeaderText = "Collecting.... Report Data";
@@ -521,7 +521,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
 
 
         MultiShiftManagement objMultiMgnt = new MultiShiftManagement();
-        int MShiftCount = objMultiMgnt.GetMultiShiftCount();
+        int MShiftCount = Math.Min(9, objMultiMgnt.GetMultiShiftCount());
         double ProgressBarValue = 0.00;
         progress.SecondaryPercent = 0;
         RadProgressArea1.HeaderText = "Collecting.... Report Data";

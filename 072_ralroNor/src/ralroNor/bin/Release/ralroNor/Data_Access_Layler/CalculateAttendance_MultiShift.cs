@@ -287,7 +287,7 @@ namespace ralroNor.Data_Access_Layler
                 }
             }
 
-            objAttCalculationPunchDataView = Local_DeviceLogsDetails.AsDataView();
+            objAttCalculationPunchDataView = new DataView(Local_DeviceLogsDetails);
             string strPunchRecords = "";
             string strPunchDirections = "";
             string strPunchDeviceName = "";

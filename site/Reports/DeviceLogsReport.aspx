@@ -1,0 +1,43 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Reports_DeviceLogsReport" EnableEventValidation="false" %>
+<%@ Register TagPrefix="telerik" Namespace="Telerik.Web.UI" Assembly="Telerik.Web.UI" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Device Logs Report</title></head>
+<body>
+<form id="form1" runat="server">
+    <telerik:RadScriptManager ID="RadScriptManager1" runat="server" />
+    <telerik:RadWindow ID="LogRecordDialog" runat="server"></telerik:RadWindow><br />
+    <legend id="legend_LeaveOutDoor" runat="server"></legend><br />
+    <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /><br />
+    <telerik:RadDatePicker ID="dtp_ToDate" runat="server" /><br />
+    <asp:Button ID="btn_Generate" runat="server" Text="Generate" OnClick="btn_Generate_OnClick" /><br />
+    <asp:Label ID="lbl_EmployeeCode" runat="server" /><br />
+    <asp:Label ID="lbl_EmployeeName" runat="server" /><br />
+    <asp:Label ID="lbl_EmployeeCategory" runat="server" /><br />
+    <asp:Label ID="lbl_EmployeeDesignation" runat="server" /><br />
+    <asp:Label ID="lbl_EmploymentType" runat="server" /><br />
+    <asp:CheckBox ID="chk_IsFilterCompany" runat="server" /><br />
+    <asp:CheckBox ID="chk_IsFilterDepartment" runat="server" /><br />
+    <asp:DropDownList ID="drp_GroupBy" runat="server" /><br />
+    <asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Companies').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
+    <asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Departments').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
+    <asp:ListBox ID="lst_Device" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Devices').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
+    <asp:DropDownList ID="drp_Category" runat="server" /><br />
+    <asp:DropDownList ID="drp_EmploymentType" runat="server" /><br />
+    <asp:DropDownList ID="drp_Designation" runat="server" /><br />
+    <asp:DropDownList ID="drp_Location" runat="server" /><br />
+    <asp:CheckBox ID="chk_FillterDevice" runat="server" Text="FillterDevice" /><br />
+    <asp:HiddenField ID="hdn_Devices" runat="server" />
+    <telerik:RadProgressArea ID="RadProgressArea1" runat="server" /><br />
+    <asp:RadioButtonList ID="rbtn_ReportFormat" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="PDF" Selected="True">PDF</asp:ListItem><asp:ListItem Value="Excel">Excel</asp:ListItem></asp:RadioButtonList><br />
+    <asp:CheckBox ID="chk_FilterEmployee" runat="server" Text="FilterEmployee" /><br />
+    <asp:TextBox ID="txt_EmployeeCode" runat="server" /><br />
+    <asp:CheckBox ID="chk_IsExcat" runat="server" Text="IsExcat" /><br />
+    <asp:TextBox ID="txt_EmployeeName" runat="server" /><br />
+    <asp:HiddenField ID="hdn_Departments" runat="server" />
+    <asp:HiddenField ID="hdn_Companies" runat="server" />
+    <asp:Label ID="lbl_Message" runat="server" /><br />
+    <asp:Button ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_OnClick" /><br />
+</form>
+</body>
+</html>

@@ -1,0 +1,40 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Reports_MultiShiftDailyAttendanceReport" EnableEventValidation="false" %>
+<%@ Register TagPrefix="telerik" Namespace="Telerik.Web.UI" Assembly="Telerik.Web.UI" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Multi Shift Daily Attendance Report</title></head>
+<body>
+<form id="form1" runat="server">
+    <telerik:RadScriptManager ID="RadScriptManager1" runat="server" />
+    <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /><br />
+    <telerik:RadDatePicker ID="dtp_ToDate" runat="server" /><br />
+    <asp:Button ID="btn_Generate" runat="server" Text="Generate" OnClick="btn_Generate_OnClick" /><br />
+    <asp:Label ID="lbl_EmployeeCode" runat="server" /><br />
+    <asp:Label ID="lbl_EmployeeName" runat="server" /><br />
+    <asp:Label ID="lbl_EmployeeCategory" runat="server" /><br />
+    <asp:Label ID="lbl_EmployeeDesignation" runat="server" /><br />
+    <asp:Label ID="lbl_EmploymentType" runat="server" /><br />
+    <asp:CheckBox ID="chk_IsFilterCompany" runat="server" /><br />
+    <asp:CheckBox ID="chk_IsFilterDepartment" runat="server" /><br />
+    <asp:CheckBox ID="chk_IsRecalculateAttendance" runat="server" Text="IsRecalculateAttendance" /><br />
+    <asp:DropDownList ID="drp_ReportType" runat="server"><asp:ListItem>Daily Attendance Report</asp:ListItem><asp:ListItem>Daily Attendance Basic Report</asp:ListItem><asp:ListItem>Daily Attendance Detailed Report</asp:ListItem></asp:DropDownList><br />
+    <asp:DropDownList ID="drp_GroupBy" runat="server"><asp:ListItem>Department Wise</asp:ListItem><asp:ListItem>Company Wise</asp:ListItem><asp:ListItem>Category Wise</asp:ListItem><asp:ListItem>Location Wise</asp:ListItem></asp:DropDownList><br />
+    <asp:RadioButtonList ID="rbtn_ReportFormat" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="PDF" Selected="True">PDF</asp:ListItem><asp:ListItem Value="Excel">Excel</asp:ListItem></asp:RadioButtonList><br />
+    <asp:CheckBox ID="chk_FilterEmployee" runat="server" Text="FilterEmployee" /><br />
+    <asp:TextBox ID="txt_EmployeeCode" runat="server" /><br />
+    <asp:CheckBox ID="chk_IsExcat" runat="server" Text="IsExcat" /><br />
+    <asp:TextBox ID="txt_EmployeeName" runat="server" /><br />
+    <asp:DropDownList ID="drp_Category" runat="server" /><br />
+    <asp:DropDownList ID="drp_Designation" runat="server" /><br />
+    <asp:DropDownList ID="drp_Location" runat="server" /><br />
+    <asp:DropDownList ID="drp_EmploymentType" runat="server" /><br />
+    <asp:HiddenField ID="hdn_Departments" runat="server" />
+    <asp:HiddenField ID="hdn_Companies" runat="server" />
+    <asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Companies').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
+    <asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Departments').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
+    <asp:Label ID="lbl_Message" runat="server" /><br />
+    <telerik:RadWindow ID="MonthlyDialog" runat="server"></telerik:RadWindow><br />
+    <asp:Button ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_OnClick" /><br />
+</form>
+</body>
+</html>
