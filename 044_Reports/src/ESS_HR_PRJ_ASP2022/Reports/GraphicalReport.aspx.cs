@@ -436,7 +436,7 @@ public partial class Reports_GraphicalReport : System.Web.UI.Page
         }
         EmployeeManagement objEmployeemanagement = new EmployeeManagement();
 
-        objEmployeemanagement.GetEmployeeIdsDepartmentIds(strEmployeeCriteria, ref strDepartmentId, ref strEmployeeId, ref strCompanyId);
+        objEmployeemanagement.GetEmployeeIdsDepartmentIds(strEmployeeCriteria, ref strEmployeeId, ref strDepartmentId, ref strCompanyId);
 
         if (strDepartmentId != "" & strDepartmentId.EndsWith(","))
         {

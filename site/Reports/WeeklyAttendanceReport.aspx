@@ -1,0 +1,58 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Reports_WeeklyAttendanceReport" EnableEventValidation="false" %>
+<%@ Register TagPrefix="telerik" Namespace="Telerik.Web.UI" Assembly="Telerik.Web.UI" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title>Weekly Attendance Report</title>
+    <script type="text/javascript">
+        function SyncList(list, hiddenId) {
+            var v = "";
+            for (var i = 0; i < list.options.length; i++) if (list.options[i].selected) v += list.options[i].value + ",";
+            document.getElementById(hiddenId).value = v;
+        }
+        function SelAll(id, on, hiddenId) {
+            var l = document.getElementById(id);
+            for (var i = 0; i < l.options.length; i++) l.options[i].selected = on;
+            SyncList(l, hiddenId);
+            return false;
+        }
+    </script>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <telerik:RadScriptManager ID="RadScriptManager1" runat="server" />
+        <telerik:RadWindow ID="MonthlyDialog" runat="server" Title="Weekly Attendance Report" VisibleOnPageLoad="true">
+            <ContentTemplate>
+                Month <telerik:RadMonthYearPicker ID="RadMonthYearPicker1" runat="server" />
+                Week <asp:DropDownList ID="drp_week" runat="server"><asp:ListItem Text="First" Value="1" /><asp:ListItem Text="Second" Value="2" /><asp:ListItem Text="Third" Value="3" /><asp:ListItem Text="Fourth" Value="4" /><asp:ListItem Text="Fifth" Value="5" /></asp:DropDownList>
+                Group by <asp:DropDownList ID="drp_GroupBy" runat="server" />
+                <asp:CheckBox ID="chk_FilterEmployee" runat="server" />
+                <asp:Label ID="lbl_EmployeeCode" runat="server" />
+                <asp:TextBox ID="txt_EmployeeCode" runat="server" />
+                <asp:CheckBox ID="chk_IsExcat" runat="server" Text="Exact" />
+                <asp:Label ID="lbl_EmployeeName" runat="server" />
+                <asp:TextBox ID="txt_EmployeeName" runat="server" /><br />
+                <asp:Label ID="lbl_EmployeeCategory" runat="server" />
+                <asp:DropDownList ID="drp_Category" runat="server" />
+                <asp:Label ID="lbl_EmployeeDesignation" runat="server" />
+                <asp:DropDownList ID="drp_Designation" runat="server" />
+                <asp:DropDownList ID="drp_Location" runat="server" />
+                <asp:Label ID="lbl_EmploymentType" runat="server" />
+                <asp:DropDownList ID="drp_EmploymentType" runat="server" /><br />
+                <asp:CheckBox ID="chk_IsFilterCompany" runat="server" />
+                <asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" onchange="SyncList(this, 'hdn_Companies')" />
+                <asp:HiddenField ID="hdn_Companies" runat="server" />
+                <asp:CheckBox ID="chk_IsFilterDepartment" runat="server" />
+                <asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="SyncList(this, 'hdn_Departments')" />
+                <asp:HiddenField ID="hdn_Departments" runat="server" /><br />
+                <asp:RadioButtonList ID="rbtn_ReportFormat" runat="server" RepeatDirection="Horizontal"><asp:ListItem Text="PDF" Value="PDF" Selected="True" /><asp:ListItem Text="Excel" Value="Excel" /><asp:ListItem Text="Word" Value="Word" /></asp:RadioButtonList>
+                <asp:CheckBox ID="chk_IsRecalculateAttendance" runat="server" Text="Recalculate attendance" /><br />
+                <asp:Button ID="btn_Generate" runat="server" Text="Generate" OnClick="btn_Generate_OnClick" />
+                <asp:Button ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_OnClick" />
+                <asp:Label ID="lbl_Message" runat="server" ForeColor="Red" />
+                <telerik:RadProgressArea ID="RadProgressArea1" runat="server" />
+            </ContentTemplate>
+        </telerik:RadWindow>
+    </form>
+</body>
+</html>
