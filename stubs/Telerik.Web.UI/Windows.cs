@@ -51,7 +51,10 @@ namespace Telerik.Web.UI
             {
                 writer.Write("<iframe src=\"{0}\" style=\"width:100%;height:{1}\"></iframe>", HttpUtility.HtmlAttributeEncode(ResolveUrl(NavigateUrl)), Height.IsEmpty ? "400px" : Height.ToString());
             }
+            int indent = writer.Indent;
+            writer.Indent = 0; // Mono indents after a multi-line TextBox's leading newline: the tab would enter its value
             base.RenderContents(writer);
+            writer.Indent = indent;
         }
     }
 

@@ -61,7 +61,7 @@ public partial class AddEditApprovalWorkFlowDetails : System.Web.UI.Page
 
         DefineWorkFlowManagement objWorkFlow = new DefineWorkFlowManagement();
         ApprovalWorkFlow WorkFlow = objWorkFlow.GetApprovalWorkFlowDetails(Convert.ToInt32(ApprovalWorkFlowId));
-        drp_EntityType.SelectedItem.Text = WorkFlow.EntityType;
+        drp_EntityType.SelectedValue = WorkFlow.EntityType;
         drp_RoleGroup1Id.SelectedValue = WorkFlow.RoleGroup1Id.ToString();
         drp_RoleGroup2Id.SelectedValue = WorkFlow.RoleGroup2Id.ToString();
         drp_RoleGroup3Id.SelectedValue = WorkFlow.RoleGroup3Id.ToString();

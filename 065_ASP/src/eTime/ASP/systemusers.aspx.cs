@@ -301,9 +301,9 @@ public partial class SystemUsers : System.Web.UI.Page
                 RadTreeNode child = new RadTreeNode(childdr["Permission"].ToString(), childdr["PermissionId"].ToString());
                 parent.Nodes.Add(child);
             }
-            //Load Permissions
-            (editform.FindControl("TV_Permissions") as RadTreeView).Nodes.Add(emptyNode);
         }
+        //Load Permissions
+        (editform.FindControl("TV_Permissions") as RadTreeView).Nodes.Add(emptyNode);
     }
 
     private void LoadSystemUserDetails(GridEditFormItem editform, string SystemUserId)
