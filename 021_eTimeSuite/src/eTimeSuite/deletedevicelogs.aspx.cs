@@ -38,7 +38,7 @@ public partial class DeleteDeviceLogs : System.Web.UI.Page
             Filter = "CompanyId=" + CompanyId;
         }
         List<string> lstEmployees = EmpMgmt.GetDistinctEmployeeCodeInDeviceswithFilterIds(Filter);
-        string Filter1 = "UserId in(";
+        string Filter1 = "UserId in('',";
         foreach (string EmployeeCode in lstEmployees)
         {
             Filter1 += "'" + (EmployeeCode ?? "").Replace("'", "''") + "',";
@@ -47,7 +47,7 @@ public partial class DeleteDeviceLogs : System.Web.UI.Page
         {
             Filter1 = Filter1.Remove(Filter1.LastIndexOf(","));
         }
-        Filter1 += ")";
+        Filter1 += ") and LogDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00:00# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59:59#";
 
         DeviceManagement DeviceMgmt = new DeviceManagement();
         DeviceMgmt.DeleteDeviceLogs(Filter1, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value);

@@ -206,7 +206,8 @@ public class EmployeeAttendanceRegister : System.Web.UI.Page, System.Web.Session
         DataTable _EmployeeTable = new DataTable();
 
         string strTableName = "AttendanceLogs_" + Convert.ToDateTime(StrDate).Month + "_" + Convert.ToDateTime(StrDate).Year;
-        _DataGridManagement.getDataGridRecordsWithSQL("select IsonSpecialOff,EmployeeId,AttendanceDate,StatusCode from " + strTableName, ref dtAttendanceLogData);
+        try { _DataGridManagement.getDataGridRecordsWithSQL("select IsonSpecialOff,EmployeeId,AttendanceDate,StatusCode from " + strTableName, ref dtAttendanceLogData); }
+        catch (Exception) { } // no attendance table for this month yet
         _DataGridManagement.getDataGridRecords("Employee", Grid_EmployeeAttendanceRegister.MasterTableView.FilterExpression, ref _EmployeeTable);
 
         DataTable _DatatableReport = new DataTable();

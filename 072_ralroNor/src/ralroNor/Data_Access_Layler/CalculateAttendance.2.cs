@@ -520,7 +520,7 @@ namespace ralroNor.Data_Access_Layler
                                 objDataRow.EndEdit();
                             }
                         }
-                        objAttCalculationPunchDataView = Local_DeviceLogsDetails.AsDataView();
+                        objAttCalculationPunchDataView = Local_DeviceLogsDetails.DefaultView;
                     }
 
                     #endregion
