@@ -1,12 +1,14 @@
 #!/bin/bash
 # Serves the web root (SITE_DIR, default <root>/site) with fastcgi-mono-server4 on 127.0.0.1:9001 behind nginx on 127.0.0.1:8080
-# (FCGI_PORT, WEB_PORT and RUN_DIR set other ports and another state folder).
+# with /sms answering "OK" as the SMS gateway (logged in nginx/sms.log) and an SMTP server on 127.0.0.1:2525 printing
+# received mail to smtp.log (FCGI_PORT, WEB_PORT, SMTP_PORT and RUN_DIR set other ports and another state folder).
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 SITE=$(realpath -m "${SITE_DIR:-$ROOT/site}")
 RUN=${RUN_DIR:-$ROOT/.run}
 PORT=${WEB_PORT:-8080}
 FPORT=${FCGI_PORT:-9001}
+SPORT=${SMTP_PORT:-2525}
 NG=$RUN/nginx
 URL=http://127.0.0.1:$PORT/Default.aspx
 
@@ -27,6 +29,7 @@ start() {
             >"$RUN/fastcgi.out" 2>&1 </dev/null &
         echo $! >"$RUN/fastcgi.pid"
     fi
+    alive "$RUN/smtp.pid" || { setsid nohup /usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:$SPORT >>"$RUN/smtp.log" 2>&1 </dev/null & echo $! >"$RUN/smtp.pid"; }
     cat >"$NG/nginx.conf" <<EOF
 worker_processes 1;
 daemon on;
@@ -49,6 +52,7 @@ http {
         root $SITE;
         index Default.aspx;
         location = / { return 302 /Default.aspx; }
+        location = /sms { access_log $NG/sms.log; return 200 "OK"; }
         location ~* \.(png|jpe?g|gif|bmp|ico|svg|css|js|map|woff2?|ttf|eot|html?|txt|pdf|xlsx?|csv)$ { try_files \$uri @mono; }
         location / { try_files /nonexistent @mono; }
         location @mono {
@@ -71,9 +75,10 @@ EOF
 
 case $1 in
     start) start ;;
-    stop) stop_pid "$NG/nginx.pid"; stop_pid "$RUN/fastcgi.pid" ;;
+    stop) stop_pid "$NG/nginx.pid"; stop_pid "$RUN/fastcgi.pid"; stop_pid "$RUN/smtp.pid" ;;
     status)
         alive "$RUN/fastcgi.pid" && echo "fastcgi-mono-server4 running ($(cat "$RUN/fastcgi.pid"))" || echo "fastcgi-mono-server4 stopped"
-        alive "$NG/nginx.pid" && echo "nginx running ($(cat "$NG/nginx.pid"))" || echo "nginx stopped" ;;
+        alive "$NG/nginx.pid" && echo "nginx running ($(cat "$NG/nginx.pid"))" || echo "nginx stopped"
+        alive "$RUN/smtp.pid" && echo "aiosmtpd running ($(cat "$RUN/smtp.pid"))" || echo "aiosmtpd stopped" ;;
     *) echo "usage: $0 start|stop|status" >&2; exit 2 ;;
 esac

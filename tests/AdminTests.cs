@@ -12,7 +12,10 @@ namespace eTimeMate.Tests
     public class AdminTests
     {
         private static readonly string Run = new Random().Next(100000, 999999).ToString();
-        private const string Gateway = "http://127.0.0.1:9/sms?to=$$MobileNumber$$&msg=$$MessageText$$";
+        // The SMS gateway and SMTP server scripts/web.sh runs: nginx answers /sms with "OK" and logs it, aiosmtpd prints mail to smtp.log.
+        private static readonly string Gateway = Browser.Root + "sms?to=$$MobileNumber$$&msg=$$MessageText$$";
+        private static readonly string SmtpPort = Environment.GetEnvironmentVariable("SMTP_PORT") ?? "2525";
+        private static string Log(string file) => System.IO.File.ReadAllText(System.IO.Path.Combine(Environment.GetEnvironmentVariable("RUN_DIR") ?? AppContext.BaseDirectory + "../../../../.run", file));
 
         private static long Count(string sql) => Convert.ToInt64(Db.Scalar(sql));
 
@@ -228,24 +231,24 @@ namespace eTimeMate.Tests
         }
 
         [Fact]
-        public void MailSettingsAreSavedAndATestMailToAnUnreachableServerFails()
+        public void MailSettingsAreSavedAndATestMailReachesTheSmtpServer()
         {
             Restoring("MailDetails", "email,SMTPHost,Port,SMTPUserName,SMTPPassword,EnableSSL", () =>
             {
                 var b = Open("MailSettings.aspx");
-                b.Post(With(Fields(b), "txt_FromMailId", "hr" + Run + "@example.test", "txt_SMTPServer", "127.0.0.1", "txt_SMTPort", "9", "txt_UserName", "mailer", "txt_Password", "secret"), button: "btn_Save");
+                b.Post(With(Fields(b), "txt_FromMailId", "hr" + Run + "@example.test", "txt_SMTPServer", "127.0.0.1", "txt_SMTPort", SmtpPort, "txt_UserName", "mailer", "txt_Password", "secret"), button: "btn_Save");
                 Assert.Equal("Mail Settings Updated Successfully.", Alert(b));
-                Assert.Equal(1L, Count("SELECT COUNT(*) FROM MailDetails WHERE email='hr" + Run + "@example.test' AND SMTPHost='127.0.0.1' AND Port='9' AND SMTPUserName='mailer' AND SMTPPassword<>'secret' AND SMTPPassword<>''"));
+                Assert.Equal(1L, Count("SELECT COUNT(*) FROM MailDetails WHERE email='hr" + Run + "@example.test' AND SMTPHost='127.0.0.1' AND Port='" + SmtpPort + "' AND SMTPUserName='mailer' AND SMTPPassword<>'secret' AND SMTPPassword<>''"));
                 b.Post(new Dictionary<string, string>(), button: "btn_SendTestMail");
                 Assert.Contains("$find(\"TestMailDialog\").show()", b.Html);
-                b.Post(new Dictionary<string, string> { ["txt_ToeMailId"] = "boss@example.test" }, button: "btn_Send");
-                Assert.DoesNotContain("Success", Alert(b));
-                Assert.NotEqual("", Alert(b));
+                b.Post(new Dictionary<string, string> { ["txt_ToeMailId"] = "boss" + Run + "@example.test" }, button: "btn_Send");
+                Assert.Equal("Test Mail Sent Successfully.", Alert(b));
+                Assert.Contains("From: hr" + Run + "@example.test\nTo: boss" + Run + "@example.test\nSubject: Smart Office text Mail", Log("smtp.log"));
             });
         }
 
         [Fact]
-        public void MessageSettingsAreSavedAndATestSmsToAnUnreachableGatewayFailsUnhandled()
+        public void MessageSettingsAreSavedAndTheTestSmsReachesTheGateway()
         {
             Restoring("SMSSettings", "IsSMSRequired,SMSURL,SMSPassword,FirstInText,AbsentText,SuccessStatusValue", () =>
             {
@@ -255,8 +258,10 @@ namespace eTimeMate.Tests
                 Assert.Equal(1L, Count("SELECT COUNT(*) FROM SMSSettings WHERE IsSMSRequired=1 AND SMSURL='" + Gateway + "' AND FirstInText='In at $$LogTime$$ " + Run + "' AND AbsentText='Absent' AND LastOutText='' AND SuccessStatusValue='OK'"));
                 b.Get("MessageSettings.aspx");
                 Assert.Equal("In at $$LogTime$$ " + Run, Fields(b)["txt_FirstInText"]);
-                b.Post(new Dictionary<string, string> { ["txt_Number"] = "9000000001" }, button: "btn_Send");
-                Assert.Contains("Connection refused", b.Html);
+                b.Post(new Dictionary<string, string> { ["txt_Number"] = "8" + Run }, button: "btn_Send");
+                Assert.Equal("OK\nOK\n", Alert(b));
+                Assert.Contains("GET /sms?to=8" + Run + "&msg=In%20at%20$$LogTime$$%20" + Run + " ", Log("nginx/sms.log"));
+                Assert.Contains("GET /sms?to=8" + Run + "&msg=Absent ", Log("nginx/sms.log"));
             });
         }
 
@@ -289,12 +294,12 @@ namespace eTimeMate.Tests
         }
 
         [Fact]
-        public void ManualSmsToAnUnreachableGatewayIsLoggedAsFailedAndListedInSmsLogs()
+        public void ManualSmsRejectedByTheGatewayIsLoggedAsFailedThenSentAndListedInSmsLogs()
         {
             Db.Execute("INSERT INTO Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CategoryId, CompanyId, DepartmentId, ContactNo, RecordStatus, Status) VALUES ('Meena " + Run + "', 'SM" + Run + "', 'SM" + Run + "', 1, 1, 1, '9000" + Run + "', 1, 'Working'), ('Kiran " + Run + "', 'SN" + Run + "', 'SN" + Run + "', 1, 1, 1, '', 1, 'Working')");
-            Restoring("SMSSettings", "SMSURL,NoPunchesText", () =>
+            Restoring("SMSSettings", "SMSURL,NoPunchesText,SuccessStatusValue", () =>
             {
-                Db.Execute("UPDATE SMSSettings SET SMSURL='" + Gateway + "', NoPunchesText='No punch for $$EmployeeName$$'");
+                Db.Execute("UPDATE SMSSettings SET SMSURL='" + Gateway + "', NoPunchesText='No punch for $$EmployeeName$$', SuccessStatusValue='ACCEPTED'");
                 var b = Open("TriggerEmployeeManualSMS.aspx");
                 b.Post(new Dictionary<string, string> { ["Grid_Employee$ctl00$pgr$PageSizeComboBox"] = "500" }, eventTarget: "Grid_Employee$ctl00$pgr$PageSizeComboBox");
                 string meena = "Grid_Employee$ctl00$" + Row(b, "Grid_Employee", "SM" + Run) + "$c0", kiran = "Grid_Employee$ctl00$" + Row(b, "Grid_Employee", "SN" + Run) + "$c0";
@@ -303,18 +308,22 @@ namespace eTimeMate.Tests
                 b.Post(new Dictionary<string, string> { ["chk_NoPunch"] = "on" }, button: "btn_SendSMS");
                 Assert.Equal("Please select at least one Employee.", Alert(b));
                 b.Post(new Dictionary<string, string> { ["chk_NoPunch"] = "on", [meena] = "on", [kiran] = "on" }, button: "btn_SendSMS");
-                Assert.Matches("Error occured-.*for Employee-SM" + Run + ".*Mobile Number is blank for Employee-SN" + Run, Alert(b));
+                Assert.Matches("^OK for Employee-SM" + Run + ".*Mobile Number is blank for Employee-SN" + Run, Alert(b));
+                Db.Execute("UPDATE SMSSettings SET SuccessStatusValue='OK'");
+                b.Post(new Dictionary<string, string> { ["chk_NoPunch"] = "on", ["chk_Manual"] = "on", ["txt_ManualSMS"] = "Hello $$EmployeeName$$", [meena] = "on" }, button: "btn_SendSMS");
+                Assert.Equal("Employee SMS sent successfully.", Alert(b));
             });
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM MessageLogs WHERE EmployeeCode='SM" + Run + "' AND IsSuccess=0 AND SMSLogMobileNumber='9000" + Run + "'"));
+            var sms = Log("nginx/sms.log");
+            Assert.Equal(2, Regex.Matches(sms, Regex.Escape("GET /sms?to=9000" + Run + "&msg=No%20punch%20for%20Meena%20" + Run + " ")).Count);
+            Assert.Contains("GET /sms?to=9000" + Run + "&msg=Hello%20Meena%20" + Run + " ", sms);
+            Assert.Equal("0,1", Db.Scalar("SELECT GROUP_CONCAT(IsSuccess ORDER BY IsSuccess) FROM MessageLogs WHERE EmployeeCode='SM" + Run + "' AND SMSLogMobileNumber='9000" + Run + "'").ToString());
             Assert.Equal(0L, Count("SELECT COUNT(*) FROM MessageLogs WHERE EmployeeCode='SN" + Run + "'"));
 
             var logs = Open("SMSLogs.aspx");
             Assert.Contains("<td>SM" + Run + "</td><td>Meena " + Run + "</td><td>9000" + Run + "</td>", logs.Html);
             logs.Post(new Dictionary<string, string> { ["txt_EmployeeCode"] = "SM" + Run, ["drp_MessageStatus"] = "Success" }, button: "btn_Filter");
-            Assert.Contains("No messages.", logs.Html);
-            logs.Post(new Dictionary<string, string> { ["txt_EmployeeCode"] = "SM" + Run, ["drp_MessageStatus"] = "Failure" }, button: "btn_Filter");
             Assert.Contains("<td>SM" + Run + "</td>", logs.Html);
-            Db.Execute("DELETE FROM MessageLogs WHERE EmployeeCode IN ('SM" + Run + "','SN" + Run + "'); DELETE FROM Employees WHERE EmployeeCode IN ('SM" + Run + "','SN" + Run + "')");
+            Db.Execute("DELETE FROM MessageLogs WHERE EmployeeCode IN ('SM" + Run + "','SN" + Run + "'); DELETE FROM EmployeeNoPunchSMSDetails WHERE EmployeeId IN (SELECT EmployeeId FROM Employees WHERE EmployeeCode='SM" + Run + "'); DELETE FROM Employees WHERE EmployeeCode IN ('SM" + Run + "','SN" + Run + "')");
         }
 
         [Fact]
