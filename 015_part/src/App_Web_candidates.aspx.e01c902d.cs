@@ -192,6 +192,7 @@ public class Candidates : System.Web.UI.Page, System.Web.SessionState.IRequiresS
         Response.ContentType = "application/octet-stream";
         Response.AddHeader("Content-Disposition", ("attachment; filename=" + (CandidateName + strExtn)));
         Response.WriteFile(CandidateResumeServerPath);
+        Response.End();
     }
     
     protected void Grid_Candidate_OnDeleteCommand(object source, Telerik.Web.UI.GridCommandEventArgs e) {

@@ -73,6 +73,7 @@ public partial class Vacancies : System.Web.UI.Page
             }
             Telerik.Web.UI.GridEditFormItem editform = (Telerik.Web.UI.GridEditFormItem)e.Item;
             LoadJobTitle(editform);
+            LoadReportTo(editform);
             if (strEmployeeId != "0")
             {
                 LoadVacancyDetails(editform, strEmployeeId);
@@ -95,6 +96,7 @@ public partial class Vacancies : System.Web.UI.Page
         comboBox.DataValueField = dtblEmployee.Columns[0].ColumnName;
         comboBox.DataTextField = dtblEmployee.Columns[1].ColumnName;
         comboBox.DataSource = dtblEmployee;
+        comboBox.DataBind();
     }
     protected void Grid_Vacancy_UpdateCommand(object source, Telerik.Web.UI.GridCommandEventArgs e)
     {

@@ -179,12 +179,12 @@ public partial class FilterEmployees : System.Web.UI.Page
                 throw new HttpException(403, "Access denied.");
             }
         }
-        Server.Transfer(pageRedirect);
-
         if (totalCheckedBoxes == 0)
         {
             MessageBox("Please select at least one Employee.", "Failure");
+            return;
         }
+        Server.Transfer(pageRedirect);
     }
 
     #endregion

@@ -109,6 +109,7 @@ public class Trainings : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     {
         ListManagement List = new ListManagement();
         List.GetItems_ComboBox("Employee", editform.FindControl("drp_Coordinator") as DropDownList, "", false, "", false, false);
+        List.GetItems_ComboBox("Company", editform.FindControl("drp_Company") as DropDownList, "", false, "", false, false);
 
     }
 
@@ -154,8 +155,8 @@ public class Trainings : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         parameters.Add("CourseName", txt_CourseName.Text.Trim());
         parameters.Add("CompanyId", drp_Company.SelectedValue);
         parameters.Add("Status", drp_Status.Text);
-        parameters.Add("DateSchedule", DTP_DateScheduled);
-        parameters.Add("TrainingTime", dtp_BeginTime.SelectedDate.Value.ToString("yyyy-MM-dd"));
+        parameters.Add("DateSchedule", DTP_DateScheduled.SelectedDate);
+        parameters.Add("TrainingTime", dtp_BeginTime.SelectedDate.Value.ToString("HH:mm"));
         parameters.Add("CoordinatorId", drp_Coordinator.SelectedValue);
         parameters.Add("Location", txt_Location.Text.Trim());
         parameters.Add("Description", txt_Description.Text.Trim());
