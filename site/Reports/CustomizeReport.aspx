@@ -30,8 +30,8 @@
                 To <telerik:RadDatePicker ID="dtp_ToDate" runat="server" /><br />
                 Code padding <asp:DropDownList ID="drp_Prefix" runat="server"><asp:ListItem>4</asp:ListItem><asp:ListItem>6</asp:ListItem><asp:ListItem>8</asp:ListItem><asp:ListItem>10</asp:ListItem></asp:DropDownList>
                 with <asp:TextBox ID="txt_Prefix" runat="server" MaxLength="1" /><br />
-                Group 1 <asp:DropDownList ID="drp_Group1" runat="server"><asp:ListItem Text="None" Value="" /><asp:ListItem>Department</asp:ListItem><asp:ListItem>Company</asp:ListItem><asp:ListItem>Category</asp:ListItem><asp:ListItem>Location</asp:ListItem><asp:ListItem>Designation</asp:ListItem></asp:DropDownList>
-                Group 2 <asp:DropDownList ID="drp_Group2" runat="server"><asp:ListItem Text="None" Value="" /><asp:ListItem>Department</asp:ListItem><asp:ListItem>Company</asp:ListItem><asp:ListItem>Category</asp:ListItem><asp:ListItem>Location</asp:ListItem><asp:ListItem>Designation</asp:ListItem></asp:DropDownList>
+                Group 1 <asp:DropDownList ID="drp_Group1" runat="server"><asp:ListItem Text="None" Value="" /><asp:ListItem Text="Date" Value="AttendanceDate" /><asp:ListItem Text="Department" Value="DepartmentSName" /><asp:ListItem Text="Company" Value="CompanyFName" /><asp:ListItem Text="Category" Value="CategorySName" /><asp:ListItem>Location</asp:ListItem><asp:ListItem>Designation</asp:ListItem></asp:DropDownList>
+                Group 2 <asp:DropDownList ID="drp_Group2" runat="server"><asp:ListItem Text="None" Value="" /><asp:ListItem Text="Date" Value="AttendanceDate" /><asp:ListItem Text="Department" Value="DepartmentSName" /><asp:ListItem Text="Company" Value="CompanyFName" /><asp:ListItem Text="Category" Value="CategorySName" /><asp:ListItem>Location</asp:ListItem><asp:ListItem>Designation</asp:ListItem></asp:DropDownList>
                 <telerik:RadGrid ID="dg_SelectedFields" runat="server" AutoGenerateColumns="false" AllowMultiRowSelection="true" OnNeedDataSource="dg_SelectedFields_NeedDataSource" OnItemDataBound="dg_SelectedFields_ItemDataBound">
                     <MasterTableView AutoGenerateColumns="false" DataKeyNames="ReportValue">
                         <Columns>
@@ -62,11 +62,11 @@
                 <asp:HiddenField ID="hdn_Departments" runat="server" /><br />
                 <asp:RadioButtonList ID="rbtn_ReportFormat" runat="server" RepeatDirection="Horizontal"><asp:ListItem Text="PDF" Value="PDF" Selected="True" /><asp:ListItem Text="Excel" Value="Excel" /><asp:ListItem Text="Word" Value="Word" /></asp:RadioButtonList>
                 <asp:CheckBox ID="chk_IsRecalculateAttendance" runat="server" Text="Recalculate attendance" /><br />
-                <asp:Button ID="btn_Generate" runat="server" Text="Generate" />
+                <asp:Button ID="btn_Generate" runat="server" Text="Generate" OnClick="btn_Generate_OnClick" />
                 <telerik:RadButton ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_OnClick" />
                 <asp:Label ID="lbl_Message" runat="server" ForeColor="Red" />
                 <div id="RadProgess" runat="server"><telerik:RadProgressArea ID="RadProgressArea1" runat="server" /></div>
-                </ContentTemplate></asp:UpdatePanel>
+                </ContentTemplate><Triggers><asp:PostBackTrigger ControlID="btn_Generate" /></Triggers></asp:UpdatePanel>
                 </fieldset>
             </ContentTemplate>
         </telerik:RadWindow>

@@ -52,6 +52,7 @@
                 <asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="SyncList(this, 'hdn_Departments')" />
                 <asp:HiddenField ID="hdn_Departments" runat="server" /><br />
                 <asp:CheckBox ID="chk_IsRecalculateAttendance" runat="server" Text="Recalculate attendance" /><br />
+                <asp:Button ID="btn_Generate" runat="server" Text="Generate" OnClick="btn_Generate_OnClick" />
                 <asp:Button ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_OnClick" />
                 <asp:Label ID="lbl_Message" runat="server" ForeColor="Red" />
                 <telerik:RadProgressArea ID="RadProgressArea1" runat="server" />

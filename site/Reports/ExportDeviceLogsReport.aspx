@@ -40,6 +40,7 @@
         </MasterTableView>
     </telerik:RadGrid><br />
     <asp:Label ID="lbl_Message" runat="server" /><br />
+    <asp:Button ID="btn_Generate" runat="server" Text="Generate" OnClick="btn_Generate_OnClick" /><br />
     <telerik:RadButton ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_OnClick" /><br />
     <telerik:RadWindow ID="MonthlyDialog" runat="server"></telerik:RadWindow><br />
 </form>

@@ -67,7 +67,8 @@ public partial class LeaveAllotmentByCategory : System.Web.UI.Page
                                     dr_2["IsLossOfPay"].ToString(),
                                     dr_2["IncreaseLeaveBy"].ToString(),
                                     dr_2["EmploymentCompleted"].ToString(),
-                                    dr_2["YearlyLimit"].ToString());
+                                    dr_2["YearlyLimit"].ToString(),
+                                    dr_2["CarryForwardLimit"].ToString());
         }
 
         dg_LeaveAllotmentByCategory.DataSource = dt_temp;
@@ -108,12 +109,16 @@ public partial class LeaveAllotmentByCategory : System.Web.UI.Page
         objLeaveTypeMgmt.UpdateLeaveAllotmentByCateGory(obj_LeaveAllotmentByCategories, LeaveTypeId);
 
         #region LeaveAutoCredit console app
-        if(Process.GetProcessesByName("ConsoleAppLeaveAutoCredit").Length == 0)
+        if(Process.GetProcessesByName("ConsoleAppLeaveAutoCredit").Length == 0 && System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "ConsoleAppLeaveAutoCredit.exe"))
         { 
             ProcessStartInfo startInfo = new ProcessStartInfo(AppDomain.CurrentDomain.BaseDirectory + "ConsoleAppLeaveAutoCredit.exe");
             startInfo.CreateNoWindow = true;
             startInfo.UseShellExecute = true;
             Process.Start(startInfo);
+        }
+        else
+        {
+            new ralroNor.Data_Access_Layler.EmployeeLeaveEntryManagement().CreditEmployeeLeaveBalance(Convert.ToInt32(LeaveTypeId));
         }
     #endregion
             MessageBox("Settings Saved Successfully.");

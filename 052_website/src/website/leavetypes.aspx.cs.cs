@@ -159,11 +159,11 @@ public partial class LeaveTypes : System.Web.UI.Page
             }
             else if (objLeaveType.AllotFrom == "ConfirmationDate")
             {
-                rbtn_LeavetAllotment.Items[1].Selected = true;
+                rbtn_LeavetAllotment.Items[2].Selected = true;
             }
             else if (objLeaveType.AllotFrom == "JoiningDate")
             {
-                rbtn_LeavetAllotment.Items[2].Selected = true;
+                rbtn_LeavetAllotment.Items[1].Selected = true;
             }
             else if (objLeaveType.AllotFrom == "ProbationCompletionDate")
             {

@@ -11,7 +11,7 @@ using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 using Telerik.Web.UI;
 
-public class Reports_CustomizeReport : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public partial class Reports_CustomizeReport : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlHead Head1;
     protected ScriptManager ScriptManager1;
