@@ -36,9 +36,10 @@ namespace eTimeMate.Tests
         private static string Punch(int n, string logDate, int device) =>
             "INSERT INTO DeviceLogs (DeviceId,UserId,LogDate,AttDirection,IsApproved,DownloadDate) VALUES (" + device + ",'" + Code(n) + "','" + logDate + "','" + (logDate.EndsWith("in") ? "in" : "out") + "',1,NOW());";
 
-        // Two employees in a department of their own on a 09:00-18:00 shift of their own: employee 1 in the
-        // Default category (single punch: in + 1 min), employee 2 in a category taking first and last punch,
-        // single punch without a system entry, Sunday off. Punches on their own device. Returns the department id.
+        // Employees in a department of their own on a 09:00-18:00 shift of their own, in copies of the Default
+        // category showing times as HH:mm and counting early-in and late-out punches: employees 1 and 4 with Default's
+        // rules (single punch: in + 1 min), employee 2 taking first and last punch, single punch without a system entry,
+        // Sunday off; employee 4 (late on day 1) is the register test's own. Punches on their own device. Returns the department id.
         private static string Setup()
         {
             Db.Execute("INSERT INTO Departments (DepartmentFName,DepartmentSName,RecordStatus) VALUES ('Att " + Run + "','AT" + Run + "',1);" +
@@ -48,17 +49,21 @@ namespace eTimeMate.Tests
                 "INSERT INTO Devices (DeviceFName,DeviceSName,DeviceDirection,SerialNumber,CompanyId) VALUES ('Gate " + Run + "','G" + Run + "','In Device','G" + Run + "',1);" +
                 "SET @v=LAST_INSERT_ID();" +
                 "CREATE TEMPORARY TABLE tc AS SELECT * FROM Categories WHERE CategoryId=1;" +
-                "UPDATE tc SET CategoryId=0, CategoryName='Att " + Run + "', CategorySName='C" + Run + "', IsConsiderFirstAndLastPunch=1, ForSinglePunch='No System Entry (S.E) +Absent', IsWeeklyOff1=1, WeeklyOff1Day='Sunday';" +
+                "UPDATE tc SET CategoryId=0, CategoryName='Att1 " + Run + "', CategorySName='C1" + Run + "', IsUseHHmmss=0, IsConsiderEarlyComingPunch=1, IsConsiderLateGoingPunch=1;" +
+                "INSERT INTO Categories SELECT * FROM tc; SET @c1=LAST_INSERT_ID();" +
+                "UPDATE tc SET CategoryName='Att " + Run + "', CategorySName='C" + Run + "', IsConsiderFirstAndLastPunch=1, ForSinglePunch='No System Entry (S.E) +Absent', IsWeeklyOff1=1, WeeklyOff1Day='Sunday';" +
                 "INSERT INTO Categories SELECT * FROM tc; SET @c=LAST_INSERT_ID();" +
                 "INSERT INTO Employees (EmployeeName,EmployeeCode,EmployeeCodeInDevice,CompanyId,DepartmentId,CategoryId,DOJ,DOR,Status,RecordStatus,HolidayGroup,ShiftGroupId,ShiftRotationMasterId,ShiftType,Gender) VALUES " +
-                "('Asha " + Run + "','" + Code(1) + "','" + Code(1) + "',1,@d,1,'2020-01-01','3000-01-01','Working',1,0,0,0,'Single Shift in a Day','Female')," +
-                "('Bala " + Run + "','" + Code(2) + "','" + Code(2) + "',1,@d,@c,'2020-01-01','3000-01-01','Working',1,0,0,0,'Single Shift in a Day','Male');" +
+                "('Asha " + Run + "','" + Code(1) + "','" + Code(1) + "',1,@d,@c1,'2020-01-01','3000-01-01','Working',1,0,0,0,'Single Shift in a Day','Female')," +
+                "('Bala " + Run + "','" + Code(2) + "','" + Code(2) + "',1,@d,@c,'2020-01-01','3000-01-01','Working',1,0,0,0,'Single Shift in a Day','Male')," +
+                "('Devi " + Run + "','" + Code(4) + "','" + Code(4) + "',1,@d,@c1,'2020-01-01','3000-01-01','Working',1,0,0,0,'Single Shift in a Day','Female');" +
                 "INSERT INTO EmployeeShift (EmployeeId,ShiftId,ShiftDate,ToDate,ShiftType) SELECT EmployeeId,@s,'" + Day(-7) + "','" + Day(14) + "','Fixed' FROM Employees WHERE DepartmentId=@d;" +
                 "INSERT INTO DeviceLogs (DeviceId,UserId,LogDate,AttDirection,IsApproved,DownloadDate) VALUES " +
                 "(@v,'" + Code(1) + "','" + Day(0, "08:55") + "','in',1,NOW()),(@v,'" + Code(1) + "','" + Day(0, "18:05") + "','out',1,NOW())," +
                 "(@v,'" + Code(1) + "','" + Day(1, "09:40") + "','in',1,NOW()),(@v,'" + Code(1) + "','" + Day(1, "18:00") + "','out',1,NOW())," +
                 "(@v,'" + Code(2) + "','" + Day(0, "09:05") + "','in',1,NOW()),(@v,'" + Code(2) + "','" + Day(0, "17:30") + "','out',1,NOW())," +
-                "(@v,'" + Code(2) + "','" + Day(1, "09:00") + "','in',1,NOW());");
+                "(@v,'" + Code(2) + "','" + Day(1, "09:00") + "','in',1,NOW())," +
+                "(@v,'" + Code(4) + "','" + Day(1, "09:40") + "','in',1,NOW()),(@v,'" + Code(4) + "','" + Day(1, "18:00") + "','out',1,NOW());");
             string dept = Db.Scalar("SELECT DepartmentId FROM Departments WHERE DepartmentSName='AT" + Run + "'").ToString();
             Assert.Contains("Attendance Recalculated Successfully.", Recalculate(dept, Day(0), Day(6)));
             return dept;
@@ -97,7 +102,7 @@ namespace eTimeMate.Tests
         public void RecalculationMarksPresentLateAbsentMissedOutPunchAndWeeklyOff()
         {
             _ = Dept.Value;
-            Assert.Equal("09:00|18:00|540|0|0|Present|0", Log(1, 0, "InTime,OutTime,Duration,LateBy,EarlyBy,Status,MissedOutPunch"));
+            Assert.Equal("08:55|18:05|540|0|0|Present|0", Log(1, 0, "InTime,OutTime,Duration,LateBy,EarlyBy,Status,MissedOutPunch"));
             Assert.Equal("09:40|18:00|500|40|Present", Log(1, 1, "InTime,OutTime,Duration,LateBy,Status"));
             Assert.Equal("00:00|00:00|0|Absent|A", Log(1, 2, "InTime,OutTime,Duration,Status,StatusCode"));
             Assert.Equal("09:05|17:30|505|0|30|Present", Log(2, 0, "InTime,OutTime,Duration,LateBy,EarlyBy,Status"));
@@ -138,14 +143,14 @@ namespace eTimeMate.Tests
             b.Get("EmployeeAttendanceRegister.aspx");
             b.Post(month, button: "btn_Go");
             Assert.Matches(">" + Code(2) + "</td>(?:(?!</tr>).)*>P</td><td[^>]*>A</td>", b.Html);
-            var cell = new Dictionary<string, string>(month) { [grid + "$cells"] = Item(b, grid, Code(1)) + ":" + day };
+            var cell = new Dictionary<string, string>(month) { [grid + "$cells"] = Item(b, grid, Code(4)) + ":" + day };
             b.Post(cell, eventTarget: "RadContextMenu_AttendanceOverride", eventArgument: "0");
             Assert.Contains("value=\"40\" name=\"txt_LateBy\"", b.Html);
             b.Post(new Dictionary<string, string>(cell) { ["dtp_InTime"] = "09:00", ["dtp_OutTime"] = "18:00", ["txt_LateBy"] = "0", ["txt_EarlyBy"] = "0", ["txt_WorkDuration"] = "540", ["txt_OverTime"] = "0", ["drp_AttStatus"] = "P", ["chk_IsPreserveAttendance"] = "on", ["txt_Remarks"] = "Traffic " + Run }, button: "btn_Save");
             Assert.Contains("Employee Attendance Updated Successfully.", b.Html);
             Recalculate(d, Day(0), Day(2));
-            Assert.Equal("09:00:00|0|Present", Log(1, 1, "InTime,LateBy,Status"));
-            Assert.Equal("Traffic " + Run, Db.Scalar("SELECT Remarks FROM PreserveEmployeeAttendance WHERE EmployeeId=" + Id(1)));
+            Assert.Equal("09:00:00|0|Present", Log(4, 1, "InTime,LateBy,Status"));
+            Assert.Equal("Traffic " + Run, Db.Scalar("SELECT Remarks FROM PreserveEmployeeAttendance WHERE EmployeeId=" + Id(4)));
             Assert.Contains("please select only one cell.", b.Post(month, eventTarget: "RadContextMenu_AttendanceOverride", eventArgument: "0"));
             b.Post(month, eventTarget: "ExportToExcel");
             Assert.Contains(Code(2) + ",Bala " + Run + ",Default,AT" + Run + ",", b.Html);
@@ -159,7 +164,7 @@ namespace eTimeMate.Tests
                 + Code(1) + "," + Mon.AddDays(3).ToString("MM/dd/yyyy") + ",18:10,out,card\nNOPE" + Run + ",01/01/2020,09:00,in,x\n";
             Assert.Contains("Total 2 Manual Entries Imported Successfully and below error occured for the remaining Entries..Employee NOPE" + Run + " is not exists", Upload("ImportEmployeeManualEntries.aspx", "manual.csv", csv, "btn_Import", "Import"));
             Recalculate(Dept.Value, Day(3), Day(3));
-            Assert.Equal("09:02|18:00|Present", Log(1, 3, "InTime,OutTime,Status"));
+            Assert.Equal("09:02|18:10|Present", Log(1, 3, "InTime,OutTime,Status"));
 
             var b = Browser.Admin();
             b.Get("AssignEmployeesDeviceLogs.aspx");

@@ -63,6 +63,14 @@ namespace eTimeMate.Tests
             return b;
         }
 
+        // Devices.aspx shows 20 devices a page, the other classes' devices included: show 50, as the other device grids do.
+        private static Browser DeviceList()
+        {
+            var b = Open("Devices.aspx");
+            b.Post(new() { ["Grid_Device$ctl00$pgr$PageSizeComboBox"] = "50" }, eventTarget: "Grid_Device$ctl00$pgr$PageSizeComboBox");
+            return b;
+        }
+
         private static Browser SaveDevice(string id, Dictionary<string, string> values)
         {
             var b = Open("EditDeviceDetails.aspx?DeviceId=" + id);
@@ -79,7 +87,7 @@ namespace eTimeMate.Tests
             Assert.Contains("CloseAndRebind();", add.Html);
             var id = Db.Scalar("SELECT DeviceId FROM Devices WHERE SerialNumber='TSNG" + Run + "' AND DeviceFName='Gate " + Run + "' AND DeviceSName='TG" + Run + "' AND IpAddress='10.2.0.5' AND DeviceType='Access' AND TransFlag='1000000010' AND TransactionStamp='0' AND CompanyId=1").ToString();
 
-            Assert.Contains("Device SerialNumber is already exists", SaveDevice("0", new() { ["txt_Name"] = "Copy", ["txt_ShortName"] = "TC" + Run, ["txt_SerialNumber"] = "TSNG" + Run, ["txt_IPAddress"] = "10.2.0.6" }).Html);
+            Assert.Contains("Device SerialNumber is already exists", SaveDevice("0", new() { ["txt_Name"] = "Copy", ["txt_ShortName"] = "TCopy" + Run, ["txt_SerialNumber"] = "TSNG" + Run, ["txt_IPAddress"] = "10.2.0.6" }).Html);
             Assert.Contains("Please enter the IP Address.", SaveDevice("0", new() { ["txt_Name"] = "Canteen", ["txt_ShortName"] = "TN" + Run, ["txt_SerialNumber"] = "TSNN" + Run }).Html);
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM Devices WHERE SerialNumber IN ('TSNG" + Run + "', 'TSNN" + Run + "')"));
 
@@ -88,7 +96,7 @@ namespace eTimeMate.Tests
             edit.Post(new() { ["drp_Direction"] = "Out Device", ["txt_AdminId"] = "14", ["chk_AttLog"] = "on" }, button: "btn_Save");
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM Devices WHERE DeviceId=" + id + " AND DeviceDirection='Out Device' AND AdminId=14 AND TransFlag='1000000000'"));
 
-            var list = Open("Devices.aspx");
+            var list = DeviceList();
             Assert.Contains("ShowEditForm(&#39;" + id + "&#39;", list.Html);
             Assert.Contains("href=\"DeviceUsers.aspx?DeviceId=" + id + "&amp;SerialNumber=TSNG" + Run + "\"", list.Html);
         }
@@ -99,13 +107,13 @@ namespace eTimeMate.Tests
             var id = Device("D");
             string logs = "DeviceLogs_" + DateTime.Now.Month + "_" + DateTime.Now.Year;
             Db.Execute("CREATE TABLE IF NOT EXISTS " + logs + " LIKE DeviceLogs; INSERT INTO " + logs + " (DeviceId, UserId, LogDate) VALUES (" + id + ", '1', NOW())");
-            var b = Open("Devices.aspx");
+            var b = DeviceList();
             string delete = "Grid_Device$ctl00$" + Row(b, "Grid_Device", "TSND" + Run) + "$c9";
             b.Post(new() { [delete + ".x"] = "1", [delete + ".y"] = "1" });
             Assert.Contains("Device Logs exists for this device, You can not delete", b.Html);
 
             Db.Execute("DELETE FROM " + logs + " WHERE DeviceId=" + id);
-            b.Get("Devices.aspx");
+            b = DeviceList();
             b.Post(new() { [delete + ".x"] = "1", [delete + ".y"] = "1" });
             Assert.Contains("Device Deleted Successfully.", b.Html);
             Assert.Equal(0L, Count("SELECT COUNT(*) FROM Devices WHERE DeviceId=" + id));
@@ -116,7 +124,7 @@ namespace eTimeMate.Tests
         {
             Device("A", online: true);
             Device("B");
-            var b = Open("Devices.aspx");
+            var b = DeviceList();
             Assert.Matches("style=\"color:Green;\">Last ping: \\d\\d-", b.Html);
             var both = Select(b, "Grid_Device", "TSNA" + Run, "TSNB" + Run);
             b.Post(both, eventTarget: "RadMenu1", eventArgument: "0");
@@ -171,7 +179,7 @@ namespace eTimeMate.Tests
         public void DeviceCommandsPageDeletesOneOrTheSelectedCommands()
         {
             Device("C");
-            var devices = Open("Devices.aspx");
+            var devices = DeviceList();
             devices.Post(Select(devices, "Grid_Device", "TSNC" + Run), eventTarget: "RadMenu1", eventArgument: "0");
             devices.Post(Select(devices, "Grid_Device", "TSNC" + Run), eventTarget: "RadMenu1", eventArgument: "3");
             devices.Post(Select(devices, "Grid_Device", "TSNC" + Run), eventTarget: "RadMenu1", eventArgument: "5");
@@ -232,7 +240,7 @@ namespace eTimeMate.Tests
             var kiran = Enrolled("74", "Kiran " + Run, id, "", "");
             Db.Execute("INSERT INTO Employees (EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, Status, RecordStatus) VALUES ('Nobody " + Run + "', 'TDU75" + Run + "', '75" + Run + "', 1, 1, 'Working', 1)");
             var b = Open("SearchUserInDevices.aspx");
-            string option(string text) => Regex.Match(b.Html, "<option value=\"(\\d+)\">" + text + "</option>").Groups[1].Value;
+            string option(string text) => Regex.Match(b.Html, "<option (?:selected=\"selected\" )?value=\"(\\d+)\">" + text + "</option>").Groups[1].Value;
             b.Post(new() { ["drp_EmployeeDeviceCode"] = option("Kiran " + Run + "-" + kiran) }, button: "btn_Filter");
             Assert.Matches("<td>TS" + Run + "</td><td>TSNS" + Run + "</td><td>&nbsp;</td><td>" + kiran + "</td><td><span [^>]*style=\"color:GreenYellow;\"", b.Html);
             b.Post(new() { ["drp_EmployeeDeviceCode"] = option("Nobody " + Run + "-75" + Run) }, button: "btn_Filter");
@@ -245,7 +253,7 @@ namespace eTimeMate.Tests
             Device("L");
             var kiran = Enrolled("76", "Kiran " + Run, "0", "", "");
             var b = Open("DownloadAttLogsByEmployeeCode.aspx");
-            var form = Join(Select(b, "Grid_Device", "TSNL" + Run), new() { ["drp_EmployeeDeviceCode"] = Regex.Match(b.Html, "<option value=\"(\\d+)\">Kiran " + Run + "-" + kiran + "</option>").Groups[1].Value, ["dtp_FromDate"] = "2024-03-10", ["dtp_ToDate"] = "2024-03-01" });
+            var form = Join(Select(b, "Grid_Device", "TSNL" + Run), new() { ["drp_EmployeeDeviceCode"] = Regex.Match(b.Html, "<option (?:selected=\"selected\" )?value=\"(\\d+)\">Kiran " + Run + "-" + kiran + "</option>").Groups[1].Value, ["dtp_FromDate"] = "2024-03-10", ["dtp_ToDate"] = "2024-03-01" });
             b.Post(form, button: "btn_DownloadLogs");
             Assert.Contains("From Date should not be greater than To Date.", b.Html);
             form["dtp_ToDate"] = "2024-03-12";

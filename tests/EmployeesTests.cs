@@ -189,9 +189,7 @@ namespace eTimeMate.Tests
         {
             Save("EBIO" + Run, "Bio " + Run);
             var b = Browser.Admin();
-            b.Get("EmployeeDetails.aspx");
-            ShowAll(b);
-            b.Get(WebUtility.HtmlDecode(Regex.Match(b.Html, "href=\"(EmployeeBioDetails\\.aspx\\?EmployeeCode=EBIO" + Run + "[^\"]*)\"").Groups[1].Value));
+            b.Get("EmployeeBioDetails.aspx?EmployeeCode=EBIO" + Run + "&EmployeeCodeInDevice=EBIO" + Run);
             b.Post(new Dictionary<string, string> { ["txt_Password"] = "4321", ["txt_CardNumber"] = "99" + Run, ["drp_IssueTime"] = "2" }, button: "btn_Save");
             Assert.Contains("Employee Biometrics Details Saved Successfully.", b.Html);
             Assert.Equal("4321|99" + Run + "|2", Db.Scalar("SELECT CONCAT(BioPassword,'|',CardNumber,'|',RFIDIssuedNoOfTimes) FROM EmployeesBio WHERE EmployeeCodeInDevice='EBIO" + Run + "'"));
@@ -213,9 +211,7 @@ namespace eTimeMate.Tests
             Assert.Contains("Employees Reporting Manager Assigned Successfully.", b.Html);
             Assert.Equal("," + IdOf("ERM" + Run) + ",", Db.Scalar("SELECT ReportTo FROM Employees WHERE EmployeeCode='ERA" + Run + "'"));
 
-            b.Get("EmployeeDetails.aspx");
-            ShowAll(b);
-            b.Get(WebUtility.HtmlDecode(Regex.Match(b.Html, "href=\"(ReportingManagerList\\.aspx\\?EmployeeId=" + IdOf("ERA" + Run) + "&amp;[^\"]*)\"").Groups[1].Value));
+            b.Get("ReportingManagerList.aspx?EmployeeId=" + IdOf("ERA" + Run) + "&EmployeeName=" + WebUtility.UrlEncode("Staff " + Run) + "&ReportTo=" + WebUtility.UrlEncode("," + IdOf("ERM" + Run) + ","));
             Assert.Contains(">ERM" + Run + "<", b.Html);
             var row = Regex.Match(b.Html, "name=\"([^\"]*i0\\$btn_Delete)\"").Groups[1].Value;
             b.Post(new Dictionary<string, string> { [row + ".x"] = "1", [row + ".y"] = "1" });
@@ -230,9 +226,7 @@ namespace eTimeMate.Tests
             Save("EF" + Run, "Family " + Run);
             const string grid = "Grid_EmployeeFamilyDetails$ctl00$";
             var b = Browser.Admin();
-            b.Get("EmployeeDetails.aspx");
-            ShowAll(b);
-            b.Get(WebUtility.HtmlDecode(Regex.Match(b.Html, "href=\"(EmployeeFamailyDetails\\.aspx\\?EmployeeId=" + IdOf("EF" + Run) + ")\"").Groups[1].Value));
+            b.Get("EmployeeFamailyDetails.aspx?EmployeeId=" + IdOf("EF" + Run));
             foreach (var (name, dob, message) in new[] { ("Latha", "1965-04-04", "Saved Successfully."), ("Kumar", "1960-01-01", "Saved Successfully."), ("NoDob", "", "Please enter valid Date of Birth.") })
             {
                 b.Post(new Dictionary<string, string>(), eventTarget: grid + "cmd$btnInitInsert");

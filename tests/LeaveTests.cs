@@ -19,11 +19,12 @@ namespace eTimeMate.Tests
 
         internal static readonly string Run = new Random().Next(100000, 999999).ToString();
         private static readonly int Y = DateTime.Now.Year;
-        // Two employees (codes sorting first) and a leave type of 3 days a year (carry forward 2), credited to all employees in the background.
+        // Three employees (codes sorting first; AAC is the balance test's own) and a leave type of 3 days a year (carry forward 2),
+        // credited to all employees in the background. Each test that uses them asks for Type.Value first.
         private static readonly Lazy<string> Type = new Lazy<string>(() =>
         {
             var b = Browser.Admin();
-            foreach (var code in new[] { "AAA" + Run, "AAB" + Run })
+            foreach (var code in new[] { "AAA" + Run, "AAB" + Run, "AAC" + Run })
             {
                 b.Get("EditEmployeeDetails.aspx?EmployeeId=0");
                 b.Post(V("txt_EmpCode", code, "txt_EmpName", "Emp " + code, "DTP_DOB", "1990-05-05", "DTP_DOJ", "2024-01-01", "DTP_DOC", "2024-06-01"), button: "btn_Save");
@@ -131,7 +132,7 @@ namespace eTimeMate.Tests
         [Fact]
         public void LeaveTypesAreAddedEditedWithHistoryAndTheDefaultsKept()
         {
-            Assert.Equal(2L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM EmployeesLeavesBalance b JOIN Employees e ON e.EmployeeId=b.EmployeeId WHERE EmployeeCode LIKE 'AA_" + Run + "' AND LeaveTypeId=" + Type.Value)));
+            Assert.Equal(3L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM EmployeesLeavesBalance b JOIN Employees e ON e.EmployeeId=b.EmployeeId WHERE EmployeeCode LIKE 'AA_" + Run + "' AND LeaveYear=" + Y + " AND LeaveTypeId=" + Type.Value)));
             Assert.Contains("Leave Type Name is already exists", GridAdd("LeaveTypes.aspx", "Grid_LeaveType", "txt_Code", "TL" + Run, "txt_Name", "Trip " + Run, "mtxt_YearlyLimit", "3").Html);
             Assert.Contains("Please enter the LeaveType Name.", GridAdd("LeaveTypes.aspx", "Grid_LeaveType", "txt_Code", "", "txt_Name", "", "mtxt_YearlyLimit", "3").Html);
 
@@ -185,7 +186,9 @@ namespace eTimeMate.Tests
         {
             Assert.Contains("Leave Assigned Successfully", AssignLeave(Y + "-06-01", Y + "-06-01", "1.00", "AAB").Html);
             var id = Db.Scalar("SELECT MAX(EmployeeLeaveEntryId) FROM EmployeeLeaveEntries WHERE EmployeeId=" + Id("AAB")).ToString();
-            Assert.Contains("ShowEditForm(&#39;" + id + "&#39;", Open("EmployeesLeaveEntry.aspx").Html);
+            var list = Open("EmployeesLeaveEntry.aspx");
+            Row(list, "Grid_EmployeeLeaveEntry", "AAB" + Run);
+            Assert.Contains("ShowEditForm(&#39;" + id + "&#39;", list.Html);
 
             var b = Open("EditEmployeeLeaveEntry.aspx?EmployeeLeaveEntryId=" + id);
             b.Post(V("DTP_FromDate", Y + "-06-03", "DTP_ToDate", Y + "-06-02", "rbtnlist_DayType", "1.00", "chk_IsApproved", "on"), button: "btn_Update");
@@ -202,6 +205,7 @@ namespace eTimeMate.Tests
         [Fact]
         public void ImportedLeaveEntriesAreStoredAndUnknownCodesReported()
         {
+            _ = Type.Value;
             var html = Upload("ImportEmployeeLeaveEntries.aspx", "EmployeeCode,LeaveStatus,LeaveTypeCode,FromDate,ToDate,IsApproved,ApprovedBy,Remarks,Reason,Session\r\n" +
                 "AAA" + Run + ",0.50,TL" + Run + ",10/07/" + Y + ",10/07/" + Y + ",false,admin,csv,csv,First\r\n" +
                 "NO" + Run + ",1.00,TL" + Run + ",10/07/" + Y + ",10/07/" + Y + ",true,admin,csv,csv,All\r\n" +
@@ -215,6 +219,7 @@ namespace eTimeMate.Tests
         [Fact]
         public void CompOffAccrualCreditsTheBalanceThatCompOffEntriesSpend()
         {
+            _ = Type.Value;
             var table = "AttendanceLogs_4_" + Y;
             Db.Execute("CREATE TABLE IF NOT EXISTS " + table + " LIKE AttendanceLogs");
             Db.Execute("INSERT INTO " + table + "(AttendanceDate, EmployeeId, CompOff, WeeklyOff, InDeviceId, OutDeviceId, ShiftId) VALUES('" + Y + "-04-05', " + Id("AAA") + ", 1, 1, 3, 3, 2), ('" + Y + "-04-06', " + Id("AAA") + ", 0, 0, 3, 3, 2)");
@@ -238,6 +243,7 @@ namespace eTimeMate.Tests
         [Fact]
         public void RestrictedHolidayIsAssignedEditedAndDeletedAgainstItsBalance()
         {
+            _ = Type.Value;
             Db.Execute("INSERT INTO Holidays(HolidayName, HolidayDate, CompanyId, RecordStatus, HolidayType, HolidayGroupId) VALUES('Feast " + Run + "', '" + Y + "-05-11', 0, 1, 'Restricted', 0)");
             var holiday = Db.Scalar("SELECT HolidayId FROM Holidays WHERE HolidayName='Feast " + Run + "'").ToString();
             var b = Assign("AssignEmployeeRestrictedHoliday.aspx", "btn_AssignRestrictedHoliday", new[] { "AAA", "AAB" }, "drp_Holiday", holiday, "chk_IsApproved", "on", "txt_Remarks", "fest");
@@ -255,6 +261,7 @@ namespace eTimeMate.Tests
         [Fact]
         public void OutDoorEntriesAreAssignedEditedAndImported()
         {
+            _ = Type.Value;
             Browser Od(string remarks, string end) => Assign("AssignEmployeeOutDoorEntry.aspx", "btn_AssignSpecialEntry", new[] { "AAA", "AAB" }, "dtp_FromDate", Y + "-08-03", "dtp_ToDate", Y + "-08-03",
                 "dtp_BeginTime", "10:00", "Dtp_EndTime", end, "drp_OutDoorType", "Official", "drp_Session", "All", "chk_IsApproved", "on", "txt_Remarks", remarks);
             Assert.Contains("Please Enter Remarks.", Od("", "13:30").Html);
@@ -277,37 +284,38 @@ namespace eTimeMate.Tests
         [Fact]
         public void BalancesAreImportedExportedSummarisedOverriddenAndCarriedForward()
         {
-            Assert.Contains("Total 1 Employees Leave Balance Imported Successfully.", Upload("ImportEmployeeLeaveBalance.aspx", "EmployeeCode,TL" + Run + "\r\nAAB" + Run + ",2.5\r\n", "drp_Year", Y.ToString(), "chk_IsOverride", "on"));
-            Assert.Equal(2.5, Balance("AAB", Type.Value));
-            Assert.Contains("AAB" + Run + ",", Open("ExportEmployeeLeaveBalance.aspx").Html);
+            _ = Type.Value;
+            Assert.Contains("Total 1 Employees Leave Balance Imported Successfully.", Upload("ImportEmployeeLeaveBalance.aspx", "EmployeeCode,TL" + Run + "\r\nAAC" + Run + ",2.5\r\n", "drp_Year", Y.ToString(), "chk_IsOverride", "on"));
+            Assert.Equal(2.5, Balance("AAC", Type.Value));
+            Assert.Contains("AAC" + Run + ",", Open("ExportEmployeeLeaveBalance.aspx").Html);
 
             var b = Open("EmployeeLeaveSummary.aspx");
-            b.Post(V("txt_EmployeeCode", "AAB" + Run), button: "btn_Filter");
+            b.Post(V("txt_EmployeeCode", "AAC" + Run), button: "btn_Filter");
             Assert.Contains("TL" + Run + "-Balance", b.Html);
             var column = "LeaveType" + (1 + Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM LeaveTypes WHERE RecordStatus=1 AND LeaveTypeId<" + Type.Value)));
             b.Post(V("Grid_EmployeeLeaveSummary$cells", "0:" + column + "Taken", "txt_ActualLeave", "1"), button: "btn_Save");
             Assert.Contains("Only Leave Balance can be updated.", b.Html);
             b.Post(V("Grid_EmployeeLeaveSummary$cells", "0:" + column + "Balance", "txt_ActualLeave", "2"), button: "btn_Save");
             Assert.Contains("Employee Actual Leave Balance Updated Successfully.", b.Html);
-            Assert.Equal(2.0, Balance("AAB", Type.Value));
+            Assert.Equal(2.0, Balance("AAC", Type.Value));
 
-            Assert.Contains("Saved Successfully.", GridAdd("OverrideEmployeeLeaveBalance.aspx", "Grid_OverrideLeaveBalance", "drp_EmployeeDeviceCode", Id("AAB"), "drp_LeaveType", Type.Value,
+            Assert.Contains("Saved Successfully.", GridAdd("OverrideEmployeeLeaveBalance.aspx", "Grid_OverrideLeaveBalance", "drp_EmployeeDeviceCode", Id("AAC"), "drp_LeaveType", Type.Value,
                 "dtp_CreditedCycle", Y + "-11", "txt_LeaveBalance", "4", "txt_Remarks", "audit " + Run).Html);
             Assert.Equal("4 " + Y + "-11-01", Db.Scalar("SELECT CONCAT_WS(' ', LeaveBalance, DATE(CreditedCycle)) FROM OveEmpLeavesBalance WHERE Remarks='audit " + Run + "'"));
-            Assert.Contains("Deleted Successfully.", Delete("OverrideEmployeeLeaveBalance.aspx", "Grid_OverrideLeaveBalance", "AAB" + Run, "audit " + Run, "c8").Html);
+            Assert.Contains("Deleted Successfully.", Delete("OverrideEmployeeLeaveBalance.aspx", "Grid_OverrideLeaveBalance", "AAC" + Run, "audit " + Run, "c8").Html);
             Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM OveEmpLeavesBalance WHERE Remarks='audit " + Run + "'")));
 
             b = Open("EmployeeAnnualLeaveAccrual.aspx");
             b.Post(V("drp_LeaveType", Type.Value, "drp_Year", Y.ToString()), eventTarget: "drp_Year");
-            var row = Row(b, "Grid_Employee", "AAB" + Run);
+            var row = Row(b, "Grid_Employee", "AAC" + Run);
             var opening = Convert.ToDouble(Regex.Match(b.Html, "<tr id=\"Grid_Employee_ctl00_" + row + "\".*?<td[^>]*>([^<]*)</td>\\s*</tr>", RegexOptions.Singleline).Groups[1].Value);
             b.Post(V("Grid_Employee$ctl00$" + row + "$c0", "on"), button: "btn_CreditEmployeeLeaveEntry");
             Assert.Contains("Employee Leave Carry Forwarded successfully.", b.Html);
-            Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT IsLeaveCarryForwarded FROM EmployeesLeavesBalance WHERE EmployeeId=" + Id("AAB") + " AND LeaveTypeId=" + Type.Value + " AND LeaveYear=" + Y)));
-            Assert.Equal(opening, Balance("AAB", Type.Value, Y + 1));
+            Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT IsLeaveCarryForwarded FROM EmployeesLeavesBalance WHERE EmployeeId=" + Id("AAC") + " AND LeaveTypeId=" + Type.Value + " AND LeaveYear=" + Y)));
+            Assert.Equal(opening, Balance("AAC", Type.Value, Y + 1));
 
             b = Open("EmployeeLeaveCreditHistory.aspx");
-            b.Post(V("dtp_FromDate", Y + "-01-01", "dtp_ToDate", (Y + 1) + "-12-31", "txt_EmployeeCode", "AAB" + Run), button: "btn_Filter");
+            b.Post(V("dtp_FromDate", Y + "-01-01", "dtp_ToDate", (Y + 1) + "-12-31", "txt_EmployeeCode", "AAC" + Run), button: "btn_Filter");
             Assert.Contains("<td>TL" + Run + "</td>", b.Html);
         }
     }

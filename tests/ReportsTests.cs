@@ -8,7 +8,8 @@ using Xunit;
 
 namespace eTimeMate.Tests
 {
-    // One employee: 09:00-18:00 shift; 3 Mar 2025 in 09:00 out 18:00, 4 Mar in 09:30 out 18:00, 5 Mar no punch.
+    // One employee in a copy of the Default category showing times as HH:mm: 09:00-18:00 shift; 3 Mar 2025 in 09:00
+    // out 18:00, 4 Mar in 09:30 out 18:00, 5 Mar no punch.
     public class ReportsFixture
     {
         public readonly string Code = "R" + System.Random.Shared.Next(100000, 999999);
@@ -19,7 +20,8 @@ namespace eTimeMate.Tests
             var device = Db.Scalar("SELECT MAX(DeviceId) FROM Devices WHERE SerialNumber='SN" + Code + "'");
             Db.Execute("INSERT INTO Shifts(ShiftName, ShiftCode, BeginTime, EndTime, ShiftDuration, ShiftType, HalfDayDays, MarkHalfDayTime, FlexiShiftNextDayEndTime, ShiftScheduleType, HalfDayStartFrom, RecordStatus) VALUES('Day " + Code + "', '" + Code + "', '09:00', '18:00', 540, 'Fixed', '', '11:00', '00:00', 'Static', '14:30', 1)");
             var shift = Db.Scalar("SELECT MAX(ShiftId) FROM Shifts WHERE ShiftCode='" + Code + "'");
-            Db.Execute("INSERT INTO Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, StringCode, NumericCode, CompanyId, DepartmentId, CategoryId, DOJ, Status, RecordStatus, ShiftType, Email) VALUES('Asha " + Code + "', '" + Code + "', '" + Code + "', 'R', 1, 1, 1, 1, '2024-01-01', 'Working', 1, 'Single Shift in a Day', 'asha@example.com')");
+            Db.Execute("CREATE TEMPORARY TABLE tc AS SELECT * FROM Categories WHERE CategoryId=1; UPDATE tc SET CategoryId=0, CategoryName='Day " + Code + "', CategorySName='C" + Code + "', IsUseHHmmss=0; INSERT INTO Categories SELECT * FROM tc;" +
+                "INSERT INTO Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, StringCode, NumericCode, CompanyId, DepartmentId, CategoryId, DOJ, Status, RecordStatus, ShiftType, Email) VALUES('Asha " + Code + "', '" + Code + "', '" + Code + "', 'R', 1, 1, 1, LAST_INSERT_ID(), '2024-01-01', 'Working', 1, 'Single Shift in a Day', 'asha@example.com')");
             var employee = Db.Scalar("SELECT MAX(EmployeeId) FROM Employees WHERE EmployeeCode='" + Code + "'");
             Db.Execute("INSERT INTO EmployeeShift(EmployeeId, ShiftId, ShiftDate, ToDate, ShiftType) VALUES(" + employee + ", " + shift + ", '2025-03-01', '2025-03-31', 'Fixed')");
             Db.Execute("INSERT INTO DeviceLogs(UserId, LogDate, DeviceId, AttDirection, DownloadDate) VALUES" + string.Join(",",
@@ -147,6 +149,7 @@ namespace eTimeMate.Tests
         [Fact]
         public void GenerateMemoListsTheDaysAbsenteesAndPreviewsTheMemo()
         {
+            Generate("DailyAttendanceReport.aspx?ReportType=Basic%20Report", new Dictionary<string, string>(Dates("2025-03-03", "2025-03-05")) { ["drp_ReportType"] = "Basic Report", ["drp_GroupBy2"] = "Date Wise" });
             var b = Browser.Admin();
             b.Get("Reports/GenerateMemo.aspx");
             var values = new Dictionary<string, string> { ["drp_Status"] = "Absent", ["drp_Company"] = "0", ["drp_Department"] = "0", ["dtp_Date"] = "2025-03-05", ["rbtn_GenerateType"] = "Summary", ["rbtn_ReportFormat"] = "PDF", ["txt_Subject"] = "Absence " + code, ["txt_MemoText"] = "Absent without leave.", ["txt_Signature"] = "HR" };

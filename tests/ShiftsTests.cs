@@ -86,8 +86,9 @@ namespace eTimeMate.Tests
             return client.PostAsync(Browser.Root + page, form).Result.Content.ReadAsStringAsync().Result;
         }
 
-        private static string Assigned(string employee) =>
-            Db.Scalar("SELECT GROUP_CONCAT(CONCAT(ShiftId, ':', DATE_FORMAT(ShiftDate, '%m-%d'), '..', DATE_FORMAT(ToDate, '%m-%d')) ORDER BY ShiftDate) FROM EmployeeShift WHERE EmployeeId=" + employee)?.ToString();
+        // The employee's assigned shifts (of one month, if given): shift:from..to, by date.
+        private static string Assigned(string employee, int month = 0) =>
+            Db.Scalar("SELECT GROUP_CONCAT(CONCAT(ShiftId, ':', DATE_FORMAT(ShiftDate, '%m-%d'), '..', DATE_FORMAT(ToDate, '%m-%d')) ORDER BY ShiftDate) FROM EmployeeShift WHERE EmployeeId=" + employee + (month > 0 ? " AND MONTH(ShiftDate)=" + month : ""))?.ToString();
 
         [Fact]
         public void ShiftAddedThroughThePopupIsStoredListedReloadedAndDeleted()
@@ -157,15 +158,16 @@ namespace eTimeMate.Tests
         [Fact]
         public void MonthlyRosterTakesTheShiftsPickedOnCalendarDaysAndRefusesABeginAfterItsEnd()
         {
+            var shift = Fixture.Value.Shift;
             var b = Open("AddEditShiftRoster.aspx?ShiftRotationMasterId=0");
-            var item = Regex.Match(b.Html, "__doPostBack\\('RadContextMenu_Shift','(\\d+)'\\)\">" + Fixture.Value.Shift + ":").Groups[1].Value;
+            var item = Regex.Match(b.Html, "__doPostBack\\('RadContextMenu_Shift','(\\d+)'\\)\">" + shift + ":").Groups[1].Value;
             b.Post(V("dg_Monthly$cells", "0:Mon,0:Tue,2:Wed"), eventTarget: "RadContextMenu_Shift", eventArgument: item);
             Assert.Contains(">02-T8" + Run + "</td>", b.Html);
             var values = V("txt_RotationName", "Month " + Run, "dtp_BeginDay", Y + "-04-01", "dtp_EndDay", Y + "-04-30", "RotationType", "rbtn_Monthly");
             b.Post(values, button: "btn_Save");
             Assert.Contains("Shift Roster Saved Successfully.", b.Html);
             var id = Id("ShiftRotationMasterId FROM ShiftRoster WHERE ShiftRotationMasterName='Month " + Run + "' AND SHIFTROTATIONTYPE='Monthly' AND ShiftId1=ShiftId17 AND ShiftId3=0");
-            Assert.Equal("01,02,17", Db.Scalar("SELECT GROUP_CONCAT(DATE_FORMAT(ShiftDate, '%d') ORDER BY ShiftDate) FROM ShiftRosterShifts WHERE ShiftRotationMasterId=" + id + " AND ShiftId=" + Fixture.Value.Shift));
+            Assert.Equal("01,02,17", Db.Scalar("SELECT GROUP_CONCAT(DATE_FORMAT(ShiftDate, '%d') ORDER BY ShiftDate) FROM ShiftRosterShifts WHERE ShiftRotationMasterId=" + id + " AND ShiftId=" + shift));
             Assert.Contains(">17-T8" + Run + "</td>", Open("AddEditShiftRoster.aspx?ShiftRotationMasterId=" + id).Html);
             values["txt_RotationName"] = "Late " + Run;
             values["dtp_BeginDay"] = Y + "-05-01";
@@ -204,13 +206,13 @@ namespace eTimeMate.Tests
             dates[b.Name("dtp_ToDate")] = Y + "-06-12";
             dates["drp_Shift"] = "1";
             b.Post(dates, button: "btn_AssignEmployeeShift");
-            Assert.Equal(shift + ":06-01..06-09,1:06-10..06-12," + shift + ":06-13..06-30", Assigned(emp1));
+            Assert.Equal(shift + ":06-01..06-09,1:06-10..06-12," + shift + ":06-13..06-30", Assigned(emp1, 6));
 
             var id = Id("EmployeeShiftId FROM EmployeeShift WHERE EmployeeId=" + emp1 + " AND ShiftId=1");
             var list = Open("EmployeesShift.aspx");
             Assert.Contains("<td>SHT1" + Run + "</td><td>One " + Run + "</td><td>Default</td><td>WO</td><td>10-Jun-" + Y + "</td><td>12-Jun-" + Y + "</td>", list.Html);
             Assert.Contains(Alert("Employee Shift Updated Successfully."), GridSave(list, "Grid_EmployeeShift", id, V("drp_Shift", shift, "DTP_FromDate", Y + "-06-10", "DTP_ToDate", Y + "-06-11")).Html);
-            Assert.StartsWith(shift + ":06-01..06-09," + shift + ":06-10..06-11,", Assigned(emp1));
+            Assert.StartsWith(shift + ":06-01..06-09," + shift + ":06-10..06-11,", Assigned(emp1, 6));
             var edited = Id("EmployeeShiftId FROM EmployeeShift WHERE EmployeeId=" + emp1 + " AND ShiftDate='" + Y + "-06-10'");
             Assert.Contains(Alert("Employee Shift Deleted Successfully."), Delete("EmployeesShift.aspx", "Grid_EmployeeShift", edited, 8).Html);
             Assert.Equal(0L, Count("EmployeeShift WHERE EmployeeShiftId=" + edited));
@@ -239,7 +241,7 @@ namespace eTimeMate.Tests
             Assert.Contains(">1-Fri</th>", b.Html);
             b.Post(V("Grid_EmployeeShiftRegister$cells", "0:Day3Status", b.Name("drp_Shift"), "1"), button: b.Name("btn_Save"));
             Assert.Contains("Employee Shift Details Updated Successfully.", b.Html);
-            Assert.Equal(shift + ":08-01..08-02,1:08-03..08-03," + shift + ":08-04..08-05", Assigned(emp1));
+            Assert.Equal(shift + ":08-01..08-02,1:08-03..08-03," + shift + ":08-04..08-05", Assigned(emp1, 8));
             b.Post(V("drp_Month", "08", "drp_Year", Y, "txt_EmployeeCode", "NOBODY" + Run), button: "btn_Go");
             Assert.DoesNotContain("SHT1" + Run, b.Html);
             Db.Execute("DELETE FROM EmployeeShift WHERE EmployeeId=" + emp1);
