@@ -12,19 +12,10 @@ public partial class Reports_CustomizeReport
     protected void btn_Generate_OnClick(object sender, EventArgs e)
     {
         lbl_Message.Text = "";
-        if (dtp_FromDate.SelectedDate == null || dtp_ToDate.SelectedDate == null)
+        string strDateMessage = ExportReport.DateRangeMessage(dtp_FromDate.SelectedDate, dtp_ToDate.SelectedDate);
+        if (strDateMessage != "")
         {
-            MessageBox("Please Select FromDate and ToDate.");
-            return;
-        }
-        if (dtp_FromDate.SelectedDate.Value.Date > dtp_ToDate.SelectedDate.Value.Date)
-        {
-            MessageBox("From Date should not be greater than To Date.");
-            return;
-        }
-        if (CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value) > 31)
-        {
-            MessageBox("This report can be generated for maximum 31 days.");
+            MessageBox(strDateMessage);
             return;
         }
         string[] array_EmployeesIdsDepartmentIds = GetEmployeesIdsDepartmentIds();

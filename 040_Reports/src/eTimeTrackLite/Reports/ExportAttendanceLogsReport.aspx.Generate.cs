@@ -12,19 +12,10 @@ public partial class Reports_ExportAttendanceLogsReport
     protected void btn_Generate_OnClick(object sender, EventArgs e)
     {
         lbl_Message.Text = "";
-        if (dtp_FromDate.SelectedDate == null || dtp_ToDate.SelectedDate == null)
+        string strDateMessage = ExportReport.DateRangeMessage(dtp_FromDate.SelectedDate, dtp_ToDate.SelectedDate);
+        if (strDateMessage != "")
         {
-            MessageBox("Please Select FromDate and ToDate.");
-            return;
-        }
-        if (dtp_FromDate.SelectedDate.Value.Date > dtp_ToDate.SelectedDate.Value.Date)
-        {
-            MessageBox("From Date should not be greater than To Date.");
-            return;
-        }
-        if (CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value) > 31)
-        {
-            MessageBox("This report can be generated for maximum 31 days.");
+            MessageBox(strDateMessage);
             return;
         }
         string[] array_EmployeesIdsDepartmentIds = GetEmployeesIdsDepartmentIds();
@@ -47,19 +38,14 @@ public partial class Reports_ExportAttendanceLogsReport
         }
         List<GridDataItem> selectedFields = dg_SelectedFields.SelectedItems.Cast<GridDataItem>().ToList();
         List<string> rows = new List<string>();
-        rows.Add(string.Join(",", selectedFields.Select(field => CsvText(field["ReportHeader"].Text))));
+        rows.Add(string.Join(",", selectedFields.Select(field => ExportReport.CsvText(field["ReportHeader"].Text))));
         foreach (DataRow dr in dtDailyAttendance.Rows)
         {
-            rows.Add(string.Join(",", selectedFields.Select(field => CsvText(dr[field["ReportValue"].Text].ToString()))));
+            rows.Add(string.Join(",", selectedFields.Select(field => ExportReport.CsvText(dr[field["ReportValue"].Text].ToString()))));
         }
         File.WriteAllLines(Server.MapPath("~/FileUpload_PostedFile/ExportAttendanceLogsReport.csv"), rows);
         GlobalReportViewerClass.ExcelFilePath = "~/FileUpload_PostedFile/ExportAttendanceLogsReport.csv";
         GlobalReportViewerClass.ExcelFileName = "ExportAttendanceLogsReport.csv";
         OpenNewWindow();
-    }
-
-    private static string CsvText(string value)
-    {
-        return value.Contains(",") || value.Contains("\"") ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
     }
 }

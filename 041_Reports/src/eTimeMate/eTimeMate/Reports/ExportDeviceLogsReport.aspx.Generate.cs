@@ -13,19 +13,10 @@ public partial class Reports_ExportDeviceLogsReport
     protected void btn_Generate_OnClick(object sender, EventArgs e)
     {
         lbl_Message.Text = "";
-        if (dtp_FromDate.SelectedDate == null || dtp_ToDate.SelectedDate == null)
+        string strDateMessage = ExportReport.DateRangeMessage(dtp_FromDate.SelectedDate, dtp_ToDate.SelectedDate);
+        if (strDateMessage != "")
         {
-            MessageBox("Please Select FromDate and ToDate.");
-            return;
-        }
-        if (dtp_FromDate.SelectedDate.Value.Date > dtp_ToDate.SelectedDate.Value.Date)
-        {
-            MessageBox("From Date should not be greater than To Date.");
-            return;
-        }
-        if (CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value) > 31)
-        {
-            MessageBox("This report can be generated for maximum 31 days.");
+            MessageBox(strDateMessage);
             return;
         }
         string strEmployeeIds = GetEmployeesIdsDepartmentIds()[0];
@@ -44,12 +35,12 @@ public partial class Reports_ExportDeviceLogsReport
         }
         List<GridDataItem> selectedFields = dg_SelectedFields.SelectedItems.Cast<GridDataItem>().ToList();
         List<string> rows = new List<string>();
-        rows.Add(string.Join(",", selectedFields.Select(field => CsvText(CellText(field, "ReportHeader")))));
+        rows.Add(string.Join(",", selectedFields.Select(field => ExportReport.CsvText(CellText(field, "ReportHeader")))));
         int serialNumber = 0;
         foreach (DataRow dr in dtDeviceLogs.Rows)
         {
             serialNumber++;
-            rows.Add(string.Join(",", selectedFields.Select(field => CsvText(CellText(field, "PrefixText") + FieldText(dr, CellText(field, "ReportValue"), CellText(field, "Format"), serialNumber)))));
+            rows.Add(string.Join(",", selectedFields.Select(field => ExportReport.CsvText(CellText(field, "PrefixText") + FieldText(dr, CellText(field, "ReportValue"), CellText(field, "Format"), serialNumber)))));
         }
         File.WriteAllLines(Server.MapPath("~/FileUpload_PostedFile/ExportDeviceLogsReport.csv"), rows);
         GlobalReportViewerClass.ExcelFilePath = "~/FileUpload_PostedFile/ExportDeviceLogsReport.csv";
@@ -69,11 +60,6 @@ public partial class Reports_ExportDeviceLogsReport
     private static string CellText(GridDataItem item, string column)
     {
         return item[column].Text == "&nbsp;" ? "" : item[column].Text;
-    }
-
-    private static string CsvText(string value)
-    {
-        return value.Contains(",") || value.Contains("\"") ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
     }
 
     private void OpenNewWindow()
