@@ -35,6 +35,14 @@ namespace ASP
             //  Code that runs on application shutdown
         }
 
+        // Mono 6.8 leaves the reset abort of an earlier Response.End/Redirect behind on the pooled thread, and re-raises
+        // it in the next request there that catches an exception (HTTP 500 ThreadStateException): a fresh abort clears it.
+        void Application_BeginRequest(object sender, EventArgs e)
+        {
+            try { System.Threading.Thread.CurrentThread.Abort(); }
+            catch (System.Threading.ThreadAbortException) { System.Threading.Thread.ResetAbort(); }
+        }
+
         void Application_Error(object sender, EventArgs e)
         {
             Boolean IsShowError = false;
