@@ -47,15 +47,14 @@ launch() {
     echo "MariaDB running on 127.0.0.1:$PORT"
 }
 
-# database and user etimemate (also owning smartoffice, the access controller database FetchControllerLogsPage reads); db/schema.sql into a database without tables
+# database and user etimemate; db/schema.sql into a database without tables. Also the source databases two pages read, owned by
+# etimemate: etimetracklite (MigrationFromeTimeTrackLite) and smartoffice (FetchControllerLogsPage), from stubs/Databases/ when without tables
 setup() {
     sql -e "CREATE DATABASE IF NOT EXISTS etimemate CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
         CREATE USER IF NOT EXISTS 'etimemate'@'127.0.0.1' IDENTIFIED BY 'etimemate';
         CREATE USER IF NOT EXISTS 'etimemate'@'localhost' IDENTIFIED BY 'etimemate';
         GRANT ALL PRIVILEGES ON etimemate.* TO 'etimemate'@'127.0.0.1';
         GRANT ALL PRIVILEGES ON etimemate.* TO 'etimemate'@'localhost';
-        GRANT ALL PRIVILEGES ON smartoffice.* TO 'etimemate'@'127.0.0.1';
-        GRANT ALL PRIVILEGES ON smartoffice.* TO 'etimemate'@'localhost';
         FLUSH PRIVILEGES;"
     local tables
     tables="$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='etimemate'")"
@@ -63,6 +62,15 @@ setup() {
         sql etimemate <"$ROOT/db/schema.sql" || { sql -e "DROP DATABASE etimemate"; echo "db.sh: db/schema.sql failed" >&2; exit 1; }
         echo "Loaded db/schema.sql"
     fi
+    for db in etimetracklite smartoffice; do
+        sql -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
+            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'127.0.0.1';
+            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'localhost';"
+        if [ "$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='$db'")" = "0" ]; then
+            sql $db <"$ROOT/stubs/Databases/$db.sql" || { sql -e "DROP DATABASE $db"; echo "db.sh: stubs/Databases/$db.sql failed" >&2; exit 1; }
+            echo "Loaded stubs/Databases/$db.sql"
+        fi
+    done
 }
 
 stop() {
