@@ -162,6 +162,9 @@ namespace System.Data.OleDb
                 inner.Connection = Connection.Inner;
                 inner.Transaction = Transaction?.Inner;
                 inner.CommandText = SqlMap.Translate(CommandText);
+                foreach (MySqlParameter p in inner.Parameters)
+                    if (p.Value is string v && !v.Contains("'"))
+                        p.Value = SqlMap.FixDate("'" + v + "'").Trim('\'');
                 try
                 {
                     return f(inner);

@@ -62,8 +62,8 @@ namespace System.Data.OleDb
             return Top(s);
         }
 
-        // '5/1/2024 12:00:00 AM' (a DateTime printed in the current culture) -> '2024-05-01 00:00:00'
-        static string FixDate(string lit)
+        // '5/1/2024 12:00:00 AM' (a DateTime printed in the current culture) -> '2024-05-01 00:00:00'; also for a string parameter's value
+        internal static string FixDate(string lit)
         {
             Match m = DateLit.Match(lit);
             DateTime d;
