@@ -464,6 +464,7 @@ public class MigrationFromeTimeTrackLite : System.Web.UI.Page, System.Web.Sessio
                         htable.Add("EmployeeId", empId);
                         htable.Add("Duration", Duration);
                         htable.Add("SpecialEntryDate", FromDate.ToString("yyyy-MM-dd"));
+                        htable.Add("ToDate", FromDate.ToString("yyyy-MM-dd"));
                         htable.Add("BeginTime", strBeginTime);
                         htable.Add("EndTime", strEndTime);
                         htable.Add("IsApproved", System.Convert.ToInt32(isApproved));
@@ -567,7 +568,7 @@ public class MigrationFromeTimeTrackLite : System.Web.UI.Page, System.Web.Sessio
                             strLeaveStatus = ".25";
                         }
                         ralroNor.ClassObj.EmployeeLeaveEntry ble = new ralroNor.ClassObj.EmployeeLeaveEntry();
-                        ble.EmployeeCodes = new System.Collections.ArrayList();
+                        ble.EmployeeCodes = new System.Collections.ArrayList { strCode };
                         ble.EmployeeIds = new System.Collections.ArrayList();
                         ble.EmployeeIds.Add(empId);
                         ble.LeaveTypeId = System.Convert.ToInt32(newleaveTypeId);

@@ -177,7 +177,7 @@ namespace ralroNor.Data_Access_Layler
                             }
                             catch (Exception)
                             { }
-                            strSql = "Insert into " + strLogMonthTable + " select DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved from DeviceLogs where LogDate between #" + nStartDt + "# and #" + nEndDt + "#";
+                            strSql = "Insert into " + strLogMonthTable + "(DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved) select DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved from DeviceLogs where LogDate between #" + nStartDt + "# and #" + nEndDt + "#";
                             eTime_ExecuteNonQuery(strSql);
                             strSql = "Delete from DeviceLogs where LogDate between #" + nStartDt + "# and #" + nEndDt + "#";
                             eTime_ExecuteNonQuery(strSql);
