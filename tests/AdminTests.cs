@@ -357,14 +357,51 @@ namespace eTimeMate.Tests
         }
 
         [Fact]
-        public void MigrationTestsTheConnectionToTheSourceDatabase()
+        public void MigrationTestsTheConnectionAndImportsTheSourceDatabase()
         {
-            var b = Open("MigrationFromeTimeTrackLite.aspx");
-            var f = With(Fields(b), "txt_DatabaseServer", "127.0.0.1,3307", "txt_DatabaseName", "etimemate", "txt_SQLUser", "etimemate", "txt_SQLPass", "etimemate");
-            b.Post(f, button: "btn_TestConnection");
-            Assert.Equal("Connection established successfully.", Alert(b));
-            b.Post(With(f, "txt_DatabaseName", "nosuchdb" + Run), button: "btn_TestConnection");
-            Assert.Contains("Access denied", Alert(b));
+            string y = DateTime.Now.Year + "-04-", u1 = "M1" + Run, u2 = "M2" + Run;
+            // The eTimeTrackLite database scripts/db.sh makes (stubs/Databases/etimetracklite.sql), filled as eTimeTrackLite would.
+            Db.Execute("USE etimetracklite; INSERT INTO Companies (CompanyFName, CompanySName, CompanyIsVisible) VALUES ('Mig Co', 'MC" + Run + "', 1); SET @c=LAST_INSERT_ID();"
+                + " INSERT INTO Departments (DepartmentFName, DepartmentSName) VALUES ('Mig Dept', 'MD" + Run + "'); SET @d=LAST_INSERT_ID();"
+                + " INSERT INTO Categories (CategoryFName, CategorySName, GraceTime) VALUES ('Mig Cat', 'MK" + Run + "', 10); SET @k=LAST_INSERT_ID();"
+                + " INSERT INTO Employees (EmployeeName, EmployeeCode, CompanyId, DepartmentId, CategoryId, DOJ, DOB, EmployeeCodeInDevice, Status) VALUES"
+                + " ('Mig One', '" + u1 + "', @c, @d, @k, '2023-04-01', '1990-05-06', '" + u1 + "', 'Working'), ('Mig Two', '" + u2 + "', @c, @d, @k, '2022-02-03', '1991-07-08', '" + u2 + "', 'Working');"
+                + " INSERT INTO Devices (DeviceFName, DeviceSName, DeviceDirection, SerialNumber) VALUES ('Mig Dev', 'MV" + Run + "', 'altinout', 'MSN" + Run + "');"
+                + " INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection) VALUES ('" + y + "05 06:00', LAST_INSERT_ID(), '" + u1 + "', '" + y + "02 09:01', 'in', 'in');"
+                + " INSERT INTO SpecialEntries (EmployeeId, FromDate, ToDate, BeginTime, EndTime, Duration, IsApproved, Remarks) SELECT EmployeeId, '" + y + "03', '" + y + "04', '10:00', '12:00', 120, 1, '" + Run + "' FROM Employees WHERE EmployeeCode='" + u1 + "';"
+                + " INSERT INTO LeaveTypes (LeaveTypeFName, LeaveTypeSName) VALUES ('Casual " + Run + "', 'CL');"
+                + " INSERT INTO LeaveEntries (LeaveTypeId, EmployeeId, LeaveStatus, FromDate, ToDate, IsApproved, Remarks) SELECT LAST_INSERT_ID(), EmployeeId, 'FullDay', '" + y + "07', '" + y + "07', 1, '" + Run + "' FROM Employees WHERE EmployeeCode='" + u2 + "'");
+            try
+            {
+                var b = Open("MigrationFromeTimeTrackLite.aspx");
+                var f = With(Fields(b), "txt_DatabaseServer", "127.0.0.1,3307", "txt_DatabaseName", "nosuchdb" + Run, "txt_SQLUser", "etimemate", "txt_SQLPass", "etimemate");
+                b.Post(f, button: "btn_TestConnection");
+                Assert.Contains("Access denied", Alert(b));
+                b.Post(With(f, "txt_DatabaseName", "etimetracklite"), button: "btn_TestConnection");
+                Assert.Equal("Connection established successfully.", Alert(b));
+                b.Post(With(f, "chk_Employee", "on"), button: "btn_Import");
+                Assert.Contains("Completed Successfully", Alert(b));
+                Assert.Equal(u1 + " 2023-04-01 1990-05-06 MC" + Run + " MD" + Run + " MK" + Run + "," + u2 + " 2022-02-03 1991-07-08 MC" + Run + " MD" + Run + " MK" + Run,
+                    Db.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(' ', EmployeeCode, DATE(DOJ), DATE(DOB), CompanySName, DepartmentSName, CategorySName) ORDER BY EmployeeCode) FROM Employees e"
+                    + " JOIN Companies c ON c.CompanyId=e.CompanyId JOIN Departments d ON d.DepartmentId=e.DepartmentId JOIN Categories k ON k.CategoryId=e.CategoryId WHERE EmployeeCode IN ('" + u1 + "', '" + u2 + "')"));
+                // A leave entry lands for an employee holding a balance of its leave type (by code): given here before the entries are imported.
+                LeaveTests.Upload("ImportEmployeeLeaveBalance.aspx", "EmployeeCode,CL\r\n" + u2 + ",2\r\n", "drp_Year", DateTime.Now.Year.ToString(), "chk_IsOverride", "on");
+                b.Post(With(f, "chk_DeviceLogs", "on", "chk_OutDoorEntries", "on", "chk_EmployeeLeaveEntries", "on"), button: "btn_Import");
+                Assert.Equal(y + "02 09:01:00 " + y + "05 06:00:00 in", Db.Scalar("SELECT CONCAT_WS(' ', LogDate, DownloadDate, Direction) FROM DeviceLogs_4_" + DateTime.Now.Year
+                    + " WHERE UserId='" + u1 + "' AND DeviceId=(SELECT DeviceId FROM Devices WHERE SerialNumber='MSN" + Run + "')"));
+                Assert.Equal(y + "03 " + y + "03 10:00 12:00," + y + "04 " + y + "04 10:00 12:00", Db.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(' ', DATE(SpecialEntryDate), DATE(ToDate), BeginTime, EndTime)"
+                    + " ORDER BY SpecialEntryDate) FROM EmployeeSpecialEntries s JOIN Employees e ON e.EmployeeId=s.EmployeeId WHERE EmployeeCode='" + u1 + "'"));
+                Assert.Equal(y + "07 " + y + "07 1.00 1 1", Db.Scalar("SELECT CONCAT_WS(' ', DATE(LeaveDate), DATE(ToDate), LeaveStatus, IsApproved, LeaveBalance) FROM EmployeeLeaveEntries l JOIN Employees e ON e.EmployeeId=l.EmployeeId"
+                    + " JOIN EmployeesLeavesBalance b ON b.EmployeeId=e.EmployeeId AND b.LeaveTypeId=l.LeaveTypeId AND b.LeaveYear=YEAR(LeaveDate) WHERE EmployeeCode='" + u2 + "'"));
+            }
+            finally
+            {
+                // The page imports every row of the source: this run's rows are taken out again (and its masters here, whose lists page).
+                string masters = "DELETE FROM Companies WHERE CompanySName='MC" + Run + "'; DELETE FROM Departments WHERE DepartmentSName='MD" + Run + "'; DELETE FROM Categories WHERE CategorySName='MK" + Run + "';";
+                Db.Execute(masters + " USE etimetracklite; " + masters
+                    + " DELETE FROM Employees WHERE EmployeeCode IN ('" + u1 + "', '" + u2 + "'); DELETE FROM Devices WHERE SerialNumber='MSN" + Run + "'; DELETE FROM DeviceLogs WHERE UserId='" + u1 + "';"
+                    + " DELETE FROM SpecialEntries WHERE Remarks='" + Run + "'; DELETE FROM LeaveTypes WHERE LeaveTypeFName='Casual " + Run + "'; DELETE FROM LeaveEntries WHERE Remarks='" + Run + "'");
+            }
         }
 
         [Fact]

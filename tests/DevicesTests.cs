@@ -284,8 +284,8 @@ namespace eTimeMate.Tests
         {
             Device("P");
             string day = DateTime.Now.ToString("yyyy-MM-dd"), pin = "8" + Run;
-            Db.Execute("CREATE DATABASE IF NOT EXISTS smartoffice; CREATE TABLE IF NOT EXISTS smartoffice.acc_monitor_log (id INT AUTO_INCREMENT PRIMARY KEY, time DATETIME, pin VARCHAR(50), state INT, event_point_name VARCHAR(255));"
-                + "INSERT INTO smartoffice.acc_monitor_log (time, pin, state, event_point_name) VALUES ('" + day + " 09:02', '" + pin + "', 0, 'TP" + Run + "'), ('" + day + " 18:10', '" + pin + "', 1, 'TP" + Run + "'),"
+            // The controller's database scripts/db.sh makes (stubs/Databases/smartoffice.sql), filled as the controller would.
+            Db.Execute("INSERT INTO smartoffice.acc_monitor_log (time, pin, state, event_point_name) VALUES ('" + day + " 09:02', '" + pin + "', 0, 'TP" + Run + "'), ('" + day + " 18:10', '" + pin + "', 1, 'TP" + Run + "'),"
                 + " ('" + day + " 09:30', '" + pin + "', 0, 'Unknown door'), ('2020-01-01 09:00', '" + pin + "', 0, 'TP" + Run + "')");
             var b = Open("FetchControllerLogsPage.aspx");
             var form = new Dictionary<string, string> { ["drp_DatabaseType"] = "SQL Server", ["drp_AuthenticationType"] = "SQL Server Authentication", ["txt_DatabaseServer"] = "127.0.0.1,3307",

@@ -111,7 +111,7 @@ namespace eTimeMate.Tests
             Assign("AssignEmployeeLeaveEntry.aspx", "btn_AssignLeaveEntryEntry", codes, "drp_LeaveType", Type.Value, "dtp_FromDate", from, "dtp_ToDate", to,
                 "rbtnlist_DayType", day, "drp_Session", "First", "chk_IsApproved", "on", "txt_Remarks", "trip");
 
-        private static string Upload(string page, string csv, params string[] values)
+        internal static string Upload(string page, string csv, params string[] values)
         {
             var client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
             client.GetAsync(Browser.Root + "TestLogin.ashx").Result.Dispose();
