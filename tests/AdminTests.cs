@@ -147,16 +147,37 @@ namespace eTimeMate.Tests
         }
 
         [Fact]
-        public void RoleGroupsListsAGroupWithItsEditLinkAndDeletesIt()
+        public void RoleGroupsAreAddedWithTheirEmployeesInThePopupEditedListedAndDeleted()
         {
-            Db.Execute("INSERT INTO RoleGroup(RoleGroupName, Description) VALUES ('Approvers " + Run + "', 'first level')");
-            var id = Db.Scalar("SELECT RoleGroupId FROM RoleGroup WHERE RoleGroupName='Approvers " + Run + "'");
-            var b = Open("RoleGroups.aspx");
-            Assert.Contains("<td>Approvers " + Run + "</td><td>first level</td>", b.Html);
+            Db.Execute("INSERT INTO Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CategoryId, CompanyId, DepartmentId, RecordStatus, Status) VALUES ('Member " + Run + "', 'RG" + Run + "', 'RG" + Run + "', 1, 1, 1, 1, 'Working')");
+            var emp = Db.Scalar("SELECT EmployeeId FROM Employees WHERE EmployeeCode='RG" + Run + "'").ToString();
+            foreach (var (name, message) in new[] { ("Approvers " + Run, null), ("Approvers " + Run, "RoleGroupName is already exists"), ("Checkers " + Run, null) })
+            {
+                var add = Open("AddEditRoleGroup.aspx?RoleGroupId=0");
+                var tick = Regex.Match(add.Html, "name=\"(chk_Employees\\$\\d+)\" value=\"" + emp + "\"").Groups[1].Value;
+                add.Post(new Dictionary<string, string> { ["txt_Name"] = name, ["txt_Description"] = "first level", [tick] = emp }, button: "btn_Save");
+                Assert.Equal(message ?? "", Alert(add));
+                Assert.Equal(message == null, add.Html.Contains("CloseAndRebind();"));
+            }
+            var id = Db.Scalar("SELECT RoleGroupId FROM RoleGroup WHERE RoleGroupName='Approvers " + Run + "' AND Description='first level'");
+            Assert.Equal(2L, Count("SELECT COUNT(*) FROM RoleGroupEmployees e JOIN RoleGroup g ON g.RoleGroupId=e.RoleGroupId WHERE EmployeeId=" + emp + " AND RoleGroupName LIKE '%ers " + Run + "'"));
+
+            var b = Open("AddEditRoleGroup.aspx?RoleGroupId=" + id);
+            var f = Fields(b);
+            Assert.Equal(("Approvers " + Run, emp), (f["txt_Name"], f.Single(kv => kv.Key.StartsWith("chk_Employees")).Value));
+            b.Post(With(f.Where(kv => !kv.Key.StartsWith("chk_")).ToDictionary(kv => kv.Key, kv => kv.Value), "txt_Name", "Leads " + Run), button: "btn_Save");
+            Assert.Contains("CloseAndRebind();", b.Html);
+            Assert.Equal(0L, Count("SELECT COUNT(*) FROM RoleGroupEmployees WHERE RoleGroupId=" + id));
+
+            b = Open("RoleGroups.aspx");
+            Assert.Contains("<td>Leads " + Run + "</td><td>first level</td>", b.Html);
+            Assert.Contains("<td>Checkers " + Run + "</td><td>first level</td>", b.Html);
             Assert.Contains("ShowEditForm(&#39;" + id + "&#39;", b.Html);
-            Delete(b, "Grid_EmployeeRoleGroups", Row(b, "Grid_EmployeeRoleGroups", "Approvers " + Run), 4);
+            Assert.Contains("return ShowEditForm(&#39;0&#39;", b.Html);
+            Delete(b, "Grid_EmployeeRoleGroups", Row(b, "Grid_EmployeeRoleGroups", "Leads " + Run), 4);
             Assert.Equal("RoleGroup Deleted Successfully.", Alert(b));
             Assert.Equal(0L, Count("SELECT COUNT(*) FROM RoleGroup WHERE RoleGroupId=" + id));
+            Db.Execute("DELETE FROM RoleGroupEmployees WHERE EmployeeId=" + emp + "; DELETE FROM RoleGroup WHERE RoleGroupName='Checkers " + Run + "'");
         }
 
         [Fact]
