@@ -65,7 +65,7 @@
                 <telerik:RadMenuItem Text="Leave Management" Value="LeaveManagement">
                     <Items>
                         <telerik:RadMenuItem Text="Employees Leave Entries" Value="EmployeesLeaveEntries" NavigateUrl="EmployeesLeaveEntry.aspx" Target="ContentFrame" />
-                        <telerik:RadMenuItem Text="Employees OutDoor Entry" Value="EmployeesOutDoorEntry" />
+                        <telerik:RadMenuItem Text="Employees OutDoor Entry" Value="EmployeesOutDoorEntry" NavigateUrl="EmployeesOutDoorEntry.aspx" Target="ContentFrame" />
                         <telerik:RadMenuItem Text="Employees Restricted Holiday Entry" Value="EmployeesRestrictedHolidayEntry" NavigateUrl="EmployeesRestrictedHolidayEntry.aspx" Target="ContentFrame" />
                         <telerik:RadMenuItem Text="Employees CompOff Entry" Value="EmployeesCompOffEntry" NavigateUrl="EmployeesCompOffEntry.aspx" Target="ContentFrame" />
                         <telerik:RadMenuItem Text="Assign Employee CompOff Accrual" Value="AssignEmployeeCompOffAccrual" NavigateUrl="AssignEmployeeCompOffAccrual.aspx" Target="ContentFrame" />
@@ -167,7 +167,7 @@
                         <telerik:RadToolBarButton Text="Departments Shift" Value="DepartmentsShift" NavigateUrl="DepartmentsShift.aspx" Target="ContentFrame" />
                         <telerik:RadToolBarButton Text="Employees Shift" Value="EmployeesShift" NavigateUrl="EmployeesShift.aspx" Target="ContentFrame" />
                         <telerik:RadToolBarButton Text="Leave Entries" Value="EmployeesLeaveEntries" NavigateUrl="EmployeesLeaveEntry.aspx" Target="ContentFrame" />
-                        <telerik:RadToolBarButton Text="OutDoor Entry" Value="EmployeesOutDoorEntry" />
+                        <telerik:RadToolBarButton Text="OutDoor Entry" Value="EmployeesOutDoorEntry" NavigateUrl="EmployeesOutDoorEntry.aspx" Target="ContentFrame" />
                         <telerik:RadToolBarButton Text="Restricted Holiday Entry" Value="EmployeesRestrictedHolidayEntry" NavigateUrl="EmployeesRestrictedHolidayEntry.aspx" Target="ContentFrame" />
                         <telerik:RadToolBarButton Text="CompOff Entry" Value="EmployeesCompOffEntry" NavigateUrl="EmployeesCompOffEntry.aspx" Target="ContentFrame" />
                     </Buttons>

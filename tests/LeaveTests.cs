@@ -259,7 +259,7 @@ namespace eTimeMate.Tests
         }
 
         [Fact]
-        public void OutDoorEntriesAreAssignedEditedAndImported()
+        public void OutDoorEntriesAreAssignedListedEditedDeletedAndImported()
         {
             _ = Type.Value;
             Browser Od(string remarks, string end) => Assign("AssignEmployeeOutDoorEntry.aspx", "btn_AssignSpecialEntry", new[] { "AAA", "AAB" }, "dtp_FromDate", Y + "-08-03", "dtp_ToDate", Y + "-08-03",
@@ -273,6 +273,13 @@ namespace eTimeMate.Tests
             b.Post(V("DTP_FromDate", Y + "-08-03", "DTP_ToDate", Y + "-08-04", "dtp_BeginTime", "09:00", "Dtp_EndTime", "12:00", "drp_OutDoorType", "Training", "drp_Session", "All", "chk_IsApproved", "on", "txt_Remarks", "course"), button: "btn_Update");
             Assert.Contains("CloseAndRebind();", b.Html);
             Assert.Equal("180 Training course", Db.Scalar("SELECT CONCAT_WS(' ', Duration, OutDoorType, Remarks) FROM EmployeeSpecialEntries WHERE EmployeeId=" + Id("AAB") + " AND ToDate='" + Y + "-08-04'"));
+
+            var list = Open("EmployeesOutDoorEntry.aspx");
+            Row(list, "Grid_EmployeeODEntry", "AAB" + Run, "course");
+            Assert.Contains("ShowEditForm(&#39;" + Db.Scalar("SELECT EmployeeSpecialEntryId FROM EmployeeSpecialEntries WHERE Remarks='course' AND EmployeeId=" + Id("AAB")) + "&#39;", list.Html);
+            Assert.Contains("Employee OutDoor Entry Deleted Successfully.", Delete("EmployeesOutDoorEntry.aspx", "Grid_EmployeeODEntry", "AAB" + Run, "course", "btn_Delete").Html);
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM EmployeeSpecialEntries WHERE EmployeeId=" + Id("AAB") + " AND ToDate='" + Y + "-08-04'")));
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM DeviceLogs WHERE DeviceId=2 AND UserId='AAB" + Run + "' AND LogDate>='" + Y + "-08-03'")));
 
             var html = Upload("ImportEmployeeOutDoorEntries.aspx", "EmployeeCode,FromDate,ToDate,BeginTime,EndTime,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Session\r\n" +
                 "AAA" + Run + ",14/08/" + Y + ",14/08/" + Y + ",09:30,11:00,true,admin,bank,admin,All\r\nNO" + Run + ",14/08/" + Y + ",14/08/" + Y + ",09:30,11:00,true,admin,bank,admin,All\r\n");
