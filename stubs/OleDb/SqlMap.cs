@@ -24,6 +24,7 @@ namespace System.Data.OleDb
         static readonly Tuple<Regex, Func<Match, string, string>>[] Rules =
         {
             R(@"\[?\bdbo\]?\.", (m, s) => ""),
+            R(@"\[([^\[\]']+)\]", (m, s) => "`" + m.Groups[1].Value + "`"),
             R(@"@@servername\b", (m, s) => "@@hostname"),
             R(@"\bidentity\s*\(\s*\d+\s*,\s*\d+\s*\)", (m, s) => "AUTO_INCREMENT" + (s.IndexOf("primary key", StringComparison.OrdinalIgnoreCase) < 0 ? " PRIMARY KEY" : "")),
             R(@"\b(?:non)?clustered\s+", (m, s) => ""),
