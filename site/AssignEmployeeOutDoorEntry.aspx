@@ -18,7 +18,7 @@
         <p><asp:CheckBox ID="chk_IsApproved" runat="server" Text="Approved" Checked="true" /> by <asp:TextBox ID="txt_ApprovedBy" runat="server" />
            Remarks <asp:TextBox ID="txt_Remarks" runat="server" /></p>
         <p><telerik:RadButton ID="btn_AssignSpecialEntry" runat="server" Text="Assign OutDoor Entry" OnClick="btn_AssignSpecialEntry_OnClick" /></p>
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AllowPaging="true" PageSize="50" AllowSorting="true" AllowMultiRowSelection="true" AutoGenerateColumns="false"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AllowPaging="true" AllowFilteringByColumn="true" PageSize="50" AllowSorting="true" AllowMultiRowSelection="true" AutoGenerateColumns="false"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnSortCommand="Grid_Employee_SortCommand" OnItemCreated="RadGrid_ItemCreated">
             <MasterTableView DataKeyNames="EmployeeId" AutoGenerateColumns="false" NoMasterRecordsText="No employees.">
                 <Columns>

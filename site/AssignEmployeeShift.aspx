@@ -10,7 +10,7 @@
         <p>Shift <asp:DropDownList ID="drp_Shift" runat="server" />
            From <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /> To <telerik:RadDatePicker ID="dtp_ToDate" runat="server" />
            <telerik:RadButton ID="btn_AssignEmployeeShift" runat="server" Text="Assign Employee Shift" OnClick="btn_AssignEmployeeShift_OnClick" /></p>
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AllowPaging="true" PageSize="50" AllowSorting="true" AllowMultiRowSelection="true" AutoGenerateColumns="false"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AllowPaging="true" AllowFilteringByColumn="true" PageSize="50" AllowSorting="true" AllowMultiRowSelection="true" AutoGenerateColumns="false"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnSortCommand="Grid_Employee_SortCommand" OnItemCreated="RadGrid_ItemCreated">
             <MasterTableView DataKeyNames="EmployeeId" AutoGenerateColumns="false" NoMasterRecordsText="No employees.">
                 <Columns>

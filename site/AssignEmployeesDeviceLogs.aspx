@@ -17,7 +17,7 @@
         Work Code <telerik:RadNumericTextBox ID="mtxt_Workcode" runat="server" Text="0" />
         Remarks <asp:TextBox ID="txt_Remarks" runat="server" />
         <telerik:RadButton ID="btn_AssignEmployeeManualEntry" runat="server" Text="Assign Employee Manual Entry" OnClick="btn_AssignEmployeeManualEntry_OnClick" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowSorting="true" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowFilteringByColumn="true" PageSize="500" AllowSorting="true" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnSortCommand="Grid_Employee_SortCommand" OnItemCreated="RadGrid_ItemCreated">
             <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
             <MasterTableView DataKeyNames="EmployeeId,EmployeeCodeInDevice" AutoGenerateColumns="false">

@@ -14,7 +14,7 @@
         <telerik:RadButton ID="btn_Filter" runat="server" Text="Filter" OnClick="btn_Filter_OnClick" />
         <telerik:RadButton ID="btn_CalculateAttendance" runat="server" Text="Recalculate Selected" OnClick="btn_CalculateAttendance_OnClick" />
         <telerik:RadButton ID="btn_UpdateRemarks" runat="server" Text="Update Remarks" OnClick="btn_UpdateRemarks_OnClick" />
-        <telerik:RadGrid ID="Grid_EmployeeAttendanceLogs" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowSorting="true" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_EmployeeAttendanceLogs" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowFilteringByColumn="true" PageSize="50" AllowSorting="true" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_EmployeeAttendanceLogs_NeedDataSource" OnItemCommand="Grid_EmployeeAttendanceLogs_OnItemCommand" OnItemCreated="RadGrid_ItemCreated"
             OnExcelExportCellFormatting="Grid_EmployeeAttendanceLogs_ExcelExportCellFormatting">
             <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
@@ -25,19 +25,19 @@
                 </CommandItemTemplate>
                 <Columns>
                     <telerik:GridClientSelectColumn UniqueName="chk_AttendanceLogId" />
-                    <telerik:GridBoundColumn UniqueName="AttendanceDate" DataField="AttendanceDate" HeaderText="Date" DataFormatString="{0:yyyy-MM-dd}" />
+                    <telerik:GridBoundColumn UniqueName="AttendanceDate" DataField="AttendanceDate" AllowFiltering="false" HeaderText="Date" DataFormatString="{0:yyyy-MM-dd}" />
                     <telerik:GridBoundColumn UniqueName="EmployeeCode" DataField="EmployeeCode" HeaderText="Employee Code" />
                     <telerik:GridBoundColumn UniqueName="EmployeeName" DataField="EmployeeName" HeaderText="Employee Name" />
                     <telerik:GridBoundColumn UniqueName="DepartmentSName" DataField="DepartmentSName" HeaderText="Department" />
-                    <telerik:GridBoundColumn UniqueName="ShiftName" DataField="ShiftName" HeaderText="Shift" />
-                    <telerik:GridBoundColumn UniqueName="InTime" DataField="InTime" HeaderText="In Time" />
-                    <telerik:GridBoundColumn UniqueName="OutTime" DataField="OutTime" HeaderText="Out Time" />
-                    <telerik:GridBoundColumn UniqueName="Duration" DataField="Duration" HeaderText="Duration" />
-                    <telerik:GridBoundColumn UniqueName="LateBy" DataField="LateBy" HeaderText="Late By" />
-                    <telerik:GridBoundColumn UniqueName="EarlyBy" DataField="EarlyBy" HeaderText="Early By" />
-                    <telerik:GridBoundColumn UniqueName="Status" DataField="Status" HeaderText="Status" />
-                    <telerik:GridBoundColumn UniqueName="PunchRecords" DataField="PunchRecords" HeaderText="Punch Records" />
-                    <telerik:GridBoundColumn UniqueName="Remarks" DataField="Remarks" HeaderText="Remarks" />
+                    <telerik:GridBoundColumn UniqueName="ShiftName" DataField="ShiftName" AllowFiltering="false" HeaderText="Shift" />
+                    <telerik:GridBoundColumn UniqueName="InTime" DataField="InTime" AllowFiltering="false" HeaderText="In Time" />
+                    <telerik:GridBoundColumn UniqueName="OutTime" DataField="OutTime" AllowFiltering="false" HeaderText="Out Time" />
+                    <telerik:GridBoundColumn UniqueName="Duration" DataField="Duration" AllowFiltering="false" HeaderText="Duration" />
+                    <telerik:GridBoundColumn UniqueName="LateBy" DataField="LateBy" AllowFiltering="false" HeaderText="Late By" />
+                    <telerik:GridBoundColumn UniqueName="EarlyBy" DataField="EarlyBy" AllowFiltering="false" HeaderText="Early By" />
+                    <telerik:GridBoundColumn UniqueName="Status" DataField="Status" AllowFiltering="false" HeaderText="Status" />
+                    <telerik:GridBoundColumn UniqueName="PunchRecords" DataField="PunchRecords" AllowFiltering="false" HeaderText="Punch Records" />
+                    <telerik:GridBoundColumn UniqueName="Remarks" DataField="Remarks" AllowFiltering="false" HeaderText="Remarks" />
                     <telerik:GridBoundColumn UniqueName="AttendanceLogId" DataField="AttendanceLogId" Display="false" />
                     <telerik:GridBoundColumn UniqueName="EmployeeId" DataField="EmployeeId" Display="false" />
                     <telerik:GridBoundColumn UniqueName="DepartmentId" DataField="DepartmentId" Display="false" />

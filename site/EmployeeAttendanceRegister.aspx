@@ -16,7 +16,7 @@
         Year <asp:DropDownList ID="drp_Year" runat="server" />
         <telerik:RadButton ID="btn_Go" runat="server" Text="Go" OnClick="btn_Go_OnClick" />
         <asp:LinkButton ID="ExportToExcel" runat="server" Text="Export to CSV" OnClick="ExportToExcel_Click" />
-        <telerik:RadGrid ID="Grid_EmployeeAttendanceRegister" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowCustomPaging="true" PageSize="500"
+        <telerik:RadGrid ID="Grid_EmployeeAttendanceRegister" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowFilteringByColumn="true" AllowCustomPaging="true" PageSize="500"
             OnNeedDataSource="Grid_EmployeeAttendanceRegister_NeedDataSource" OnItemDataBound="RadGrid1_ItemDataBound" OnItemCommand="Grid_EmployeeAttendanceRegister_OnItemCommand" OnItemCreated="RadGrid_ItemCreated">
             <ClientSettings><Selecting CellSelectionMode="MultiCell" /></ClientSettings>
             <MasterTableView DataKeyNames="EmployeeId" CommandItemDisplay="Top" AutoGenerateColumns="false" NoMasterRecordsText="No attendance for this month.">
@@ -29,37 +29,37 @@
                     <telerik:GridBoundColumn UniqueName="EmployeeName" DataField="EmployeeName" HeaderText="Employee Name" />
                     <telerik:GridBoundColumn UniqueName="CompanySName" DataField="CompanySName" HeaderText="Company" />
                     <telerik:GridBoundColumn UniqueName="DepartmentSName" DataField="DepartmentSName" HeaderText="Department" />
-                    <telerik:GridBoundColumn UniqueName="Day1Status" DataField="Day1Status" HeaderText="1" />
-                    <telerik:GridBoundColumn UniqueName="Day2Status" DataField="Day2Status" HeaderText="2" />
-                    <telerik:GridBoundColumn UniqueName="Day3Status" DataField="Day3Status" HeaderText="3" />
-                    <telerik:GridBoundColumn UniqueName="Day4Status" DataField="Day4Status" HeaderText="4" />
-                    <telerik:GridBoundColumn UniqueName="Day5Status" DataField="Day5Status" HeaderText="5" />
-                    <telerik:GridBoundColumn UniqueName="Day6Status" DataField="Day6Status" HeaderText="6" />
-                    <telerik:GridBoundColumn UniqueName="Day7Status" DataField="Day7Status" HeaderText="7" />
-                    <telerik:GridBoundColumn UniqueName="Day8Status" DataField="Day8Status" HeaderText="8" />
-                    <telerik:GridBoundColumn UniqueName="Day9Status" DataField="Day9Status" HeaderText="9" />
-                    <telerik:GridBoundColumn UniqueName="Day10Status" DataField="Day10Status" HeaderText="10" />
-                    <telerik:GridBoundColumn UniqueName="Day11Status" DataField="Day11Status" HeaderText="11" />
-                    <telerik:GridBoundColumn UniqueName="Day12Status" DataField="Day12Status" HeaderText="12" />
-                    <telerik:GridBoundColumn UniqueName="Day13Status" DataField="Day13Status" HeaderText="13" />
-                    <telerik:GridBoundColumn UniqueName="Day14Status" DataField="Day14Status" HeaderText="14" />
-                    <telerik:GridBoundColumn UniqueName="Day15Status" DataField="Day15Status" HeaderText="15" />
-                    <telerik:GridBoundColumn UniqueName="Day16Status" DataField="Day16Status" HeaderText="16" />
-                    <telerik:GridBoundColumn UniqueName="Day17Status" DataField="Day17Status" HeaderText="17" />
-                    <telerik:GridBoundColumn UniqueName="Day18Status" DataField="Day18Status" HeaderText="18" />
-                    <telerik:GridBoundColumn UniqueName="Day19Status" DataField="Day19Status" HeaderText="19" />
-                    <telerik:GridBoundColumn UniqueName="Day20Status" DataField="Day20Status" HeaderText="20" />
-                    <telerik:GridBoundColumn UniqueName="Day21Status" DataField="Day21Status" HeaderText="21" />
-                    <telerik:GridBoundColumn UniqueName="Day22Status" DataField="Day22Status" HeaderText="22" />
-                    <telerik:GridBoundColumn UniqueName="Day23Status" DataField="Day23Status" HeaderText="23" />
-                    <telerik:GridBoundColumn UniqueName="Day24Status" DataField="Day24Status" HeaderText="24" />
-                    <telerik:GridBoundColumn UniqueName="Day25Status" DataField="Day25Status" HeaderText="25" />
-                    <telerik:GridBoundColumn UniqueName="Day26Status" DataField="Day26Status" HeaderText="26" />
-                    <telerik:GridBoundColumn UniqueName="Day27Status" DataField="Day27Status" HeaderText="27" />
-                    <telerik:GridBoundColumn UniqueName="Day28Status" DataField="Day28Status" HeaderText="28" />
-                    <telerik:GridBoundColumn UniqueName="Day29Status" DataField="Day29Status" HeaderText="29" />
-                    <telerik:GridBoundColumn UniqueName="Day30Status" DataField="Day30Status" HeaderText="30" />
-                    <telerik:GridBoundColumn UniqueName="Day31Status" DataField="Day31Status" HeaderText="31" />
+                    <telerik:GridBoundColumn UniqueName="Day1Status" DataField="Day1Status" AllowFiltering="false" HeaderText="1" />
+                    <telerik:GridBoundColumn UniqueName="Day2Status" DataField="Day2Status" AllowFiltering="false" HeaderText="2" />
+                    <telerik:GridBoundColumn UniqueName="Day3Status" DataField="Day3Status" AllowFiltering="false" HeaderText="3" />
+                    <telerik:GridBoundColumn UniqueName="Day4Status" DataField="Day4Status" AllowFiltering="false" HeaderText="4" />
+                    <telerik:GridBoundColumn UniqueName="Day5Status" DataField="Day5Status" AllowFiltering="false" HeaderText="5" />
+                    <telerik:GridBoundColumn UniqueName="Day6Status" DataField="Day6Status" AllowFiltering="false" HeaderText="6" />
+                    <telerik:GridBoundColumn UniqueName="Day7Status" DataField="Day7Status" AllowFiltering="false" HeaderText="7" />
+                    <telerik:GridBoundColumn UniqueName="Day8Status" DataField="Day8Status" AllowFiltering="false" HeaderText="8" />
+                    <telerik:GridBoundColumn UniqueName="Day9Status" DataField="Day9Status" AllowFiltering="false" HeaderText="9" />
+                    <telerik:GridBoundColumn UniqueName="Day10Status" DataField="Day10Status" AllowFiltering="false" HeaderText="10" />
+                    <telerik:GridBoundColumn UniqueName="Day11Status" DataField="Day11Status" AllowFiltering="false" HeaderText="11" />
+                    <telerik:GridBoundColumn UniqueName="Day12Status" DataField="Day12Status" AllowFiltering="false" HeaderText="12" />
+                    <telerik:GridBoundColumn UniqueName="Day13Status" DataField="Day13Status" AllowFiltering="false" HeaderText="13" />
+                    <telerik:GridBoundColumn UniqueName="Day14Status" DataField="Day14Status" AllowFiltering="false" HeaderText="14" />
+                    <telerik:GridBoundColumn UniqueName="Day15Status" DataField="Day15Status" AllowFiltering="false" HeaderText="15" />
+                    <telerik:GridBoundColumn UniqueName="Day16Status" DataField="Day16Status" AllowFiltering="false" HeaderText="16" />
+                    <telerik:GridBoundColumn UniqueName="Day17Status" DataField="Day17Status" AllowFiltering="false" HeaderText="17" />
+                    <telerik:GridBoundColumn UniqueName="Day18Status" DataField="Day18Status" AllowFiltering="false" HeaderText="18" />
+                    <telerik:GridBoundColumn UniqueName="Day19Status" DataField="Day19Status" AllowFiltering="false" HeaderText="19" />
+                    <telerik:GridBoundColumn UniqueName="Day20Status" DataField="Day20Status" AllowFiltering="false" HeaderText="20" />
+                    <telerik:GridBoundColumn UniqueName="Day21Status" DataField="Day21Status" AllowFiltering="false" HeaderText="21" />
+                    <telerik:GridBoundColumn UniqueName="Day22Status" DataField="Day22Status" AllowFiltering="false" HeaderText="22" />
+                    <telerik:GridBoundColumn UniqueName="Day23Status" DataField="Day23Status" AllowFiltering="false" HeaderText="23" />
+                    <telerik:GridBoundColumn UniqueName="Day24Status" DataField="Day24Status" AllowFiltering="false" HeaderText="24" />
+                    <telerik:GridBoundColumn UniqueName="Day25Status" DataField="Day25Status" AllowFiltering="false" HeaderText="25" />
+                    <telerik:GridBoundColumn UniqueName="Day26Status" DataField="Day26Status" AllowFiltering="false" HeaderText="26" />
+                    <telerik:GridBoundColumn UniqueName="Day27Status" DataField="Day27Status" AllowFiltering="false" HeaderText="27" />
+                    <telerik:GridBoundColumn UniqueName="Day28Status" DataField="Day28Status" AllowFiltering="false" HeaderText="28" />
+                    <telerik:GridBoundColumn UniqueName="Day29Status" DataField="Day29Status" AllowFiltering="false" HeaderText="29" />
+                    <telerik:GridBoundColumn UniqueName="Day30Status" DataField="Day30Status" AllowFiltering="false" HeaderText="30" />
+                    <telerik:GridBoundColumn UniqueName="Day31Status" DataField="Day31Status" AllowFiltering="false" HeaderText="31" />
                 </Columns>
             </MasterTableView>
         </telerik:RadGrid>

@@ -44,7 +44,7 @@
                 <telerik:RadMenuItem Text="View Employee History" />
             </Items>
         </telerik:RadMenu>
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AllowPaging="true" AllowSorting="true" PageSize="50" AllowMultiRowSelection="true" AutoGenerateColumns="false"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AllowPaging="true" AllowFilteringByColumn="true" AllowSorting="true" PageSize="50" AllowMultiRowSelection="true" AutoGenerateColumns="false"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnSortCommand="Grid_Employee_SortCommand" OnDeleteCommand="Grid_Employee_OnDeleteCommand" OnItemCreated="RadGrid_ItemCreated">
             <MasterTableView DataKeyNames="EmployeeId,EmployeeCode" CommandItemDisplay="Top" AutoGenerateColumns="false" NoMasterRecordsText="No employees.">
                 <CommandItemTemplate>

@@ -19,7 +19,7 @@
                 <telerik:RadWindow ID="EditLeaveEntryDetailDialog" runat="server" Title="Edit Employee Leave Entry" />
             </Windows>
         </telerik:RadWindowManager>
-        <telerik:RadGrid ID="Grid_EmployeeLeaveEntry" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowSorting="true"
+        <telerik:RadGrid ID="Grid_EmployeeLeaveEntry" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowFilteringByColumn="true" PageSize="50" AllowSorting="true"
             OnNeedDataSource="Grid_EmployeeLeaveEntry_NeedDataSource" OnItemCreated="RadGrid_ItemCreated" OnItemCommand="Grid_EmployeeLeaveEntry_OnItemCommand"
             OnDeleteCommand="Grid_EmployeeLeaveEntry_OnDeleteCommand" OnPreRender="RadGrid_PreRender">
             <MasterTableView DataKeyNames="EmployeeLeaveEntryId" CommandItemDisplay="Top" AutoGenerateColumns="false" NoMasterRecordsText="No leave entries.">
@@ -42,7 +42,7 @@
                     <telerik:GridBoundColumn UniqueName="ApplicableSession" DataField="ApplicableSession" HeaderText="Session" />
                     <telerik:GridBoundColumn UniqueName="LeaveApplicationStatus" DataField="LeaveApplicationStatus" HeaderText="Status" />
                     <telerik:GridBoundColumn UniqueName="ApprovedBy" DataField="ApprovedBy" HeaderText="Approved By" />
-                    <telerik:GridBoundColumn UniqueName="Remarks" DataField="Remarks" HeaderText="Remarks" />
+                    <telerik:GridBoundColumn UniqueName="Remarks" DataField="Remarks" AllowFiltering="false" HeaderText="Remarks" />
                     <telerik:GridBoundColumn UniqueName="IsAutoDeduct" DataField="IsAutoDeduct" Display="false" />
                     <telerik:GridTemplateColumn UniqueName="DeleteColumn">
                         <ItemTemplate><asp:ImageButton ID="btn_Delete" runat="server" CommandName="Delete" AlternateText="Delete" ImageUrl="~/Images/delete.png" OnClientClick="return confirm('Delete this leave entry?');" /></ItemTemplate>

@@ -19,7 +19,7 @@
                 <telerik:RadWindow ID="AssignEmployeeShift" runat="server" Title="Assign Employee Shift" NavigateUrl="AssignEmployeeShift.aspx" />
             </Windows>
         </telerik:RadWindowManager>
-        <telerik:RadGrid ID="Grid_EmployeeShift" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowSorting="true"
+        <telerik:RadGrid ID="Grid_EmployeeShift" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowFilteringByColumn="true" PageSize="50" AllowSorting="true"
             OnNeedDataSource="Grid_EmployeeShift_NeedDataSource" OnItemDataBound="Grid_EmployeeShift_ItemDataBound" OnItemCreated="RadGrid_ItemCreated"
             OnUpdateCommand="Grid_EmployeeShift_UpdateCommand" OnDeleteCommand="Grid_EmployeeShift_OnDeleteCommand">
             <MasterTableView DataKeyNames="EmployeeShiftId" CommandItemDisplay="Top" AutoGenerateColumns="false">

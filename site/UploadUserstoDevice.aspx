@@ -30,7 +30,7 @@
             </telerik:RadPane>
             <telerik:RadSplitBar ID="RadSplitBar1" runat="server" />
             <telerik:RadPane ID="MiddlePane" runat="server">
-                <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true"
+                <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowFilteringByColumn="true" PageSize="500" AllowMultiRowSelection="true"
                     OnNeedDataSource="Grid_Users_NeedDataSource" OnItemCreated="Grid_UIsers_ItemCreated" AllowCustomPaging="true" OnPageIndexChanged="Grid_Users_PageIndexChanged">
                     <MasterTableView DataKeyNames="EmployeeCodeInDevice" AutoGenerateColumns="false">
                         <Columns>
@@ -40,10 +40,10 @@
                             <telerik:GridBoundColumn UniqueName="EmployeeName" DataField="EmployeeName" HeaderText="Employee Name" />
                             <telerik:GridBoundColumn UniqueName="CompanySName" DataField="CompanySName" HeaderText="Company" />
                             <telerik:GridBoundColumn UniqueName="DepartmentSName" DataField="DepartmentSName" HeaderText="Department" />
-                            <telerik:GridBoundColumn UniqueName="DetailedPrivilege" DataField="DetailedPrivilege" HeaderText="Privilege" />
-                            <telerik:GridBoundColumn UniqueName="FPCount" DataField="FPCount" HeaderText="FP" />
-                            <telerik:GridBoundColumn UniqueName="IsPassword" DataField="IsPassword" HeaderText="Password" />
-                            <telerik:GridBoundColumn UniqueName="CardNumber" DataField="CardNumber" HeaderText="Card No." />
+                            <telerik:GridBoundColumn UniqueName="DetailedPrivilege" DataField="DetailedPrivilege" AllowFiltering="false" HeaderText="Privilege" />
+                            <telerik:GridBoundColumn UniqueName="FPCount" DataField="FPCount" AllowFiltering="false" HeaderText="FP" />
+                            <telerik:GridBoundColumn UniqueName="IsPassword" DataField="IsPassword" AllowFiltering="false" HeaderText="Password" />
+                            <telerik:GridBoundColumn UniqueName="CardNumber" DataField="CardNumber" AllowFiltering="false" HeaderText="Card No." />
                             <telerik:GridBoundColumn UniqueName="Privilege" DataField="Privilege" Display="false" />
                             <telerik:GridBoundColumn UniqueName="BioPassword" DataField="BioPassword" Display="false" />
                             <telerik:GridBoundColumn UniqueName="FPs" DataField="FPs" Display="false" />

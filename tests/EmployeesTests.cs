@@ -47,8 +47,9 @@ namespace eTimeMate.Tests
             Assert.Contains("CloseAndRebind();", Save("ED" + Run, "Asha " + Run).Html);
             var b = Browser.Admin();
             b.Get("EmployeeDetails.aspx");
-            ShowAll(b);
-            Assert.Contains("Asha " + Run, b.Html);
+            const string filter = "Grid_Employee$ctl00$flt$c3";
+            b.Post(new Dictionary<string, string> { [filter] = "sha " + Run }, eventTarget: filter);
+            Assert.Single(Regex.Matches(b.Html, "<tr id=\"Grid_Employee_ctl00_i\\d+\""));
             Assert.Contains("ShowEditForm(&#39;" + IdOf("ED" + Run) + "&#39;", b.Html);
 
             var row = RowOf(b, "ED" + Run);

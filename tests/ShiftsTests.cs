@@ -196,10 +196,12 @@ namespace eTimeMate.Tests
         {
             var (shift, emp1, emp2, _) = Fixture.Value;
             var b = Open("AssignEmployeeShift.aspx");
-            var dates = V(b.Name("dtp_FromDate"), Y + "-06-01", b.Name("dtp_ToDate"), Y + "-06-30", "drp_Shift", shift);
+            var dates = V(b.Name("dtp_FromDate"), Y + "-06-01", b.Name("dtp_ToDate"), Y + "-06-30", "drp_Shift", shift, "Grid_Employee$ctl00$flt$c1", "SHT1" + Run);
+            b.Post(dates, eventTarget: "Grid_Employee$ctl00$flt$c1");
+            Assert.DoesNotContain("SHT2" + Run, b.Html);
             b.Post(dates, button: "btn_AssignEmployeeShift");
             Assert.Contains("Please select at least one Employee.", b.Html);
-            dates["Grid_Employee$ctl00$" + Row(b, "Grid_Employee", "SHT1" + Run) + "$c0"] = "on";
+            dates["Grid_Employee$ctl00$i0$c0"] = "on";
             b.Post(dates, button: "btn_AssignEmployeeShift");
             Assert.Contains("Employee shift Assigned Successfully.", b.Html);
             dates[b.Name("dtp_FromDate")] = Y + "-06-10";

@@ -23,6 +23,7 @@ namespace Telerik.Web.UI
         public bool Visible { get; set; } = true;
         public bool Display { get; set; } = true;
         public bool AllowSorting { get; set; } = true;
+        public bool AllowFiltering { get; set; } = true;
         public bool ReadOnly { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public TableItemStyle HeaderStyle { get; } = new TableItemStyle();

@@ -287,6 +287,25 @@ namespace Telerik.Web.UI
     public class GridFilteringItem : GridEditableItem
     {
         internal GridFilteringItem(GridTableView owner) : base(owner, GridItemType.FilteringItem, -1) { }
+
+        protected override string RowClass => "rgFilterRow";
+
+        // A text box under each bound column that allows filtering, holding the column's filter text.
+        internal override void Initialize()
+        {
+            foreach (var column in OwnerTableView.RenderColumns)
+            {
+                var cell = new GridTableCell(column, this);
+                Cells.Add(cell);
+                NamedCells[column.UniqueName] = cell;
+                if (column is GridBoundColumn && column.AllowFiltering && column.DataField.Length > 0)
+                {
+                    var box = new TextBox { ID = column.CellId, AutoPostBack = true, Text = OwnerTableView.FilterText(column.DataField) };
+                    box.TextChanged += (s, e) => OwnerTableView.Filter(column, box.Text);
+                    cell.Controls.Add(box);
+                }
+            }
+        }
     }
 
     public class GridHeaderItem : GridItem

@@ -62,6 +62,7 @@ namespace Telerik.Web.UI
         public int CurrentPageIndex { get => master.CurrentPageIndex; set => master.CurrentPageIndex = value; }
         public int VirtualItemCount { get => master.VirtualItemCount; set => master.VirtualItemCount = value; }
         public bool AllowMultiRowSelection { get; set; }
+        public bool AllowFilteringByColumn { get; set; }
 
         public event GridNeedDataSourceEventHandler NeedDataSource;
         public event GridItemEventHandler ItemCreated;
@@ -304,7 +305,7 @@ namespace Telerik.Web.UI
         public string[] DataKeyNames { get; set; } = new string[0];
         [TypeConverter(typeof(StringArrayConverter))]
         public string[] ClientDataKeyNames { get; set; } = new string[0];
-        public string FilterExpression { get; set; } = "";
+        public string FilterExpression { get => Get("fe", ""); set => ViewState["fe"] = value; }
         public string NoMasterRecordsText { get; set; } = "No records to display.";
         public GridEditMode EditMode { get; set; }
 
@@ -334,6 +335,7 @@ namespace Telerik.Web.UI
         public GridColumn GetColumn(string uniqueName) => RenderColumns.FirstOrDefault(c => c.UniqueName == uniqueName);
         public GridColumn GetColumnSafe(string uniqueName) => GetColumn(uniqueName);
         public void Rebind() => Grid.Rebind();
+        internal string FilterText(string field) => (ViewState["flt"] as Hashtable)?[field] as string ?? "";
         public void ExportToExcel() => Grid.ExportFormat = "xls";
         public void ExportToWord() => Grid.ExportFormat = "doc";
         public void ExportToCSV() => Grid.ExportFormat = "csv";
@@ -375,6 +377,18 @@ namespace Telerik.Web.UI
                 case "Last": return last;
                 default: return Math.Min(last, Math.Max(0, int.Parse(argument) - 1));
             }
+        }
+
+        // A filter row's text box changed: Telerik's "contains" expression over every column with text, then a rebind.
+        internal void Filter(GridColumn column, string text)
+        {
+            var filters = ViewState["flt"] as Hashtable ?? new Hashtable();
+            filters[column.DataField] = text;
+            ViewState["flt"] = filters;
+            FilterExpression = string.Join(" AND ", RenderColumns.Select(c => c.DataField).Distinct().Where(f => FilterText(f).Length > 0)
+                .Select(f => "([" + f + "] LIKE '%" + FilterText(f).Replace("'", "''") + "%')"));
+            CurrentPageIndex = 0;
+            Grid.Rebind();
         }
 
         internal void ChangePageSize(string value)
@@ -452,6 +466,10 @@ namespace Telerik.Web.UI
                 Add(new GridCommandItem(this), "cmd", bind, null);
             }
             Add(new GridHeaderItem(this), "hdr", bind, null);
+            if (Grid.AllowFilteringByColumn)
+            {
+                Add(new GridFilteringItem(this), "flt", bind, null);
+            }
             if (IsItemInserted)
             {
                 Add(new GridEditFormInsertItem(this), "ins", bind, null);
