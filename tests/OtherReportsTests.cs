@@ -115,7 +115,7 @@ namespace eTimeMate.Tests
         [Fact]
         public void LeaveDetailsCsvCountsTheDaysOfTheLeave()
         {
-            var csv = Report("LeaveEntryReportIxlaDex.aspx?ReportName=Employee%20Leave%20Entries&WindowAndLabelTitle=Leave", Single, V("dtp_FromDate", "2025-03-11")).Html;
+            var csv = Report("LeaveEntryReportIxlaDex.aspx?ReportName=Employee%20Leave%20Entries&WindowAndLabelTitle=Leave", Single).Html;
             Assert.Contains(Single + ",Meera " + Run + ",,,2025-03-11,2025-03-12,2,", csv);
             Assert.Contains("From Date should not be greater than To Date.", Report("LeaveEntryReportIxlaDex.aspx?ReportName=Employee%20Leave%20Entries&WindowAndLabelTitle=Leave", Single, V("dtp_FromDate", "2025-03-14")).Html);
         }

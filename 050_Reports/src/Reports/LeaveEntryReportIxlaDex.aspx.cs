@@ -170,7 +170,7 @@ public partial class Reports_LeaveEntryReportIxlaDex : System.Web.UI.Page
         }
         DateTime dtp_FromDateValue = Convert.ToDateTime(dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd"));
         DateTime dtp_ToDateValue = Convert.ToDateTime(dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd"));
-        filterCondition = "Employees.EmployeeId in(" + strEmployeeIds + "0) and (LeaveDate <= #" + dtp_FromDate.SelectedDate.Value.Date.ToString("yyyy-MM-dd") + "# and ToDate>=#" + dtp_FromDate.SelectedDate.Value.Date.ToString("yyyy-MM-dd") + "#) and " + leaveSatus + " and " + leaveFilterCondition + " order by Employees.EmployeeId,LeaveDate";
+        filterCondition = "Employees.EmployeeId in(" + strEmployeeIds + "0) and (LeaveDate <= #" + dtp_ToDate.SelectedDate.Value.Date.ToString("yyyy-MM-dd") + "# and ToDate>=#" + dtp_FromDate.SelectedDate.Value.Date.ToString("yyyy-MM-dd") + "#) and " + leaveSatus + " and " + leaveFilterCondition + " order by Employees.EmployeeId,LeaveDate";
 
         if (chk_IsRecalculateAttendance.Checked)
         {
