@@ -153,12 +153,12 @@ namespace eTimeMate.Tests
 
         [Theory]
         [InlineData("Daily", "<td>{0}</td><td>Ravi {1}</td><td>Permanent</td><td></td><td>Pune</td><td>2</td><td></td><td>2</td>")]
-        [InlineData("Weekly", "<td>3</td>")]
-        [InlineData("Monthly", "<td>3</td>")]
+        [InlineData("Weekly", "<td>Pune</td><td></td><td>4</td><td>3</td>")]
+        [InlineData("Monthly", "<td>Pune</td><td></td><td>4</td><td>3</td>")]
         public void PresentAbsentCountCountsPresentShifts(string type, string present)
         {
             var q = "MultiShiftPresentAbsentCountReport.aspx?ReportName=x&ReportType=Present%5CAbsent%20Count%20%E2%80%93%20" + type;
-            var html = Viewer(Report(q, Multi, V("dtp_ToDate", "2025-03-11", "chk_IsRecalculateAttendance", "on")));
+            var html = Viewer(Report(q, Multi, V("dtp_ToDate", "2025-03-11", "chk_IsRecalculateAttendance", "on", "chk_IsFilterDepartment", "on", "hdn_Departments", "1,")));
             Assert.Contains("Present\\Absent Count – " + type + " Report", html);
             Assert.Contains(string.Format(present, Multi, Run), html);
             if (type == "Weekly") Assert.Contains("This report can be generated for maximum 7 days.", Report(q, Multi, V("dtp_FromDate", "2025-03-01", "dtp_ToDate", "2025-03-11")).Html);

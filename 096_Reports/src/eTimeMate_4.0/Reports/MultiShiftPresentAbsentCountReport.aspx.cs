@@ -394,7 +394,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
         System.Data.DataTable dtEmployee = objDataGridManagement.getDataGridRecordsWithMaxRecords("Employee", "EmployeeId in (" + EmployeesIds + ")", 0, "", "");
 
         MultiShiftManagement objMultiMgnt = new MultiShiftManagement();
-        int MShiftCount = Math.Min(9, objMultiMgnt.GetMultiShiftCount());
+        int MShiftCount = objMultiMgnt.GetMultiShiftCount();
         double ProgressBarValue = 0.00;
         progress.SecondaryPercent = 0;
         RadProgressArea1.HeaderText = "Collecting.... Report Data";
@@ -403,6 +403,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
         {
             if (EmployeeId != "")
             {
+                MShiftCount = objMultiMgnt.GetMultiShiftCountByEmployeeId(Convert.ToInt32(EmployeeId));
                 DataRow drEmployee = dtEmployee.Select("EmployeeId=" + EmployeeId).FirstOrDefault();
                 MultiShiftWeeklyAttendance_PresentCountRow dr = objMultiShiftAttendanceLogsDataTable.NewMultiShiftWeeklyAttendance_PresentCountRow();
                 DataRow[] MultiShiftAttendanceLogsRows = dtMultiShiftAttendancelogs.Select("EmployeeId=" + EmployeeId);
@@ -521,7 +522,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
 
 
         MultiShiftManagement objMultiMgnt = new MultiShiftManagement();
-        int MShiftCount = Math.Min(9, objMultiMgnt.GetMultiShiftCount());
+        int MShiftCount = objMultiMgnt.GetMultiShiftCount();
         double ProgressBarValue = 0.00;
         progress.SecondaryPercent = 0;
         RadProgressArea1.HeaderText = "Collecting.... Report Data";
@@ -530,6 +531,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
         {
             if (EmployeeId != "")
             {
+                MShiftCount = objMultiMgnt.GetMultiShiftCountByEmployeeId(Convert.ToInt32(EmployeeId));
                 MultiShiftMonthlyAttendance_PresentCountRow dr = objMultiShiftAttendanceLogsDataTable.NewMultiShiftMonthlyAttendance_PresentCountRow();
 
                 DataRow[] MultiShiftAttendanceLogsRows = dtMultiShiftAttendancelogs.Select("EmployeeId=" + EmployeeId);
@@ -701,7 +703,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
 
         if (chk_IsFilterDepartment.Checked == true)
         {
-            filterExpression += "MultiShiftDepartmentShift.DepartmentId in (";
+            filterExpression += "DepartmentId in (";
             filterExpression += KeepIdList(hdn_Departments.Value);
             filterExpression += "0) and ";
         }
