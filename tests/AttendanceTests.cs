@@ -211,10 +211,11 @@ namespace eTimeMate.Tests
         public void CheckMissedLogsListsOnlyPunchesTheDatabaseLacks()
         {
             _ = Dept.Value;
-            string file = "EmployeeCodeInDevice,LogDate\n" + Code(1) + "\t" + Day(0, "08:55") + "\n" + Code(1) + "\t" + Day(0, "13:00") + "\n";
+            Upload("ImportEmployeeManualEntries.aspx", "m.csv", "EmployeeCode,Date,Time,Direction,Remarks\n" + Code(1) + "," + Mon.AddDays(6).ToString("MM/dd/yyyy") + ",08:55,in,r\n", "btn_Import", "Import");
+            string file = "EmployeeCodeInDevice,LogDate\n" + Code(1) + "\t" + Day(6, "08:55") + "\n" + Code(1) + "\t" + Day(6, "13:00") + "\n";
             string answer = Upload("CheckMissedDeviceLogs.aspx", "device.txt", file, "drp_Device", "0", "btn_Import", "Check");
-            Assert.Contains("EmployeeCode-" + Code(1) + ",LogDate=" + Day(0, "13:00"), answer);
-            Assert.DoesNotContain("LogDate=" + Day(0, "08:55"), answer);
+            Assert.Contains("EmployeeCode-" + Code(1) + ",LogDate=" + Day(6, "13:00"), answer);
+            Assert.DoesNotContain("LogDate=" + Day(6, "08:55"), answer);
         }
 
         [Fact]

@@ -47,9 +47,9 @@ public class CheckMissedDeviceLogs : System.Web.UI.Page, System.Web.SessionState
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             if ((drp_Device.SelectedValue.ToString() != "0"))
             {
-                filter = ("DeviceId=" + drp_Device.SelectedValue.ToString());
+                filter = ("Devices.DeviceId=" + drp_Device.SelectedValue.ToString());
             }
-            System.Data.DataTable dtRecords = gridMgt.getDataGridRecords("CheckDeviceLogs", filter, System.DateTime.Now.AddYears(-1).ToString("yyyy-MM-dd"), System.DateTime.Now.AddMonths(+2).ToString("yyyy-MM-dd"));
+            System.Data.DataTable dtRecords = gridMgt.getDataGridRecords("WebDeviceLog", filter, System.DateTime.Now.AddYears(-1).ToString("yyyy-MM-dd"), System.DateTime.Now.AddMonths(+2).ToString("yyyy-MM-dd"));
             Telerik.Web.UI.UploadedFile file = fleup_Path.UploadedFiles[0];
             file.SaveAs(Server.MapPath(("FileUpload_PostedFile//" + file.GetName())), true);
             string filepath = System.IO.File.ReadAllText(Server.MapPath(("FileUpload_PostedFile//" + file.GetName())));
