@@ -200,24 +200,26 @@ namespace eTimeMate.Tests
         {
             Save("ERA" + Run, "Staff " + Run);
             Save("ERM" + Run, "Manager " + Run);
+            Save("ERN" + Run, "Second " + Run);
             var b = Browser.Admin();
             b.Get("EmployeeDetails.aspx");
             ShowAll(b);
             b.Post(new Dictionary<string, string> { [RowOf(b, "ERA" + Run) + "$c0"] = "on" }, eventTarget: "Grid_Employee$ctl00$cmd$btn_AssignReportingManager");
             Assert.Contains("AssignReportingManager.aspx?EmployeesIds=" + IdOf("ERA" + Run), b.Url);
             ShowAll(b, "800");
-            var manager = Regex.Match(b.Html, "name=\"(Grid_Employee\\$ctl00\\$i\\d+)\\$c0\"(?:(?!</tr>).)*>ERM" + Run + "<", RegexOptions.Singleline).Groups[1].Value;
-            b.Post(new Dictionary<string, string> { [manager + "$c0"] = "on" }, button: "btn_AssignReportingManager");
+            b.Post(new Dictionary<string, string> { [RowOf(b, "ERM" + Run) + "$c0"] = "on", [RowOf(b, "ERN" + Run) + "$c0"] = "on" }, button: "btn_AssignReportingManager");
             Assert.Contains("Employees Reporting Manager Assigned Successfully.", b.Html);
-            Assert.Equal("," + IdOf("ERM" + Run) + ",", Db.Scalar("SELECT ReportTo FROM Employees WHERE EmployeeCode='ERA" + Run + "'"));
+            b.Post(new Dictionary<string, string> { [RowOf(b, "ERN" + Run) + "$c0"] = "on" }, button: "btn_AssignReportingManager");
+            string managers = "," + IdOf("ERM" + Run) + "," + IdOf("ERN" + Run) + ",";
+            Assert.Equal(managers, Db.Scalar("SELECT ReportTo FROM Employees WHERE EmployeeCode='ERA" + Run + "'"));
 
-            b.Get("ReportingManagerList.aspx?EmployeeId=" + IdOf("ERA" + Run) + "&EmployeeName=" + WebUtility.UrlEncode("Staff " + Run) + "&ReportTo=" + WebUtility.UrlEncode("," + IdOf("ERM" + Run) + ","));
-            Assert.Contains(">ERM" + Run + "<", b.Html);
+            b.Get("ReportingManagerList.aspx?EmployeeId=" + IdOf("ERA" + Run) + "&EmployeeName=" + WebUtility.UrlEncode("Staff " + Run) + "&ReportTo=" + WebUtility.UrlEncode(managers));
+            Assert.Contains(">ERN" + Run + "<", b.Html);
             var row = Regex.Match(b.Html, "name=\"([^\"]*i0\\$btn_Delete)\"").Groups[1].Value;
             b.Post(new Dictionary<string, string> { [row + ".x"] = "1", [row + ".y"] = "1" });
             Assert.Contains("Employee Reporting Manager deleted successfully.", b.Html);
             Assert.DoesNotContain(">ERM" + Run + "<", b.Html);
-            Assert.Equal("", Db.Scalar("SELECT ReportTo FROM Employees WHERE EmployeeCode='ERA" + Run + "'"));
+            Assert.Equal("," + IdOf("ERN" + Run) + ",", Db.Scalar("SELECT ReportTo FROM Employees WHERE EmployeeCode='ERA" + Run + "'"));
         }
 
         [Fact]

@@ -82,7 +82,7 @@ public class AssignReportingManager : System.Web.UI.Page, System.Web.SessionStat
                 foreach (GridDataItem item in Grid_Employee.SelectedItems)
                 {
                     string NewSelectedManagerId = ((GridEditableItem)item).GetDataKeyValue("EmployeeId").ToString();
-                    ExistingReportingManagers= ExistingReportingManagers.Replace("," + NewSelectedManagerId + ",","");
+                    ExistingReportingManagers= ExistingReportingManagers.Replace("," + NewSelectedManagerId + ",",",");
                     ExistingReportingManagers =ExistingReportingManagers+ NewSelectedManagerId + ",";
                 }
                 if(!ExistingReportingManagers.StartsWith(","))
