@@ -232,6 +232,16 @@ namespace eTimeMate.Tests
             b.Post(new Dictionary<string, string> { [Row(b, "Grid_Employee", ">FA" + Run + "<") + "$c0"] = "on", [Row(b, "Grid_Employee", ">FB" + Run + "<") + "$c0"] = "on" }, button: "btn_FilterEmployee");
             Assert.Contains("action=\"/Reports/MonthlyAttendanceReport.aspx?ReportType=Attendance&amp;EmployeeIds=" + first + "," + second + "\"", b.Html);
             Assert.Contains("lnk_SelectMultipleEmployee", b.Html);
+
+            // Openers passing ReportName (and WindowAndLabelTitle): Employee Graph and the leave-entry reports.
+            foreach (var report in new[] { "GraphicalReport.aspx?ReportName=Employee%20Graph%20Report", "LeaveEntryReport.aspx?ReportName=Leave&WindowAndLabelTitle=Leave", "LeaveEntryReportIxlaDex.aspx?ReportName=Leave&WindowAndLabelTitle=Leave" })
+            {
+                b.Get("Reports/" + report);
+                b.Post(new Dictionary<string, string>(), eventTarget: "lnk_SelectMultipleEmployee");
+                b.Post(new Dictionary<string, string> { [pageSize] = "800" }, eventTarget: pageSize);
+                b.Post(new Dictionary<string, string> { [Row(b, "Grid_Employee", ">FA" + Run + "<") + "$c0"] = "on" }, button: "btn_FilterEmployee");
+                Assert.Matches("action=\"/Reports/\\w+\\.aspx\\?ReportName=[^\"]*&amp;EmployeeIds=" + first + "\"", b.Html);
+            }
         }
     }
 }

@@ -31,6 +31,7 @@
     <asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Companies').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
     <asp:CheckBox ID="chk_IsFilterDepartment" runat="server" /><br />
     <asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Departments').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
+    <asp:LinkButton ID="lnk_SelectMultipleEmployee" runat="server" Text="Select multiple employees" OnClick="lnk_SelectMultipleEmployee_OnClick" /><br />
     <asp:RadioButtonList ID="rbtn_ReportFormat" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="PDF" Selected="True">PDF</asp:ListItem><asp:ListItem Value="Excel">Excel</asp:ListItem></asp:RadioButtonList><br />
     <asp:CheckBox ID="chk_IsRecalculateAttendance" runat="server" Text="IsRecalculateAttendance" /><br />
     <asp:Label ID="lbl_Message" runat="server" /><br />

@@ -23,6 +23,7 @@
     <asp:CheckBox ID="chk_FilterEmployee" runat="server" Text="FilterEmployee" /><br />
     <asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Companies').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
     <asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="document.getElementById('hdn_Departments').value=Array.from(this.selectedOptions).map(function(o){return o.value+',';}).join('')" /><br />
+    <asp:LinkButton ID="lnk_SelectMultipleEmployee" runat="server" Text="Select multiple employees" OnClick="lnk_SelectMultipleEmployee_OnClick" /><br />
     <asp:DropDownList ID="drp_Category" runat="server" /><br />
     <asp:DropDownList ID="drp_EmploymentType" runat="server" /><br />
     <asp:DropDownList ID="drp_Designation" runat="server" /><br />

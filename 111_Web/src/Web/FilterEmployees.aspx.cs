@@ -171,6 +171,10 @@ public partial class FilterEmployees : System.Web.UI.Page
         {
             pageRedirect = Request.QueryString["Report"].ToString() + ".aspx?ReportName=" + Request.QueryString["ReportName"] + "&WindowAndLabelTitle=" + Request.QueryString["WindowAndLabelTitle"] + "&EmployeeIds=" + selectedEmployeeId + "";
         }
+        else if (Request.QueryString["ReportName"] != null)
+        {
+            pageRedirect = Request.QueryString["Report"].ToString() + ".aspx?ReportName=" + Request.QueryString["ReportName"] + "&EmployeeIds=" + selectedEmployeeId + "";
+        }
         if (pageRedirect != "")
         {
             string reportPath = VirtualPathUtility.Combine(Request.AppRelativeCurrentExecutionFilePath, pageRedirect.Substring(0, pageRedirect.IndexOf('?')));
