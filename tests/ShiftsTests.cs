@@ -134,7 +134,11 @@ namespace eTimeMate.Tests
             Assert.Matches("id=\"lst_AllowedShift\">\\s*<option selected=\"selected\" value=\"" + shift + "\">T8" + Run + "</option>", edit);
             Assert.DoesNotContain("value=\"" + shift + "\">", Regex.Match(edit, "id=\"lst_AvailableShift\">.*?</select>", RegexOptions.Singleline).Value);
             Assert.Contains("<td>Ops " + Run + "</td><td>SG" + Run + "</td>", Open("ShiftGroup.aspx").Html);
-            Assert.Contains("Shift Group Deleted Successfully.", Delete("ShiftGroup.aspx", "Grid_ShiftGroup", id, 5).Html);
+            Db.Execute("UPDATE Employees SET ShiftGroupId=" + id + " WHERE EmployeeId=" + Fixture.Value.Emp1);
+            Assert.Contains("Employees exists in this ShiftGroup, You can not delete", Delete("ShiftGroup.aspx", "Grid_ShiftGroup", id, 5).Html);
+            Assert.Equal(1L, Count("ShiftGroups WHERE ShiftGroupId=" + id));
+            Db.Execute("UPDATE Employees SET ShiftGroupId=0 WHERE EmployeeId=" + Fixture.Value.Emp1);
+            Assert.Contains("ShiftGroup Deleted Successfully.", Delete("ShiftGroup.aspx", "Grid_ShiftGroup", id, 5).Html);
             Assert.Equal(0L, Count("ShiftGroups WHERE ShiftGroupId=" + id));
         }
 

@@ -57,8 +57,8 @@ public partial class ShiftGroup : System.Web.UI.Page
         GridDataItem item = (e.CommandSource as ImageButton).NamingContainer as GridDataItem;
         string ShiftGroupId = item["ShiftGroupId"].Text;
         ShiftGroupManagement shiftGroupMgt = new ShiftGroupManagement();
-        shiftGroupMgt.DeleteShiftGroup(Convert.ToInt32(ShiftGroupId));
-        MessageBox("Shift Group Deleted Successfully.", "Failure");
+        string strResult = shiftGroupMgt.DeleteShiftGroup(Convert.ToInt32(ShiftGroupId));
+        MessageBox(strResult, "Failure");
         Grid_ShiftGroup.Rebind();
 
     }
