@@ -278,7 +278,7 @@ namespace eTimeMate.Tests
                 "AAA" + Run + ",14/08/" + Y + ",14/08/" + Y + ",09:30,11:00,true,admin,bank,admin,All\r\nNO" + Run + ",14/08/" + Y + ",14/08/" + Y + ",09:30,11:00,true,admin,bank,admin,All\r\n");
             Assert.Contains("Total 1 OutDoor Entries Imported Successfully", html);
             Assert.Contains("Employee NO" + Run + " is not exists", html);
-            Assert.Equal("bank", Db.Scalar("SELECT Remarks FROM EmployeeSpecialEntries WHERE EmployeeId=" + Id("AAA") + " AND SpecialEntryDate='" + Y + "-08-14'"));
+            Assert.Equal("bank 90 All", Db.Scalar("SELECT CONCAT_WS(' ', Remarks, Duration, ApplicableSession) FROM EmployeeSpecialEntries WHERE EmployeeId=" + Id("AAA") + " AND SpecialEntryDate='" + Y + "-08-14'"));
         }
 
         [Fact]

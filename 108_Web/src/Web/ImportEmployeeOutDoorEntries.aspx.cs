@@ -92,7 +92,7 @@ public partial class ImportEmployeeOutDoorEntries : System.Web.UI.Page
                         Hashtable htEmployeeSpecialEntry = new Hashtable();
                         EmployeeManagement spEmployee = new EmployeeManagement();
                         EmployeeSpecialEntryManagement spEmployeeSpecialEntry = new EmployeeSpecialEntryManagement();
-                        string duration = "5";
+                        string duration = CommonFunction.DateDiff(DateInterval.Minute, strarrEmployee[3], strarrEmployee[4]).ToString();
                         string employeeId = spEmployee.GetEmployeeIdByEmployeeCode(strarrEmployee[0]);
                         if (employeeId == "")
                         {
@@ -110,7 +110,7 @@ public partial class ImportEmployeeOutDoorEntries : System.Web.UI.Page
                         htEmployeeSpecialEntry.Add("ApprovedBy", strarrEmployee[6]);
                         htEmployeeSpecialEntry.Add("Remarks", strarrEmployee[7]);
                         htEmployeeSpecialEntry.Add("LastModifiedBy", strarrEmployee[8]);
-                        htEmployeeSpecialEntry.Add("ApplicableSession", strarrEmployee[9]);
+                        htEmployeeSpecialEntry.Add("ApplicableSession", strarrEmployee[9].Trim());
                         htEmployeeSpecialEntry.Add("OutDoorType", "Official");
                         if ((Convert.ToBoolean(strarrEmployee[5])))
                         {
