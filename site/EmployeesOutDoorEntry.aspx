@@ -19,7 +19,7 @@
                 <telerik:RadWindow ID="EditODEntryDetailDialog" runat="server" Title="Edit Employee OutDoor Entry" />
             </Windows>
         </telerik:RadWindowManager>
-        <telerik:RadGrid ID="Grid_EmployeeODEntry" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowSorting="true"
+        <telerik:RadGrid ID="Grid_EmployeeODEntry" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowFilteringByColumn="true" PageSize="50" AllowSorting="true"
             OnNeedDataSource="Grid_EmployeeODEntry_NeedDataSource" OnItemCreated="RadGrid_ItemCreated" OnDeleteCommand="Grid_EmployeeODEntry_OnDeleteCommand" OnPreRender="RadGrid_PreRender">
             <MasterTableView DataKeyNames="EmployeeSpecialEntryId" CommandItemDisplay="Top" AutoGenerateColumns="false" NoMasterRecordsText="No outdoor entries.">
                 <CommandItemTemplate>
@@ -42,7 +42,7 @@
                     <telerik:GridBoundColumn UniqueName="Duration" DataField="Duration" HeaderText="Minutes" />
                     <telerik:GridBoundColumn UniqueName="ApplicableSession" DataField="ApplicableSession" HeaderText="Session" />
                     <telerik:GridBoundColumn UniqueName="ApprovedBy" DataField="ApprovedBy" HeaderText="Approved By" />
-                    <telerik:GridBoundColumn UniqueName="Remarks" DataField="Remarks" HeaderText="Remarks" />
+                    <telerik:GridBoundColumn UniqueName="Remarks" DataField="Remarks" AllowFiltering="false" HeaderText="Remarks" />
                     <telerik:GridTemplateColumn UniqueName="DeleteColumn">
                         <ItemTemplate><asp:ImageButton ID="btn_Delete" runat="server" CommandName="Delete" AlternateText="Delete" ImageUrl="~/Images/delete.png" OnClientClick="return confirm('Delete this outdoor entry?');" /></ItemTemplate>
                     </telerik:GridTemplateColumn>
