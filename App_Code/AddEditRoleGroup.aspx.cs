@@ -36,7 +36,7 @@ public partial class AddEditRoleGroup : System.Web.UI.Page
         string strRet = objRoleGroup.AddRoleGroup(RoleGroupId.ToString(), txt_Name.Text.Trim(), txt_Description.Text.Trim(), EmployeeIds);
         if (!strRet.ToLower().Contains("success"))
         {
-            MessageBox(strRet, "Failure");
+            MessageBox(strRet);
         }
         else
         {
@@ -57,20 +57,9 @@ public partial class AddEditRoleGroup : System.Web.UI.Page
         }
     }
 
-    private void MessageBox(string str, string InformationIcon = "Failure")
+    private void MessageBox(string str)
     {
-        if (str.Contains("Success"))
-        {
-            InformationIcon = "Success";
-        }
-        if (InformationIcon == "Failure")
-        {
-            RadWindowManager1.RadAlert(str, 400, 40, "Role Group Details", "");
-        }
-        else
-        {
-            RadWindowManager1.RadAlert(str, 400, 40, "Role Group Details", "", "Images//success.png");
-        }
+        RadWindowManager1.RadAlert(str, 400, 40, "Role Group Details", "");
     }
 
     protected void btn_Save_OnClick(object sender, EventArgs e)

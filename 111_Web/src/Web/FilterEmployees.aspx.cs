@@ -167,13 +167,9 @@ public partial class FilterEmployees : System.Web.UI.Page
         {
             pageRedirect = Request.QueryString["Report"].ToString() + ".aspx?ReportType=" + Request.QueryString["ReportType"] + "&EmployeeIds=" + selectedEmployeeId + "";
         }
-        else if (Request.QueryString["ReportName"] != null && Request.QueryString["WindowAndLabelTitle"] != null)
-        {
-            pageRedirect = Request.QueryString["Report"].ToString() + ".aspx?ReportName=" + Request.QueryString["ReportName"] + "&WindowAndLabelTitle=" + Request.QueryString["WindowAndLabelTitle"] + "&EmployeeIds=" + selectedEmployeeId + "";
-        }
         else if (Request.QueryString["ReportName"] != null)
         {
-            pageRedirect = Request.QueryString["Report"].ToString() + ".aspx?ReportName=" + Request.QueryString["ReportName"] + "&EmployeeIds=" + selectedEmployeeId + "";
+            pageRedirect = Request.QueryString["Report"].ToString() + ".aspx?ReportName=" + Request.QueryString["ReportName"] + "&WindowAndLabelTitle=" + Request.QueryString["WindowAndLabelTitle"] + "&EmployeeIds=" + selectedEmployeeId + "";
         }
         if (pageRedirect != "")
         {
