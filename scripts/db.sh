@@ -47,21 +47,22 @@ launch() {
     echo "MariaDB running on 127.0.0.1:$PORT"
 }
 
-# database and user etimemate; db/schema.sql into a database without tables. Also the source databases two pages read, owned by
-# etimemate: etimetracklite (MigrationFromeTimeTrackLite) and smartoffice (FetchControllerLogsPage), from stubs/Databases/ when without tables
+# database and user etimemate, and the tests' own database etimemate_test; db/schema.sql into either without tables. Also the source
+# databases two pages read, owned by etimemate: etimetracklite (MigrationFromeTimeTrackLite) and smartoffice (FetchControllerLogsPage),
+# from stubs/Databases/ when without tables
 setup() {
-    sql -e "CREATE DATABASE IF NOT EXISTS etimemate CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
-        CREATE USER IF NOT EXISTS 'etimemate'@'127.0.0.1' IDENTIFIED BY 'etimemate';
-        CREATE USER IF NOT EXISTS 'etimemate'@'localhost' IDENTIFIED BY 'etimemate';
-        GRANT ALL PRIVILEGES ON etimemate.* TO 'etimemate'@'127.0.0.1';
-        GRANT ALL PRIVILEGES ON etimemate.* TO 'etimemate'@'localhost';
-        FLUSH PRIVILEGES;"
-    local tables
-    tables="$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='etimemate'")"
-    if [ "$tables" = "0" ] && [ -f "$ROOT/db/schema.sql" ]; then
-        sql etimemate <"$ROOT/db/schema.sql" || { sql -e "DROP DATABASE etimemate"; echo "db.sh: db/schema.sql failed" >&2; exit 1; }
-        echo "Loaded db/schema.sql"
-    fi
+    sql -e "CREATE USER IF NOT EXISTS 'etimemate'@'127.0.0.1' IDENTIFIED BY 'etimemate';
+        CREATE USER IF NOT EXISTS 'etimemate'@'localhost' IDENTIFIED BY 'etimemate';"
+    for db in etimemate etimemate_test; do
+        sql -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
+            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'127.0.0.1';
+            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'localhost';
+            FLUSH PRIVILEGES;"
+        if [ "$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='$db'")" = "0" ] && [ -f "$ROOT/db/schema.sql" ]; then
+            sql $db <"$ROOT/db/schema.sql" || { sql -e "DROP DATABASE $db"; echo "db.sh: db/schema.sql failed" >&2; exit 1; }
+            echo "Loaded db/schema.sql into $db"
+        fi
+    done
     for db in etimetracklite smartoffice; do
         sql -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
             GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'127.0.0.1';

@@ -38,7 +38,7 @@ namespace eTimeMate.Tests
             foreach (var f in Directory.GetFiles(Path.Combine(root, "148_PullDataCollectorService", "bin")))
                 File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
             File.WriteAllText(Path.Combine(bin, "WebPath.txt"), site);
-            File.Copy(Path.Combine(root, "site", "DatabaseSettings.txt"), Path.Combine(site, "DatabaseSettings.txt"));
+            File.Copy(Path.Combine(root, ".run", "testsite", "DatabaseSettings.txt"), Path.Combine(site, "DatabaseSettings.txt"));
             var file = Path.Combine(site, "DeviceLogs", fileName);
             File.WriteAllText(file, lines);
             using var service = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "PullDataCollectorService.exe") + "\" --console") { RedirectStandardOutput = true });

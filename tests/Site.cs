@@ -67,7 +67,7 @@ namespace eTimeMate.Tests
 
     public static class Db
     {
-        public const string ConnectionString = "Server=127.0.0.1;Port=3307;Database=etimemate;User ID=etimemate;Password=etimemate;AllowUserVariables=true";
+        public const string ConnectionString = "Server=127.0.0.1;Port=3307;Database=etimemate_test;User ID=etimemate;Password=etimemate;AllowUserVariables=true";
 
         public static object Scalar(string sql)
         {
