@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# MariaDB for eTimeMate: own data directory under .run/, 127.0.0.1:3307, database/user etimemate.
+# MariaDB for eTimeMate: own data directory under .run/, 127.0.0.1:3307, database/user etimemate and the tests' database etimemate_test.
 # Usage: scripts/db.sh start|stop|status
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
