@@ -47,31 +47,26 @@ launch() {
     echo "MariaDB running on 127.0.0.1:$PORT"
 }
 
-# database and user etimemate, and the tests' own database etimemate_test; db/schema.sql into either without tables. Also the source
-# databases two pages read, owned by etimemate: etimetracklite (MigrationFromeTimeTrackLite) and smartoffice (FetchControllerLogsPage),
-# from stubs/Databases/ when without tables
+# a database owned by etimemate, with the SQL file $2 loaded when it has no tables
+database() {
+    sql -e "CREATE DATABASE IF NOT EXISTS $1 CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
+        GRANT ALL PRIVILEGES ON $1.* TO 'etimemate'@'127.0.0.1';
+        GRANT ALL PRIVILEGES ON $1.* TO 'etimemate'@'localhost';"
+    if [ "$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='$1'")" = "0" ]; then
+        sql "$1" <"$2" || { sql -e "DROP DATABASE $1"; echo "db.sh: $2 failed" >&2; exit 1; }
+        echo "Loaded $2 into $1"
+    fi
+}
+
+# user etimemate; the program's database etimemate and the tests' own etimemate_test from db/schema.sql; the source databases two
+# pages read from stubs/Databases/: etimetracklite (MigrationFromeTimeTrackLite) and smartoffice (FetchControllerLogsPage)
 setup() {
     sql -e "CREATE USER IF NOT EXISTS 'etimemate'@'127.0.0.1' IDENTIFIED BY 'etimemate';
         CREATE USER IF NOT EXISTS 'etimemate'@'localhost' IDENTIFIED BY 'etimemate';"
-    for db in etimemate etimemate_test; do
-        sql -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
-            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'127.0.0.1';
-            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'localhost';
-            FLUSH PRIVILEGES;"
-        if [ "$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='$db'")" = "0" ] && [ -f "$ROOT/db/schema.sql" ]; then
-            sql $db <"$ROOT/db/schema.sql" || { sql -e "DROP DATABASE $db"; echo "db.sh: db/schema.sql failed" >&2; exit 1; }
-            echo "Loaded db/schema.sql into $db"
-        fi
-    done
-    for db in etimetracklite smartoffice; do
-        sql -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
-            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'127.0.0.1';
-            GRANT ALL PRIVILEGES ON $db.* TO 'etimemate'@'localhost';"
-        if [ "$(sql -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='$db'")" = "0" ]; then
-            sql $db <"$ROOT/stubs/Databases/$db.sql" || { sql -e "DROP DATABASE $db"; echo "db.sh: stubs/Databases/$db.sql failed" >&2; exit 1; }
-            echo "Loaded stubs/Databases/$db.sql"
-        fi
-    done
+    database etimemate "$ROOT/db/schema.sql"
+    database etimemate_test "$ROOT/db/schema.sql"
+    database etimetracklite "$ROOT/stubs/Databases/etimetracklite.sql"
+    database smartoffice "$ROOT/stubs/Databases/smartoffice.sql"
 }
 
 stop() {
