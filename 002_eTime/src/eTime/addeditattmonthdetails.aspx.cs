@@ -51,6 +51,12 @@ public partial class AddEditAttMonthDetails : System.Web.UI.Page
             WhereCondition = " PayrollMonthId=" + PayrollMonthId.ToString();
         }
 
+        if (!dtp_PayrollMonth.SelectedDate.HasValue || !dtp_PayrollBeginDate.SelectedDate.HasValue || !dtp_PayrollEndDate.SelectedDate.HasValue)
+        {
+            MessageBox("Please select all dates.", "Failure");
+            return;
+        }
+
         objHashtable.Add("PayrollMonth", dtp_PayrollMonth.SelectedDate.Value.ToString("yyyy-MM-dd"));
 
         objHashtable.Add("PayrollBeginDate", dtp_PayrollBeginDate.SelectedDate.Value.ToString("yyyy-MM-dd"));
