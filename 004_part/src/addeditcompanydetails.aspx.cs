@@ -60,8 +60,8 @@ public partial class AddEditCompanyDetails : System.Web.UI.Page
         HshIn.Add("CompanyIsVisible", Convert.ToInt32(chk_CompanyIsVisible.Checked));
         HshIn.Add("RecordStatus", "1");
 
-        string strFilePath = Server.MapPath("Company Logos/" + txt_ShortName.Text + ".jpg");
-        string strOldFilePath = Server.MapPath("Company Logos/" + hdn_oldCompanySNme.Value + ".jpg");
+        string strFilePath = Server.MapPath("Company Logos/" + System.IO.Path.GetFileName(txt_ShortName.Text) + ".jpg");
+        string strOldFilePath = Server.MapPath("Company Logos/" + System.IO.Path.GetFileName(hdn_oldCompanySNme.Value) + ".jpg");
 
         if (dlFileName.UploadedFiles.Count > 0)
         {
