@@ -141,7 +141,7 @@ public class AssignEmployeeCompOffEntry : System.Web.UI.Page
             else
             {
                 DateTime PreviousMonth = DateTime.Now.AddMonths(-1);
-                LockAttendanceDate = Convert.ToDateTime(PreviousMonth.Year + "-" + PreviousMonth.Month + "-" + AttendanceLockOnDay);
+                LockAttendanceDate = Convert.ToDateTime(PreviousMonth.Year + "-" + PreviousMonth.Month + "-" + Math.Min(AttendanceLockOnDay, DateTime.DaysInMonth(PreviousMonth.Year, PreviousMonth.Month)));
             }
             if (dtp_FromDate.SelectedDate <= LockAttendanceDate)
             {

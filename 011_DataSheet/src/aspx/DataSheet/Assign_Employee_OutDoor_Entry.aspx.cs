@@ -161,7 +161,7 @@ public partial class AssignEmployeeOutDoorEntry : System.Web.UI.Page
             else
             {
                 DateTime dtPreviousMonth = DateTime.Now.AddMonths(-1);
-                dtLockDate = Convert.ToDateTime(dtPreviousMonth.Year + "-" + dtPreviousMonth.Month + "-" + intAttendanceLockOnDay);
+                dtLockDate = Convert.ToDateTime(dtPreviousMonth.Year + "-" + dtPreviousMonth.Month + "-" + Math.Min(intAttendanceLockOnDay, DateTime.DaysInMonth(dtPreviousMonth.Year, dtPreviousMonth.Month)));
             }
 
             if (dtp_FromDate.SelectedDate <= dtLockDate)
