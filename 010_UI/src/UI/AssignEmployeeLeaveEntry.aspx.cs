@@ -205,7 +205,7 @@ public partial class AssignEmployeeLeaveEntry : System.Web.UI.Page
                 DateTime DateOfJoining = Convert.ToDateTime(((Telerik.Web.UI.GridDataItem)(_Item))["DOJ"].Text);
                 DateTime DateOfConfirmation = Convert.ToDateTime(((Telerik.Web.UI.GridDataItem)(_Item))["DOC"].Text);
                 EmployeeCode = ((Telerik.Web.UI.GridDataItem)(_Item))["EmployeeCode"].Text;
-                int EmployeeId = Convert.ToInt16(((Telerik.Web.UI.GridDataItem)(_Item))["EmployeeId"].Text);
+                int EmployeeId = Convert.ToInt32(((Telerik.Web.UI.GridDataItem)(_Item))["EmployeeId"].Text);
                 int Emp_Id = Convert.ToInt32(((Telerik.Web.UI.GridDataItem)(_Item))["EmployeeId"].Text);
 
                 bool IsCTakeUnlimitedLe = false;
@@ -288,7 +288,7 @@ public partial class AssignEmployeeLeaveEntry : System.Web.UI.Page
         string strResult = "";
         foreach (GridDataItem _Item in Grid_Employee.SelectedItems)
         {
-            int EmployeeId = Convert.ToInt16(((Telerik.Web.UI.GridDataItem)(_Item))["EmployeeId"].Text);
+            int EmployeeId = Convert.ToInt32(((Telerik.Web.UI.GridDataItem)(_Item))["EmployeeId"].Text);
             EmployeeCode = Convert.ToString(((Telerik.Web.UI.GridDataItem)(_Item))["EmployeeCode"].Text);
 
             objEmployeeLeaveEntry.EmployeeCodes.Add(EmployeeCode);

@@ -116,7 +116,7 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
                 }
             }
             string EmployeeCode = drEmp["EmployeeCode"].ToString();
-            ralroNor.ClassObj.Employee emp = Employeemanagement.GetEmployeeDetails(Convert.ToInt16(drEmp["EmployeeId"]));
+            ralroNor.ClassObj.Employee emp = Employeemanagement.GetEmployeeDetails(Convert.ToInt32(drEmp["EmployeeId"]));
             bool genderCheck = false;
             double totalCredited = 0;
             double totalENcashed = 0;

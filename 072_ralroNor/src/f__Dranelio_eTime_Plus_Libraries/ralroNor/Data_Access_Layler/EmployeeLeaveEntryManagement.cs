@@ -1394,7 +1394,7 @@ namespace ralroNor.Data_Access_Layler
             dr.Read();
 
             objEmployeeLeaveEntry.ApprovedBy = dr["ApprovedBy"].ToString();
-            objEmployeeLeaveEntry.EmployeeId = Convert.ToInt16(dr["EmployeeId"].ToString());
+            objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(dr["EmployeeId"].ToString());
             objEmployeeLeaveEntry.LeaveTypeId = Convert.ToInt16(dr["LeaveTypeId"].ToString());
             objEmployeeLeaveEntry.IsApproved = Convert.ToInt16(dr["IsApproved"]);
             objEmployeeLeaveEntry.LastModifiedBy = dr["LastModifiedBy"].ToString();
