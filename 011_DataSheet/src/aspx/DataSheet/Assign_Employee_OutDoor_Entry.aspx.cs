@@ -170,7 +170,6 @@ public partial class AssignEmployeeOutDoorEntry : System.Web.UI.Page
                 return;
             }
         }
-        else
         {
             if (dtp_BeginTime.SelectedDate == null && drp_OutDoorType.Text != "Out of Station")
             {
@@ -188,7 +187,7 @@ public partial class AssignEmployeeOutDoorEntry : System.Web.UI.Page
                 return;
             }
         }
-        double Duration = CommonFunction.DateDiff(DateInterval.Minute, dtp_BeginTime.SelectedDate.Value, Dtp_EndTime.SelectedDate.Value);
+        double Duration = (dtp_BeginTime.SelectedDate.HasValue && Dtp_EndTime.SelectedDate.HasValue) ? CommonFunction.DateDiff(DateInterval.Minute, dtp_BeginTime.SelectedDate.Value, Dtp_EndTime.SelectedDate.Value) : 0;
         if (Duration < 1 && drp_OutDoorType.Text != "Out of Station")
         {
             MessageBox("Duration between BeginTime and EndTime should be greater than 0.", "Failure");
@@ -212,8 +211,8 @@ public partial class AssignEmployeeOutDoorEntry : System.Web.UI.Page
             htScopes.Add("Duration", (short)Duration);
             htScopes.Add("SpecialEntryDate", dtFromDate.ToString("yyyy-MM-dd"));
             htScopes.Add("ToDate", dtToDate.ToString("yyyy-MM-dd"));
-            htScopes.Add("BeginTime", dtp_BeginTime.SelectedDate.Value.ToString("HH:mm"));
-            htScopes.Add("EndTime", Dtp_EndTime.SelectedDate.Value.ToString("HH:mm"));
+            htScopes.Add("BeginTime", Convert.ToDateTime(dtp_BeginTime.SelectedDate).ToString("HH:mm"));
+            htScopes.Add("EndTime", Convert.ToDateTime(Dtp_EndTime.SelectedDate).ToString("HH:mm"));
             htScopes.Add("IsApproved", Convert.ToInt32(chk_IsApproved.Checked));
             htScopes.Add("ApprovedBy", chk_IsApproved.Checked ? txt_ApprovedBy.Text.Trim() : "");
             htScopes.Add("Remarks", txt_Remarks.Text);
