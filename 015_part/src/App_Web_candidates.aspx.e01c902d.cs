@@ -188,6 +188,14 @@ public class Candidates : System.Web.UI.Page, System.Web.SessionState.IRequiresS
             strExtn = ".docx";
             CandidateResumeServerPath = Server.MapPath(("~/CandidateResumes/" + (CandidateName + ".docx")));
         }
+        if ((System.IO.File.Exists(CandidateResumeServerPath) == false)) {
+            string[] resumeFiles = System.IO.Directory.GetFiles(Server.MapPath("~/CandidateResumes/"), (CandidateName + ".*"));
+            if ((resumeFiles.Length == 0)) {
+                return;
+            }
+            CandidateResumeServerPath = resumeFiles[0];
+            strExtn = System.IO.Path.GetExtension(CandidateResumeServerPath);
+        }
         Response.Clear();
         Response.ContentType = "application/octet-stream";
         Response.AddHeader("Content-Disposition", ("attachment; filename=" + (CandidateName + strExtn)));
