@@ -68,7 +68,7 @@ namespace eTimeMate.Tests
         {
             var lines = Lines(Generate("DailyAttendanceReport.aspx?ReportType=Basic%20Report", "drp_ReportType", "Daily Attendance With Break", "drp_GroupBy2", "Date Wise", "drp_GroupBy", "Department Wise"));
             Assert.Equal("badgeno,badgename,empno,dept,date,weekday,daytype,in,break,resume,out,leavetype,remarks", lines[0]);
-            Assert.Contains($"{code},Asha {code},{code},Default,04-03-25,Tuesday,WORKDAY,09:30,,,18:00,", lines);
+            Assert.Contains($"{code},Asha {code},{code},Default,04-03-25,Tuesday,WORKDAY,09:30,,,18:00,,", lines);
         }
 
         [Theory]

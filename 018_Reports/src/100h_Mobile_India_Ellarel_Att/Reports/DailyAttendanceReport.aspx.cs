@@ -986,6 +986,14 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
         return value == null ? "" : Regex.Replace(value, "[^0-9,]", "");
     }
 
+    private static string CsvField(string value)
+    {
+        if (value == null) return "";
+        if (value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
+        return value;
+    }
+
     public void CalculateAttendance(string[] array_EmployeesIdsDepartmentIds)
     {
         string strEmployeeIds = array_EmployeesIdsDepartmentIds[0];
@@ -1223,7 +1231,7 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
 
 
 
-                    str = empno + "," + badgename + "," + badgeno + "," + dept + "," + Convert.ToDateTime(date).ToString("dd-MM-yy") + "," + date.ToString("dddd") + "," + daytype + "," + Intime + "," + breakInTimestr + "," + breakOutTimestr + "," + OutTime + "," + "";
+                    str = CsvField(empno) + "," + CsvField(badgename) + "," + CsvField(badgeno) + "," + CsvField(dept) + "," + Convert.ToDateTime(date).ToString("dd-MM-yy") + "," + date.ToString("dddd") + "," + daytype + "," + CsvField(Intime) + "," + breakInTimestr + "," + breakOutTimestr + "," + CsvField(OutTime) + "," + CsvField(LeaveType) + "," + "";
                     rows.Add(str);
                 }
                 SourceCount++;
