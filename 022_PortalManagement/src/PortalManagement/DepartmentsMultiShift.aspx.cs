@@ -199,6 +199,15 @@ public partial class DepartmentsMultiShift : System.Web.UI.Page
             MessageBox("Please select To Date", "Failure");
             return;
         }
+        if (DTP_FromDate.SelectedDate > DTP_ToDate.SelectedDate)
+        {
+            MessageBox("From Date cannot be later than To Date", "Failure");
+            return;
+        }
+        if (MultiShiftDepartmentShiftId > 0)
+        {
+            new DepartmentMultiShiftManagement().DeleteDepartmentMultiShift(MultiShiftDepartmentShiftId);
+        }
 
         for (DateTime date = DTP_FromDate.SelectedDate.Value.Date; date <= DTP_ToDate.SelectedDate.Value.Date; date = date.AddDays(1))
         {
