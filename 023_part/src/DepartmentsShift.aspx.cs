@@ -149,6 +149,11 @@ public partial class DepartmentsShift : System.Web.UI.Page
         DateTime FromDate, ToDate;
         FromDate = DTP_FromDate.SelectedDate.Value;
         ToDate = DTP_ToDate.SelectedDate.Value;
+        if (FromDate > ToDate)
+        {
+            this.MessageBox("From Date cannot be later than To Date", "Failure");
+            return;
+        }
         DSM.DeleteDepartmentShift(Convert.ToInt32(DepartmentShiftId));
         while (FromDate <= ToDate)
         {
