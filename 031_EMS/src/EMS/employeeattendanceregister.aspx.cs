@@ -362,17 +362,14 @@ public class EmployeeAttendanceRegister : System.Web.UI.Page, System.Web.Session
             _StrbldrAttendanceRegister.AppendLine(_StrData);
         }
 
-        if (System.IO.File.Exists(Server.MapPath("FileUpload_PostedFile//") + "EmployeeAttendanceRegister.csv"))
-        {
-            System.IO.File.Delete(Server.MapPath("FileUpload_PostedFile//") + "EmployeeAttendanceRegister.csv");
-        }
-
-        System.IO.File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + "EmployeeAttendanceRegister.csv", _StrbldrAttendanceRegister.ToString());
+        string csvFilePath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeAttendanceRegister_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllText(csvFilePath, _StrbldrAttendanceRegister.ToString());
 
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeAttendanceRegister.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeAttendanceRegister.csv");
+        Response.WriteFile(csvFilePath, true);
+        System.IO.File.Delete(csvFilePath);
         Response.End();
     }
     protected void Grid_EmployeeAttendanceRegister_OnItemCommand(object source, GridCommandEventArgs e)

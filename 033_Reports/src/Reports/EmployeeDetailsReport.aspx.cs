@@ -303,15 +303,15 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
         }
       str = CSVstr + Environment.NewLine + str;
       string sfilename = "EmployeeDetails.csv";
-      if (System.IO.File.Exists(Server.MapPath("~/FileUpload_PostedFile//") + sfilename))
-         System.IO.File.Delete(Server.MapPath("~/FileUpload_PostedFile//") + sfilename);
-      System.IO.File.WriteAllText(Server.MapPath("~/FileUpload_PostedFile//") + sfilename, str);
+      string csvFilePath = Server.MapPath("~/FileUpload_PostedFile//") + Guid.NewGuid().ToString("N") + "_" + sfilename;
+      System.IO.File.WriteAllText(csvFilePath, str);
 
       Response.Clear();
       
       Response.ContentType = "application/CSV";
       Response.AddHeader("content-disposition", "attachment; filename=\"" + sfilename + "\"");
-      Response.WriteFile(Server.MapPath("~/FileUpload_PostedFile//") + sfilename);
+      Response.WriteFile(csvFilePath, true);
+      System.IO.File.Delete(csvFilePath);
       Response.End();
 
    }

@@ -23,15 +23,13 @@ public partial class ExportDeviceDetails : System.Web.UI.Page
             li = li.Remove(li.LastIndexOf("\n"));
         }
         var lines = li.Split('\n');
-        if (File.Exists(Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails.csv"))
-        {
-            File.Delete(Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails.csv");
-        }
-        System.IO.File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails.csv",li);
+        string csvFilePath = Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllText(csvFilePath, li);
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"DeviceDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails.csv");
+        Response.WriteFile(csvFilePath, true);
+        File.Delete(csvFilePath);
         Response.End();    
 
 
@@ -45,11 +43,13 @@ public partial class ExportDeviceDetails : System.Web.UI.Page
             li = li.Remove(li.LastIndexOf("\n"));
         }
         var lines = li.Split('\n');
-        System.IO.File.WriteAllLines(Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails.csv", lines);
+        string csvFilePath = Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllLines(csvFilePath, lines);
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"DeviceDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "DeviceDetails.csv");
+        Response.WriteFile(csvFilePath, true);
+        File.Delete(csvFilePath);
         Response.End();
     }
 }

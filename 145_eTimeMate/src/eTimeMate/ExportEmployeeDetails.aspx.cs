@@ -30,15 +30,14 @@ public partial class ExportEmployeeDetails : System.Web.UI.Page
         {
             strresult = strresult.Remove(strresult.LastIndexOf("\n"));
         }
-        if (System.IO.File.Exists(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv"))
-            System.IO.File.Delete(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv");
-
-        System.IO.File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv", strresult);
+        string csvFilePath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllText(csvFilePath, strresult);
 
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", @"attachment; filename=""EmployeeDetails.csv""");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv");
+        Response.WriteFile(csvFilePath, true);
+        System.IO.File.Delete(csvFilePath);
         Response.End();
     }
 
@@ -54,12 +53,14 @@ public partial class ExportEmployeeDetails : System.Web.UI.Page
 
         string[] collection = strresult.Split('\n');
 
-        System.IO.File.WriteAllLines(Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails.csv", collection);
+        string csvFilePath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllLines(csvFilePath, collection);
 
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", @"attachment; filename=""EmployeeOtherDetails.csv""");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails.csv");
+        Response.WriteFile(csvFilePath, true);
+        System.IO.File.Delete(csvFilePath);
         Response.End();
     }
 }

@@ -189,19 +189,21 @@ public partial class Reports_DeviceLogsMatrixReport : System.Web.UI.Page
         }
         completeCSVdata = csv + strData;
         
+        string csvFilePath = Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs_" + Guid.NewGuid().ToString("N") + ".csv";
         //Remove file if exists
-        if (File.Exists(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv"))
+        if (File.Exists(csvFilePath))
         {
-            File.Delete(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv");
+            File.Delete(csvFilePath);
         }
         //Create new CSV file
-        System.IO.File.WriteAllText(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv", completeCSVdata);
+        System.IO.File.WriteAllText(csvFilePath, completeCSVdata);
         dtDeviceLogs.Dispose();
         dtAttendanceLogs.Dispose();
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeDeviceLogs.csv\"");
-        Response.WriteFile(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv");
+        Response.WriteFile(csvFilePath, true);
+        File.Delete(csvFilePath);
         Response.End();
         MessageBox("Employee Device Logs Exported Successfully.");
     }

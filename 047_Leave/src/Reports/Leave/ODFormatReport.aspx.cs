@@ -280,16 +280,14 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
         }
 
         //Create a new file in File Upload folder
-        if (File.Exists(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeEntries.csv"))
-        {
-            File.Delete(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeEntries.csv");
-        }
-        System.IO.File.WriteAllText(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeEntries.csv", sb.ToString());
+        string csvFilePath = Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeEntries_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllText(csvFilePath, sb.ToString());
 
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeEntries.csv\"");
-        Response.WriteFile(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeEntries.csv");
+        Response.WriteFile(csvFilePath, true);
+        File.Delete(csvFilePath);
         Response.End();
         MessageBox("Exported Successfully.");
     }

@@ -46,18 +46,15 @@ public partial class ExportEmployeeLeaveBalance : System.Web.UI.Page
             DATA += "\n";
         }
         DATA = list + DATA;
-        if (File.Exists(Server.MapPath("FileUpload_PostedFile//") + "EmployeeLeaveBalance.csv"))
-        {
-            File.Delete(Server.MapPath("FileUpload_PostedFile//") + "EmployeeLeaveBalance.csv");
-        }
-        string a = Server.MapPath("FileUpload_PostedFile//") + "EmployeeLeaveBalance.csv";
+        string a = Server.MapPath("FileUpload_PostedFile//") + "EmployeeLeaveBalance_" + Guid.NewGuid().ToString("N") + ".csv";
         string b = DATA;
         File.WriteAllLines(a, b.Split('\n'));
        
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeLeaveBalance.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeLeaveBalance.csv");
+        Response.WriteFile(a, true);
+        File.Delete(a);
         Response.End();
     }
 }
