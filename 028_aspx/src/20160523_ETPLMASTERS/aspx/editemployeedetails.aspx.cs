@@ -413,6 +413,7 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
             }
         }
 
+        PreviousEmployeeCodeInDevive = Convert.ToString(ViewState["PreviousEmployeeCodeInDevive"]);
         msg = objEmp.AddorEditEmployee(htValues, desc, PreviousEmployeeCodeInDevive);
         try
         {
@@ -442,7 +443,7 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
             }
 
             string FilePath = imagePath + "/" + txt_EmpCode.Text + ".jpg";
-            if (dlFileName.UploadedFiles.Count > 0)
+            if (dlFileName.UploadedFiles.Count > 0 && Path.GetFileName(txt_EmpCode.Text) == txt_EmpCode.Text)
             {
                 Stream filestream = dlFileName.UploadedFiles[0].InputStream;
                 GenerateThumbnails(0.5, filestream, FilePath);
@@ -523,6 +524,7 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
         txt_DeviceCode.Text = objEmployee.EmployeeCodeInDevice;
         lbl_OldDeviceCode.Text = objEmployee.EmployeeCodeInDevice;
         PreviousEmployeeCodeInDevive = objEmployee.EmployeeCodeInDevice;
+        ViewState["PreviousEmployeeCodeInDevive"] = objEmployee.EmployeeCodeInDevice;
         objEmployee.EmployeeName = txt_EmpName.Text;
         drp_EmploymentType.Text = objEmployee.EmployementType;
         writeMessage("Fetch Data 3");
@@ -539,7 +541,7 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
 
         chk_IsMarkAndroidWebAttendance.Checked = Convert.ToBoolean(objEmployee.IsMarkAndroidWebAttendance);
         drp_Status.Text = objEmployee.Status;
-        drp_Team.SelectedItem.Text = objEmployee.Team;
+        drp_Team.SelectedIndex = drp_Team.Items.FindItemIndexByText(objEmployee.Team);
         drp_EmployeeLocation.Text = objEmployee.Location;
         drp_Grade.Text = objEmployee.Grade;
 
@@ -566,7 +568,7 @@ public class EditEmployeeDetails : System.Web.UI.Page, System.Web.SessionState.I
         writeMessage("Fetch Data 5");        
         chk_IsContractEmployeeAtt.Checked = Convert.ToBoolean(objEmployee.IsContractEmployeeAtt);
         txt_DutiesAndResponsibilities.Text = objEmployee.DutiesAndResponsibilities;
-        drp_Nationality.SelectedItem.Text = objEmployee.Nationality;
+        drp_Nationality.SelectedIndex = drp_Nationality.Items.IndexOf(drp_Nationality.Items.FindByText(objEmployee.Nationality));
         writeMessage("Fetch Data 7");
         if (objEmployee.DurationOfEmpFromDate != null)
         {
