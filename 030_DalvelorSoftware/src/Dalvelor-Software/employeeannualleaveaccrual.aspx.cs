@@ -139,7 +139,7 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
                 remainingBalance = 0;
                 LeaveLapsed = 0;
                 selectedYearRemainingBalance = 0;
-                if (Convert.ToDateTime(emp.DOJ) <= Convert.ToDateTime(FromYear + "-12-30"))
+                if (Convert.ToDateTime(emp.DOJ) <= Convert.ToDateTime(FromYear + "-12-31"))
                 {
                     double AdjustedLeaveEntryCount = 0;
                     if (attendanceStartDate.Month == 1)
@@ -153,11 +153,11 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
                     double enCashedLeaveBalance = 0;
                     if (attendanceStartDate.Month == 1)
                     {
-                        enCashedLeaveBalance = oEmployeeLeaveEntryManagement.GetEmployeeYearlyCredited(empid, LeaveTypeId, FromYear + "-01-01 00:00:00", FromYear + "-12-30 23:59:59");
+                        enCashedLeaveBalance = oEmployeeLeaveEntryManagement.GetEmployeeYearlyCredited(empid, LeaveTypeId, FromYear + "-01-01 00:00:00", FromYear + "-12-31 23:59:59");
                     }
                     else
                     {
-                        enCashedLeaveBalance = oEmployeeLeaveEntryManagement.GetEmployeeYearlyCredited(empid, LeaveTypeId, FromYear + "-" + attendanceStartDate.ToString("MM-dd") + " 00:00:00", ToYear + "-" + attendanceStartDate.AddMonths(-1).ToString("MM-dd") + " 23:59:59");
+                        enCashedLeaveBalance = oEmployeeLeaveEntryManagement.GetEmployeeYearlyCredited(empid, LeaveTypeId, FromYear + "-" + attendanceStartDate.ToString("MM-dd") + " 00:00:00", ToYear + "-" + attendanceStartDate.AddDays(-1).ToString("MM-dd") + " 23:59:59");
                     }
 
                     remainingleaves = enCashedLeaveBalance - AdjustedLeaveEntryCount;
@@ -268,7 +268,7 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
             MessageBox("Please select at least one Employee.", "Failure");
             return;
         }
-        PopulateDataGrid();
+        Grid_Employee.Rebind();
         MessageBox("Employee Leave Carry Forwarded successfully.", "Success");
     }
 
