@@ -247,7 +247,7 @@ public class EmployeeAttendanceRegister : System.Web.UI.Page, System.Web.Session
         {
 
 
-            if (_DatatableReport.Rows.Count > pageIndex)
+            if (tblDistinctRecord.Rows.Count > pageIndex)
             {
                 tblDistinctRecord = tblDistinctRecord.AsEnumerable().Skip(pageIndex).Take(pageSize).CopyToDataTable();
             }

@@ -118,7 +118,8 @@ public partial class UploadUserstoDevice : System.Web.UI.Page
 
         DataTable dtLocations = objDataGridManagement.getDataGridRecords("Company", "", "", "");
         DataTable dtDepartments = objDataGridManagement.getDataGridRecords("CompanyDepartment", "", "", "");
-        dt = dt.AsEnumerable().Skip(sourceindex).Take(rowcount).CopyToDataTable();
+        if (dt.Rows.Count > sourceindex)
+            dt = dt.AsEnumerable().Skip(sourceindex).Take(rowcount).CopyToDataTable();
 
         DataTable dt_Final = new DataTable();
         dt_Final.Columns.Add("EmployeeCodeInDevice");
