@@ -137,13 +137,13 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
             {
                 objRow.EmployeePhoto = "File:\\\\" + AppDomain.CurrentDomain.BaseDirectory + "Employee Photos\\noPhoto.jpg";
             }
-            objRow.BloodGroup = objDR["DepartmentSName"].ToString();
+            objRow.BloodGroup = objDR["BloodGroup"].ToString();
             objRow.FatherName = objDR["FatherName"].ToString();
             objRow.MotherName = objDR["MotherName"].ToString();
-            objRow.DOB = Convert.ToDateTime(objDR["DOB"]).ToString("dd-MMM-yyyy");
-            objRow.DOJ = Convert.ToDateTime(objDR["DOJ"]).ToString("dd-MMM-yyyy");
-            objRow.DOC = Convert.ToDateTime(objDR["DOC"]).ToString("dd-MMM-yyyy");
-            objRow.DOR = Convert.ToDateTime(objDR["DOR"]).ToString("dd-MMM-yyyy");
+            objRow.DOB = objDR["DOB"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOB"]).ToString("dd-MMM-yyyy");
+            objRow.DOJ = objDR["DOJ"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOJ"]).ToString("dd-MMM-yyyy");
+            objRow.DOC = objDR["DOC"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOC"]).ToString("dd-MMM-yyyy");
+            objRow.DOR = objDR["DOR"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOR"]).ToString("dd-MMM-yyyy");
             objRow.Email = objDR["Email"].ToString();
             objRow.ContactNo = objDR["ContactNo"].ToString();
             objRow.Gender = objDR["Gender"].ToString();
@@ -245,10 +245,10 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
 
             if (objDR["FRINExpireOn"].ToString() == "" || objDR["FRINExpireOn"].ToString().Contains("1900")) FINExpireOn = "";
             else FINExpireOn =Convert.ToDateTime(objDR["FRINExpireOn"]).ToString("dd-MMM-yyyy");
-            str = str + objDR["CompanySName"] + "," + objDR["EmployeeCode"] + "," + objDR["EmployeeName"] + "," + objDR["Gender"] + "," +
-                          objDR["Email"] + "," + objDR["Nationality"] + "," + objDR["EmployementType"] + "," + objDR["Designation"] +
-                        "," + objDR["DutiesAndResponsibilities"] + "," + objDR["PANNo"] + "," + FINExpireOn + "," + objDR["VoterIdNo"] + "," + PassPortExpireOn +
-                            "," + duration + "," + objDR["Location"] + "," + DOJDate + "," + DOR;
+            str = str + CsvField(objDR["CompanySName"]) + "," + CsvField(objDR["EmployeeCode"]) + "," + CsvField(objDR["EmployeeName"]) + "," + CsvField(objDR["Gender"]) + "," +
+                          CsvField(objDR["Email"]) + "," + CsvField(objDR["Nationality"]) + "," + CsvField(objDR["EmployementType"]) + "," + CsvField(objDR["Designation"]) +
+                        "," + CsvField(objDR["DutiesAndResponsibilities"]) + "," + CsvField(objDR["PANNo"]) + "," + FINExpireOn + "," + CsvField(objDR["VoterIdNo"]) + "," + PassPortExpireOn +
+                            "," + duration + "," + CsvField(objDR["Location"]) + "," + DOJDate + "," + DOR;
 
             EmployeeShiftManagement objEmployeeShiftManage = new EmployeeShiftManagement();
             objEmployeeShiftManage.GetEmployeeShiftDetailsByEmployeeId(Convert.ToInt64(objDR["EmployeeId"]));
@@ -378,6 +378,12 @@ private void OpenWindow()
       strFilter = strFilter + " EmployeeId>0";
       return strFilter;
 
+   }
+   private static string CsvField(object value)
+   {
+      string s = Convert.ToString(value);
+      if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0) return s;
+      return "\"" + s.Replace("\"", "\"\"") + "\"";
    }
    private static string SqlEscape(string value)
    {
