@@ -177,7 +177,7 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
                     if (attendanceStartDate.Month != 1)
                     {
                         var NextYearRemainingBalance = oEmployeeLeaveEntryManagement.getemployeeLeaveBalanceByLeaveTypeId(EmployeeCode, LeaveTypeId, (Convert.ToInt16(drp_Year.Text) + 1).ToString());
-                        double NextYearLeave = Convert.ToDouble(NextYearRemainingBalance);
+                        double NextYearLeave = NextYearRemainingBalance == "" ? 0 : Convert.ToDouble(NextYearRemainingBalance);
                         remainingBalance += NextYearLeave;
                     }
                     carryForwarded = remainingleaves > CarryForwardLimit ? CarryForwardLimit : remainingleaves;

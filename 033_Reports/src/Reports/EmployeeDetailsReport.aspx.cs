@@ -292,7 +292,7 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
                     objELEMangage.GetEmployeeLeaveEntryCountByFinancialYear(Convert.ToString(objDR["EmployeeId"]), leaveTypecode, DateTime.Now.Year.ToString());
                     leaveCount = objELEMangage.getemployeeLeaveBalanceByLeaveTypeId(objDR["EmployeeCode"].ToString(), leaveTypecode, DateTime.Now.Year.ToString());
                     string prveLeaveCount = objELEMangage.getemployeeLeaveBalanceByLeaveTypeId(objDR["EmployeeCode"].ToString(), leaveTypecode, (DateTime.Now.Year - 1).ToString());
-                    leaveCount = (Convert.ToDouble(leaveCount) + Convert.ToDouble(prveLeaveCount)).ToString();
+                    if (leaveCount != "") leaveCount = (Convert.ToDouble(leaveCount) + (prveLeaveCount == "" ? 0 : Convert.ToDouble(prveLeaveCount))).ToString();
 
                 }
                 objELEMangage.GetEmployeeLeaveCreditedByYear(Convert.ToString(objDR["EmployeeId"]), leaveTypecode, DateTime.Now.Year.ToString());

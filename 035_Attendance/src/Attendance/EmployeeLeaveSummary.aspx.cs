@@ -203,7 +203,10 @@ public partial class EmployeeLeaveSummary : System.Web.UI.Page
                     TakenBalance = LEM.GetEmployeeLeaveEntryCountByFinancialYear(EmployeeId, Dt_LeaveType.Rows[i]["LeaveTypeId"].ToString(), drp_Year.Text);
                     LeaveBalance = LEM.getemployeeLeaveBalanceByLeaveTypeId(Dr_Emp["EmployeeCode"].ToString(), Dt_LeaveType.Rows[i]["LeaveTypeId"].ToString(), drp_Year.Text);
                     string PreviousLeaveBalance = LEM.getemployeeLeaveBalanceByLeaveTypeId(Dr_Emp["EmployeeCode"].ToString(), Dt_LeaveType.Rows[i]["LeaveTypeId"].ToString(), (Convert.ToInt16(drp_Year.Text) - 1).ToString());
-                    LeaveBalance = (Convert.ToDouble(LeaveBalance) + Convert.ToDouble(PreviousLeaveBalance)).ToString();
+                    if (!string.IsNullOrEmpty(LeaveBalance))
+                    {
+                        LeaveBalance = (Convert.ToDouble(LeaveBalance) + (string.IsNullOrEmpty(PreviousLeaveBalance) ? 0 : Convert.ToDouble(PreviousLeaveBalance))).ToString();
+                    }
                 }
                 #region "Gender"
 
@@ -1158,7 +1161,12 @@ public partial class EmployeeLeaveSummary : System.Web.UI.Page
         #endregion
         ralroNor.Data_Access_Layler.EmployeeLeaveEntryManagement ELEM = new ralroNor.Data_Access_Layler.EmployeeLeaveEntryManagement();
         double ActualLeaveValue = Convert.ToDouble(txt_ActualLeave.Text);
-        ELEM.UpdateEmployeeLeaveBalanceByEmployeeIds(EmployeeIds, LeaveTypeId, ActualLeaveValue, drp_Year.Text);
+        string[] EmployeeIdList = EmployeeIds.Split(',');
+        string[] LeaveTypeIdList = LeaveTypeIds.Split(',');
+        for (int k = 0; k < EmployeeIdList.Length && k < LeaveTypeIdList.Length; k++)
+        {
+            ELEM.UpdateEmployeeLeaveBalanceByEmployeeIds(EmployeeIdList[k], LeaveTypeIdList[k], ActualLeaveValue, drp_Year.Text);
+        }
         MessageBox("Employee Actual Leave Balance Updated Successfully.", "Success");
     }
 
