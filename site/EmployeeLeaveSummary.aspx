@@ -37,7 +37,7 @@
         <telerik:RadContextMenu ID="RadContextMenu_EmployeeLeaveSummary" runat="server" OnItemClick="RadContextMenu_EmployeeLeaveSummary_OnItemClick">
             <Items><telerik:RadMenuItem Text="Edit Actual Leave Balance" /></Items>
         </telerik:RadContextMenu>
-        <telerik:RadGrid ID="Grid_EmployeeLeaveSummary" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowCustomPaging="true"
+        <telerik:RadGrid ID="Grid_EmployeeLeaveSummary" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowCustomPaging="true" ExportSettings-IgnorePaging="true"
             OnNeedDataSource="Grid_EmployeeLeaveSummary_NeedDataSource" OnItemCommand="Grid_EmployeeLeaveSummary_OnItemCommand" OnPageIndexChanged="Grid_EmployeeLeaveSummary_PageIndexChanged">
             <ClientSettings><Selecting CellSelectionMode="MultiCell" /></ClientSettings>
             <MasterTableView DataKeyNames="EmployeeId" CommandItemDisplay="Top" AutoGenerateColumns="false" NoMasterRecordsText="No employees.">

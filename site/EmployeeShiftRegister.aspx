@@ -19,7 +19,7 @@
            <asp:Label ID="lbl_Department" runat="server" Text="Department" /> <asp:DropDownList ID="drp_Department" runat="server" />
            <telerik:RadButton ID="btn_Go" runat="server" Text="Go" OnClick="btn_Go_OnClick" /></p>
         <p>Select day cells, then right-click and choose Change Shift.</p>
-        <telerik:RadGrid ID="Grid_EmployeeShiftRegister" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowCustomPaging="true" PageSize="50"
+        <telerik:RadGrid ID="Grid_EmployeeShiftRegister" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowCustomPaging="true" PageSize="50" ExportSettings-IgnorePaging="true"
             OnNeedDataSource="Grid_EmployeeShiftRegister_NeedDataSource" OnItemDataBound="RadGrid1_ItemDataBound" OnPageIndexChanged="Grid_EmployeeShiftRegister_PageIndexChanged"
             OnItemCommand="Grid_EmployeeShiftRegister_OnItemCommand" OnItemCreated="RadGrid_ItemCreated">
             <ClientSettings><Selecting CellSelectionMode="MultiCell" /></ClientSettings>

@@ -140,7 +140,7 @@ public class EmployeeShiftRegister : System.Web.UI.Page
 
         string RecordEmployeeFilter = "EmployeeId in (" + (EmployeeIds == "" ? "0" : EmployeeIds) + ")";
 
-        dtemployeeshift = objEmployeeGrid.getDataGridRecords("EmployeeShift", DateRangeFilter, "", "");
+        dtemployeeshift = objEmployeeGrid.getDataGridRecords("EmployeeShift", "  ShiftDate <= #" + EndDate + "# and ToDate >= #" + strDate + "# ", "", "");
         dtDepartmentShift = objEmployeeGrid.getDataGridRecords("DepartmentShift", DateRangeFilter, "", "");
         dtShiftRotationMasterShiftDetails = objEmployeeGrid.getDataGridRecords("AttCalculation_ShiftRotationMasterShiftDetails", DateRangeFilter, "", "");
         dtEmployee = objEmployeeGrid.getDataGridRecords("Employee", RecordEmployeeFilter, "", "");
@@ -255,6 +255,7 @@ public class EmployeeShiftRegister : System.Web.UI.Page
 
     protected void Grid_EmployeeShiftRegister_OnItemCommand(object sender, GridCommandEventArgs e)
     {
+        IsExporting = e.CommandName.StartsWith("ExportTo");
         switch (e.CommandName)
         {
             case "ExportToExcel":
