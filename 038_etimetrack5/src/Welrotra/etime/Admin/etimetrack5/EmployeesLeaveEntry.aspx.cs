@@ -64,7 +64,7 @@ public partial class EmployeesLeaveEntry : System.Web.UI.Page
 
             DataTable AllReocrds1 =  objDataGridMgmt.getDataGridRecordsWithMaxRecords("EmployeeLeaveEntry", filterExpr, Convert.ToInt32(MaxRecords), "", "");
 
-            Grid_EmployeeLeaveEntry.DataSource = AllReocrds1.Select("LeaveTypeId>2");
+            Grid_EmployeeLeaveEntry.DataSource = new DataView(AllReocrds1, "LeaveTypeId>2", "", DataViewRowState.CurrentRows);
 
             CheckLoginUserPermission();
         }
