@@ -53,7 +53,8 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
         string strFilterExpression = GenarateFilterExpression();
 
         // Get Datagrid records and save in datatable.
-        DataTable dtGrid = objDataGridManagement.getDataGridRecordsWithMaxRecords("AttendanceLogs", strFilterExpression, Convert.ToInt32(strRecordCount), dtp_Date.SelectedDate.Value.ToString("yyyy-MM-dd"), dtp_Date.SelectedDate.Value.ToString("yyyy-MM-dd"));
+        DateTime dtSelected = dtp_Date.SelectedDate ?? DateTime.Now.Date;
+        DataTable dtGrid = objDataGridManagement.getDataGridRecordsWithMaxRecords("AttendanceLogs", strFilterExpression, Convert.ToInt32(strRecordCount), dtSelected.ToString("yyyy-MM-dd"), dtSelected.ToString("yyyy-MM-dd"));
 
         // Bind to Datagrid with datasource from datatable
         Grid_Employee.DataSource = dtGrid;
@@ -201,7 +202,7 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
         Attendance.MemoDetailsRow ObjMemoRow = ObjMemoDataTable.NewMemoDetailsRow();
 
         ObjMemoRow.MemoBody = txt_MemoText.Text;
-        ObjMemoRow.MemoDate = dtp_Date.SelectedDate.Value.ToString("dd-MMM-yyyy");
+        ObjMemoRow.MemoDate = (dtp_Date.SelectedDate ?? DateTime.Now.Date).ToString("dd-MMM-yyyy");
         ObjMemoRow.MemoSignature = txt_Signature.Text;
         ObjMemoRow.MemoSubject = txt_Subject.Text;
 
@@ -248,7 +249,7 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
         Attendance.MemoDetailsRow ObjMemoRow = ObjMemoDataTable.NewMemoDetailsRow();
 
         ObjMemoRow.MemoBody = txt_MemoText.Text;
-        ObjMemoRow.MemoDate = dtp_Date.SelectedDate.Value.ToString("dd-MMM-yyyy");
+        ObjMemoRow.MemoDate = (dtp_Date.SelectedDate ?? DateTime.Now.Date).ToString("dd-MMM-yyyy");
         ObjMemoRow.MemoSignature = txt_Signature.Text;
         ObjMemoRow.MemoSubject = txt_Subject.Text;
 
@@ -302,7 +303,7 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
                 Attendance.DailyAttendanceDataTable ObjAttendanceDataTable = new Attendance.DailyAttendanceDataTable();
 
                 Attendance.DailyAttendanceRow ObjAttendanceRow = ObjAttendanceDataTable.NewDailyAttendanceRow();
-                ObjAttendanceRow.AttendanceDate = dtp_Date.SelectedDate.Value.Date.ToString("dd-MMM-yyyy");
+                ObjAttendanceRow.AttendanceDate = (dtp_Date.SelectedDate ?? DateTime.Now.Date).ToString("dd-MMM-yyyy");
                 ObjAttendanceRow.EmployeeCode = ((GridEditableItem)item)["EmployeeCode"].Text;
                 ObjAttendanceRow.EmployeeName = ((GridEditableItem)item)["EmployeeName"].Text;
                 ObjAttendanceRow.CompanySName = ((GridEditableItem)item)["CompanySName"].Text;
@@ -310,6 +311,8 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
 
                 ObjAttendanceDataTable.AddDailyAttendanceRow(ObjAttendanceRow);
 
+                ReportViewer1.LocalReport.DataSources.Clear();
+                ReportViewer1.LocalReport.DataSources.Add(new ReportDataSource("MemoDetails", ObjMemoDataTable));
                 ReportViewer1.LocalReport.DataSources.Add(new ReportDataSource("AttendanceLogs", ObjAttendanceDataTable));
 
                 byte[] bytes = ReportViewer1.LocalReport.Render("PDF", null, out mimeType, out strEncoding, out extension, out streamIds, out warnings);
@@ -344,7 +347,7 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
         Attendance.MemoDetailsRow ObjMemoRow = ObjMemoDataTable.NewMemoDetailsRow();
 
         ObjMemoRow.MemoBody = txt_MemoText.Text;
-        ObjMemoRow.MemoDate = dtp_Date.SelectedDate.Value.ToString("dd-MMM-yyyy");
+        ObjMemoRow.MemoDate = (dtp_Date.SelectedDate ?? DateTime.Now.Date).ToString("dd-MMM-yyyy");
         ObjMemoRow.MemoSignature = txt_Signature.Text;
         ObjMemoRow.MemoSubject = txt_Subject.Text;
 
@@ -389,7 +392,7 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
         {
             Attendance.DailyAttendanceRow ObjAttendanceRow = ObjAttendanceDataTable.NewDailyAttendanceRow();
 
-            ObjAttendanceRow.AttendanceDate = dtp_Date.SelectedDate.Value.Date.ToString("dd-MMM-yyyy");
+            ObjAttendanceRow.AttendanceDate = (dtp_Date.SelectedDate ?? DateTime.Now.Date).ToString("dd-MMM-yyyy");
             ObjAttendanceRow.EmployeeCode = ((GridEditableItem)item)["EmployeeCode"].Text;
             ObjAttendanceRow.EmployeeName = ((GridEditableItem)item)["EmployeeName"].Text;
             ObjAttendanceRow.CompanySName = ((GridEditableItem)item)["CompanySName"].Text;
