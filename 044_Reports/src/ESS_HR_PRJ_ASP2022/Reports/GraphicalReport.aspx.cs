@@ -401,7 +401,10 @@ public partial class Reports_GraphicalReport : System.Web.UI.Page
                 strEmployeeCriteria += " EmployeeId>0) and ";
             }
 
-            strEmployeeCriteria = strEmployeeCriteria + " DOR>=#" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and ";
+            if (dtp_ToDate.SelectedDate != null)
+            {
+                strEmployeeCriteria = strEmployeeCriteria + " DOR>=#" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and ";
+            }
             if (chk_IsFilterDepartment.Checked)
             {
                 strEmployeeCriteria += "DepartmentId in (";

@@ -432,7 +432,8 @@ public partial class Reports_LeaveEntryReport : System.Web.UI.Page
                 }
                 strQueryFilter += " EmployeeId>0) and ";
             }
-            strQueryFilter += " DOR>=#" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and ";
+            if (dtp_ToDate.SelectedDate != null)
+                strQueryFilter += " DOR>=#" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and ";
             if (chk_IsFilterDepartment.Checked)
             {
                 strQueryFilter += "DepartmentId in (";
