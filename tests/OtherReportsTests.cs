@@ -135,7 +135,7 @@ namespace eTimeMate.Tests
         {
             var csv = Report("Leave/ODFormatReport.aspx?ReportName=OD", Single, V("drp_LeaveType", format)).Html;
             Assert.Contains(string.Format(line, Single, Run), csv);
-            if (format != "OD format") Assert.Contains(",COFF,,11/Mar/2025,12/Mar/2025,WDAY,WDAY,8,8,16,2,DAYS,16,AUTH,", csv);
+            if (format != "OD format") Assert.Contains(",COFF,,11/Mar/2025,12/Mar/2025,WDAY,WDAY,8,16,2,DAYS,16,,AUTH,", csv);
         }
 
         [Fact]

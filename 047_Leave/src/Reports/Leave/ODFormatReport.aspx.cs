@@ -92,14 +92,6 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
         string conditionstr;
         string strReportfilePath = Request.QueryString["ReportName"];
         SystemUser objSystemUser = Session["objSystemUser"] as SystemUser;
-        string strEmployeeIds = GetEmployeesIdsDepartmentIds()[0];
-        if (strEmployeeIds == "")
-        {
-            lbl_Message.Text = "No Employee exists for the selected dates.";
-            return;
-        }
-        DataGridManagement objDataGrid = new DataGridManagement();
-
         #region "Parameters Validation"
 
         //FromDate ToDate Validations
@@ -127,6 +119,14 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
         }
 
         #endregion
+
+        string strEmployeeIds = GetEmployeesIdsDepartmentIds()[0];
+        if (strEmployeeIds == "")
+        {
+            lbl_Message.Text = "No Employee exists for the selected dates.";
+            return;
+        }
+        DataGridManagement objDataGrid = new DataGridManagement();
 
         //Nullifying Session Global Report variables
         NullifiedGlobalReportParameters();
@@ -192,7 +192,7 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
                     strappend = ""
                                + dr["EmployeeCode"].ToString() + ","
                                + dr["EmployeeLeaveEntryId"].ToString() + ","
-                         + dr["Remarks"].ToString() + ","
+                         + CsvField(dr["Remarks"].ToString()) + ","
                          + dr["LeaveTypeCode"].ToString()+ ","
                          + dr["LastModifiedDate"].ToString()+ ","
                          + Convert.ToDateTime(dr["LeaveDate"]).ToString("d/MMM/yyyy") + ","
@@ -212,9 +212,8 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
                     strappend += standard_hour_cfactor.ToString() + ",";
                     leave_auth_unit = No_of_days * standard_hour_cfactor;
 
-                    strappend += standard_hour_cfactor.ToString() + ",";
-
                     strappend += leave_auth_unit.ToString() + ",";
+
                     strappend += No_of_days.ToString() + ",";
 
                     strappend += "DAYS" + ",";
@@ -222,13 +221,15 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
                     if (Convert.ToBoolean(dr["IsApproved"]))
                     {
                         strappend += leave_auth_unit.ToString() + ",";
+                        strappend += ",";
                         strappend += "AUTH" + ",";
                     }
                     else
                     {
                         strappend += "0" + ",";
+                        strappend += ",";
                         strappend += "Not AUTH" + ",";
-                        Reason = dr["Reason"].ToString() + ",";
+                        Reason = CsvField(dr["Reason"].ToString()) + ",";
                     }
 
                     strappend += Reason;
@@ -240,18 +241,18 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
                     strappend = ""
                     + i.ToString() + ","
                     + dr["EmployeeCode"].ToString() + ","
-                    + dr["EmployeeName"].ToString() + ","
+                    + CsvField(dr["EmployeeName"].ToString()) + ","
                           + ((dr["ApplicableSession"].ToString() == "All" || dr["ApplicableSession"].ToString() == "") ? "WDAY" : dr["ApplicableSession"].ToString()) + ","
                     + Convert.ToDateTime(dr["SpecialEntryDate"]).ToString("d/MMM/yyyy") + ","
                     + Convert.ToDateTime(dr["ToDate"]).ToString("d/MMM/yyyy") + ","
                           + dr["BeginTime"].ToString() + ","
                           + dr["EndTime"].ToString() + ","
 
-                    + dr["Remarks"].ToString() + ","
+                    + CsvField(dr["Remarks"].ToString()) + ","
                     ;
                     if (Convert.ToBoolean(dr["IsApproved"]))
                     {
-                        strappend += dr["ApprovedBy"].ToString();
+                        strappend += CsvField(dr["ApprovedBy"].ToString());
                     }
                     else
                     {
@@ -455,6 +456,16 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
         strReturnData[1] = strEmployeeIds;
         strReturnData[2] = strDepartmentIds;
         return strReturnData;
+    }
+
+    private static string CsvField(string value)
+    {
+        value = value ?? "";
+        if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+        {
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+        return value;
     }
 
     private static string EscapeSqlText(string value)
