@@ -114,6 +114,11 @@ public partial class Reports_LeaveEntryReportIxlaDex : System.Web.UI.Page
         string ReportName = Request.QueryString["ReportName"];
         SystemUser _Usr = (Session["objSystemUser"] as SystemUser);
 
+        if (dtp_ToDate.SelectedDate == null)
+        {
+            MessageBox("Please select ToDate.");
+            return;
+        }
         string strEmployeeIds = GetEmployeesIdsDepartmentIds()[0];
         NullifiedGlobalReportParameters();
         if (strEmployeeIds == "")
@@ -227,17 +232,19 @@ public partial class Reports_LeaveEntryReportIxlaDex : System.Web.UI.Page
         expportValueSummary = coloumnNameSummary + Environment.NewLine + expportValueSummary;
 
         string filename = "EmployeeLeaveDetails.csv";
+        string filePath = Server.MapPath("~/FileUpload_PostedFile//") + Guid.NewGuid().ToString("N") + "_" + filename;
 
-        if (File.Exists(Server.MapPath("~/FileUpload_PostedFile//") + filename))
+        if (File.Exists(filePath))
         {
-            File.Delete(Server.MapPath("~/FileUpload_PostedFile//") + filename);
+            File.Delete(filePath);
         }
-        File.WriteAllText(Server.MapPath("~/FileUpload_PostedFile//") + filename, expportValueSummary);
+        File.WriteAllText(filePath, expportValueSummary);
 
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"" + filename + "\"");
-        Response.WriteFile(Server.MapPath("~/FileUpload_PostedFile//") + filename);
+        Response.WriteFile(filePath, true);
+        File.Delete(filePath);
         Response.End();
     }
    
