@@ -66,6 +66,16 @@ public partial class LeaveTypes : System.Web.UI.Page
             }
         }
     }
+    private bool HasLeaveTypePermission(short requiredPermissionId)
+    {
+        ralroNor.ClassObj.SystemUser loginuserobj = Session["objSystemUser"] as ralroNor.ClassObj.SystemUser;
+        if (Convert.ToBoolean(loginuserobj.IsAdmin)) return true;
+        foreach (short permissionid in loginuserobj.PermissionIds)
+        {
+            if (permissionid == requiredPermissionId) return true;
+        }
+        return false;
+    }
     protected void Grid_LeaveType_ItemDataBound(object sender, GridItemEventArgs e)
     {
         if (e.Item is GridEditFormItem && e.Item.IsInEditMode)
@@ -228,6 +238,11 @@ public partial class LeaveTypes : System.Web.UI.Page
                 LeaveTypeId = (item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["LeaveTypeId"]).ToString();
             }
             GridEditFormItem editform = (GridEditFormItem)e.Item;
+            if (!HasLeaveTypePermission(LeaveTypeId == "0" ? (short)45 : (short)46))
+            {
+                MessageBox("You do not have permission to save Leave Types.");
+                return;
+            }
 
             SaveLeaveTypeDetails(editform, Convert.ToInt16(LeaveTypeId));
         }
@@ -358,9 +373,9 @@ public partial class LeaveTypes : System.Web.UI.Page
         LeaveTypeManagement objDelMngmt = new LeaveTypeManagement();
         LeaveType objLeaveType = objDelMngmt.GetLeaveTypeDetails(Convert.ToInt16(LeaveTypeId));
         if (objLeaveType.Gender != drp_Gender.Text.Trim()
-                || Convert.ToDouble(objLeaveType.YearlyLimit) != Convert.ToDouble(mtxt_YearlyLimit.Text.Trim())
-                || objLeaveType.AllotFrom != AllotFrom || Convert.ToDouble(objLeaveType.IncreaseLeaveBy) != Convert.ToDouble(mtxt_IncreaseLeaveBy.Text.Trim())
-                || Convert.ToDouble(objLeaveType.EmploymentCompleted) != Convert.ToDouble(mtxt_EmploymentCompleted.Text.Trim())
+                || Convert.ToDouble(objLeaveType.YearlyLimit) != Convert.ToDouble(mtxt_YearlyLimit.Text.Trim() == "" ? "0" : mtxt_YearlyLimit.Text.Trim())
+                || objLeaveType.AllotFrom != AllotFrom || Convert.ToDouble(objLeaveType.IncreaseLeaveBy) != Convert.ToDouble(mtxt_IncreaseLeaveBy.Text.Trim() == "" ? "0" : mtxt_IncreaseLeaveBy.Text.Trim())
+                || Convert.ToDouble(objLeaveType.EmploymentCompleted) != Convert.ToDouble(mtxt_EmploymentCompleted.Text.Trim() == "" ? "0" : mtxt_EmploymentCompleted.Text.Trim())
                 || objLeaveType.AllotmentType != drp_AllotmentType.Text.Trim()
                )
         {
@@ -407,6 +422,11 @@ public partial class LeaveTypes : System.Web.UI.Page
     {
         //To cancel delete
         e.Canceled = true;
+        if (!HasLeaveTypePermission(47))
+        {
+            MessageBox("You do not have permission to delete Leave Types.");
+            return;
+        }
         // Select the clicked row
         e.Item.Selected = true;
 
