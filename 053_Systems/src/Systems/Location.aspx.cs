@@ -127,6 +127,10 @@ public partial class Location : System.Web.UI.Page
                                     );
 
                 MessageBox("Location Saved Successfully.", "Failure");
+
+            e.Item.Edit = false;
+            Grid_LocationsName.MasterTableView.IsItemInserted = false;
+            Grid_LocationsName.Rebind();
          
 
 
