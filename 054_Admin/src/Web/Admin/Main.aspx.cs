@@ -276,13 +276,13 @@ public partial class Main : System.Web.UI.Page, IRequiresSessionState
         if (objmasterdetail.OptionalHolidayType == "HolidayGroup")
         {
             RadMenu1.Items.FindItemByValue("LeaveManagement").Items.FindItemByValue("EmployeesRestrictedHolidayEntry").Enabled = false;
-            RadMenu1.Items.FindItemByValue("Master").Items.FindItemByValue("HolidayGroup").Enabled = true;
+            RadMenu1.Items.FindItemByValue("Master").Items.FindItemByValue("HolidayGroup").Enabled = Convert.ToBoolean(objSystemUser.IsAdmin);
 
 
         }
         else if (objmasterdetail.OptionalHolidayType=="RestrictedHoliday")
         {
-            RadMenu1.Items.FindItemByValue("LeaveManagement").Items.FindItemByValue("EmployeesRestrictedHolidayEntry").Enabled = true;
+            RadMenu1.Items.FindItemByValue("LeaveManagement").Items.FindItemByValue("EmployeesRestrictedHolidayEntry").Enabled = Convert.ToBoolean(objSystemUser.IsAdmin);
             RadMenu1.Items.FindItemByValue("Master").Items.FindItemByValue("HolidayGroup").Enabled = false;
 
         }
