@@ -427,15 +427,15 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
 
             reportName = "Muster Roll Report";
 
-        if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport1Name"))
+        if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport1Name")
         {
             reportName = "MonthlyCustomizeReport1Name";
         }
-        else if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport2Name"))
+        else if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport2Name")
         {
             reportName = "MonthlyCustomizeReport2Name";
         }
-        else if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport3Name"))
+        else if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport3Name")
         {
             reportName = "MonthlyCustomizeReport3Name";
         }
@@ -516,7 +516,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
     protected void lnk_SelectMultipleEmployee_OnClick(object sender, EventArgs e)
     {
       
-            Server.Transfer("FilterEmployees.aspx?Report=MonthlyAttendanceReport&ReportType=" + Request.QueryString["ReportType"].ToString());
+            Server.Transfer("FilterEmployees.aspx?Report=MonthlyAttendanceReport&ReportType=" + Request.QueryString["ReportType"]);
        
     }
 

@@ -265,7 +265,7 @@ public partial class Reports_DailyDetailedStatusReport : System.Web.UI.Page
 
     protected void lnk_SelectMultipleEmployee_OnClick(object sender, EventArgs e)
     {
-        Server.Transfer("FilterEmployees.aspx?Report=MonthlyAttendanceReport&ReportType=" + Request.QueryString["ReportType"].ToString());
+        Server.Transfer("FilterEmployees.aspx?Report=MonthlyAttendanceReport&ReportType=" + Request.QueryString["ReportType"]);
     }
 
     public string ConvertMinuteToProperFormat(double minuteInDouble)
