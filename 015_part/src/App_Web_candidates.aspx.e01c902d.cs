@@ -42,7 +42,7 @@ public class Candidates : System.Web.UI.Page, System.Web.SessionState.IRequiresS
     }
     
     protected void Page_Load(object sender, System.EventArgs e) {
-        
+        this.CheckLoginUserPermission();
     }
     
     protected void Grid_Candidate_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e) {

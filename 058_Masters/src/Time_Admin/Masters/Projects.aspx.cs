@@ -14,6 +14,7 @@ public partial class Projects : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        CheckLoginUserPermission();
     }
 
     #region GRID DETAILSVIEW Definition
@@ -101,6 +102,9 @@ public partial class Projects : System.Web.UI.Page
             if (e.Item.ItemIndex >= 0)
                 Id = editableItem.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ProjectId"].ToString();
 
+            if (!HasProjectPermission(Id == "0" ? (short)15 : (short)16))
+                return;
+
             GridEditFormItem editform = (GridEditFormItem)e.Item;
             SaveProjectDetails(editform, Convert.ToInt32(Id));
         }
@@ -138,6 +142,8 @@ public partial class Projects : System.Web.UI.Page
     protected void Grid_Project_OnDeleteCommand(object source, GridCommandEventArgs e)
     {
         e.Canceled = true;
+        if (!HasProjectPermission(17))
+            return;
         e.Item.Selected = true;
         GridDataItem item = (e.CommandSource as ImageButton).NamingContainer as GridDataItem;
 
@@ -187,6 +193,19 @@ public partial class Projects : System.Web.UI.Page
     }
 
     #endregion
+
+    private bool HasProjectPermission(short permissionId)
+    {
+        SystemUser su = (Session["objSystemUser"]) as SystemUser;
+        if (Convert.ToBoolean(su.IsAdmin))
+            return true;
+        foreach (short i in su.PermissionIds)
+        {
+            if (i == permissionId)
+                return true;
+        }
+        return false;
+    }
 
     private void MessageBox(string str)
     {

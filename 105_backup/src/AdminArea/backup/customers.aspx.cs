@@ -15,7 +15,7 @@ public partial class Customers : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        CheckLoginUserPermission();
     }
 
     #region Grid Events
