@@ -552,7 +552,7 @@ public partial class Reports_ShiftRosterWiseMultiShiftReport : System.Web.UI.Pag
             foreach (string PhoneNo in MobileNumber.Split(','))
             {
                 string Url = "";
-                Url = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", strPassword).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", PhoneNo).Replace("$$MessageText$$", strSMSText).Replace("##", "&");
+                Url = objSMSSettings.SMSURL.Replace("$$UserName$$", HttpUtility.UrlEncode(objSMSSettings.UserName)).Replace("$$Password$$", HttpUtility.UrlEncode(strPassword)).Replace("$$SenderId$$", HttpUtility.UrlEncode(objSMSSettings.SenderId)).Replace("$$MobileNumber$$", HttpUtility.UrlEncode(PhoneNo)).Replace("$$MessageText$$", HttpUtility.UrlEncode(strSMSText)).Replace("##", "&");
 
                 WebClient client = new WebClient();
                 try
@@ -577,6 +577,10 @@ public partial class Reports_ShiftRosterWiseMultiShiftReport : System.Web.UI.Pag
                         Status = 1;
                     }
                     objMessageLogManagement.AddMessageLog(EmployeeCode, "", strSMSText, strResponse, Status, PhoneNo);
+                }
+                catch (WebException ex)
+                {
+                    objMessageLogManagement.AddMessageLog(EmployeeCode, "", strSMSText, ex.Message, 0, PhoneNo);
                 }
                 finally
                 {

@@ -112,7 +112,8 @@ public partial class SMSLogs : System.Web.UI.Page
 
             using (WebClient client = new WebClient())
             {
-                string htmlCode = client.DownloadString(url);
+                string htmlCode;
+                try { htmlCode = client.DownloadString(url); } catch (WebException ex) { htmlCode = ex.Message; }
                 int isSuccess = 0;
                 if (htmlCode.ToLower().Contains("invalid"))
                 {
