@@ -108,7 +108,7 @@ public partial class SMSLogs : System.Web.UI.Page
             EmployeeManagement objEmpMgt = new EmployeeManagement();
             string contactNumber = objEmpMgt.GetEmployeeContactNumberByEmployeeCode(empcode);
 
-            string url = objSMSSetting.SMSURL.Replace("$$UserName$$", objSMSSetting.UserName).Replace("$$Password$$", password).Replace("$$SenderId$$", objSMSSetting.SenderId).Replace("$$MobileNumber$$", contactNumber).Replace("$$MessageText$$", msg).Replace("##", "&");
+            string url = objSMSSetting.SMSURL.Replace("$$UserName$$", objSMSSetting.UserName).Replace("$$Password$$", password).Replace("$$SenderId$$", objSMSSetting.SenderId).Replace("$$MobileNumber$$", contactNumber).Replace("$$MessageText$$", Uri.EscapeDataString(msg)).Replace("##", "&");
 
             using (WebClient client = new WebClient())
             {
