@@ -158,6 +158,11 @@ public partial class SystemUsers : System.Web.UI.Page
             MessageBox("You do not have privilege to create an administrator.", "Failure");
             return;
         }
+        if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && SystemUserId != 0 && Convert.ToBoolean(new UserManagement().GetSystemUserDetails(Convert.ToInt16(SystemUserId)).IsAdmin))
+        {
+            MessageBox("You do not have privilege to update an administrator.", "Failure");
+            return;
+        }
         
 
         UserManagement objUserManagement = new UserManagement();
