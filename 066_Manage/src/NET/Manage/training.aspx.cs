@@ -23,6 +23,7 @@ public class Trainings : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
  
     protected void Page_Load(object sender, EventArgs e)
     {
+        CheckLoginUserPermission();
     }
  
     #region =============Grid Events===============
@@ -169,6 +170,7 @@ public class Trainings : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     protected void Grid_Training_OnDeleteCommand(object source, GridCommandEventArgs e)
     {
         e.Canceled = true;
+        if (!Grid_Training.Columns.FindByUniqueName("DeleteColumn").Visible) return;
         e.Item.Selected = true;
         GridDataItem selectedItem = (e.CommandSource as ImageButton).NamingContainer as GridDataItem;
         string TrainingId = selectedItem["TrainingId"].Text;
