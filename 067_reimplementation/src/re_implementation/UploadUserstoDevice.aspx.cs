@@ -240,7 +240,7 @@ public partial class UploadUserstoDevice : System.Web.UI.Page
                             intFingerCount = intFingerCount + 1;
                             strTemp.Append(row["FingerPrint"].ToString() + "$");
                         }
-                        if (row["FID"].ToString() != "")
+                        if (row["FingerPrint"].ToString() != "")
                         {
                             strFID = strFID + row["FID"].ToString() + "$";
                         }
