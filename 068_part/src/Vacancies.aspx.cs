@@ -13,6 +13,7 @@ public partial class Vacancies : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        CheckLoginUserPermission();
     }
     protected void Grid_Vacancy_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
     {
