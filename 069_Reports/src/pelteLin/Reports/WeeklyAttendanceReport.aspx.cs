@@ -105,6 +105,11 @@ public partial class Reports_WeeklyAttendanceReport : System.Web.UI.Page
         }
         else if (drp_week.SelectedValue == "5")
         {
+            if (System.DateTime.DaysInMonth(RadMonthYearPicker1.SelectedDate.Value.Year, RadMonthYearPicker1.SelectedDate.Value.Month) < 29)
+            {
+                MessageBox("Selected week does not exist in this month.");
+                return;
+            }
             beginDay = "29";
             endDay = System.DateTime.DaysInMonth(RadMonthYearPicker1.SelectedDate.Value.Year, RadMonthYearPicker1.SelectedDate.Value.Month).ToString();
         }
@@ -191,12 +196,12 @@ public partial class Reports_WeeklyAttendanceReport : System.Web.UI.Page
                     double TotalDayAdjMore = 0;
                     int TotallateDays = 0;
                     int TotalEarlyDays = 0;
+                    int differenceHours = 0;
 
                     foreach (DataRow objAttendanceLogsDataRow in objAttendanceLogsDataRow1)
                     {
                         TotalPresent += Convert.ToDouble(objAttendanceLogsDataRow["Present"]);
                         TotalAbsent += Convert.ToDouble(objAttendanceLogsDataRow["Absent"]);
-                        int differenceHours = 0;
 
                         string strStatusCode = objAttendanceLogsDataRow["StatusCode"].ToString();
                         if (Convert.ToBoolean(objAttendanceLogsDataRow["IsOnLeave"]) == true && (strStatusCode == "L(PL)" || strStatusCode.Contains("(¾PL)") || strStatusCode.Contains("(½PL)") || strStatusCode.Contains("(¼PL)")) == true)
@@ -367,7 +372,7 @@ public partial class Reports_WeeklyAttendanceReport : System.Web.UI.Page
     private static string FormatTotalMinutes(double minutes)
     {
         TimeSpan span = TimeSpan.FromMinutes(Math.Abs(minutes));
-        return ((int)span.TotalHours).ToString("00") + ":" + span.Minutes.ToString("00");
+        return (minutes < 0 ? "-" : "") + ((int)span.TotalHours).ToString("00") + ":" + span.Minutes.ToString("00");
     }
     #endregion
 
