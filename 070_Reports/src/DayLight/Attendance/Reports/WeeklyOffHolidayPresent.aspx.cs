@@ -90,7 +90,7 @@ public partial class Reports_WeeklyOffHolidayPresent :System.Web.UI.Page
 
         NullifiedGlobalReportParameters();
 
-        strWhere = "Employees.EmployeeId in(" + strEmployeeIds + "0) and AttendanceDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and CompOff>0 order by AttendanceDate";
+        strWhere = "Employees.EmployeeId in(" + strEmployeeIds + ",0) and AttendanceDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and CompOff>0 order by AttendanceDate";
 
         
         dtRecords = objDataManagement.getDataGridRecords("AttendanceLogs", strWhere, dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd"), dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd"));
