@@ -140,7 +140,7 @@ public partial class Reports_YearlySummaryReport : System.Web.UI.Page
 
                     DataRow[] foundRows = dtDateWiseAttendanceLogs.Select("AttendanceDate >= '" + strFromDate + "' and AttendanceDate <='" + strToDate + "' and EmployeeId=" + item);
 
-                    int presentCount = 0, absentCount = 0, holidayCount = 0, holidayPresentCount = 0, weeklyoffCount = 0, weeklyoffPresentCount = 0;
+                    double presentCount = 0; int absentCount = 0, holidayCount = 0, holidayPresentCount = 0, weeklyoffCount = 0, weeklyoffPresentCount = 0;
                     int plLeaveCount = 0, clLeaveCount = 0, slLeaveCount = 0, otherLeaveCount = 0;
                     objRow.MonthName = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(mIndex);
 
@@ -186,7 +186,7 @@ public partial class Reports_YearlySummaryReport : System.Web.UI.Page
                             || strStatusCode.Equals("½PPLD") || strStatusCode.Equals("½PCL")
                             || strStatusCode.Equals("½PL") || strStatusCode.Equals("½PE"))
                         {
-                            presentCount = Convert.ToInt32(presentCount + 0.5);
+                            presentCount += 0.5;
                         }
                         #endregion " Attendance "
 
