@@ -632,11 +632,11 @@ namespace eTimeMate
 
             if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
                 ConnctToDB();
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && cmdText.Contains("where") == false)
+            else if (FilterExpression != "" && cmdText.ToLower().Contains("where") == false)
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -652,11 +652,11 @@ namespace eTimeMate
         {
             if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
                 ConnctToDB();
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && cmdText.Contains("where") == false)
+            else if (FilterExpression != "" && cmdText.ToLower().Contains("where") == false)
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -680,11 +680,11 @@ namespace eTimeMate
         {
             if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
                 ConnctToDB();
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && cmdText.Contains("where") == false)
+            else if (FilterExpression != "" && cmdText.ToLower().Contains("where") == false)
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -692,7 +692,7 @@ namespace eTimeMate
             cmdText = FilterCommand(cmdText);
             if (MaxRecords != 0)
             {
-                cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                cmdText = cmdText.Insert(cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase) + 6, " top " + MaxRecords.ToString());
             }
             OleDbCommand myOleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
             myOleDbCommand.CommandTimeout = 0;
@@ -726,10 +726,10 @@ namespace eTimeMate
                     if (booFound)
                         strValuesClause = strValuesClause + "#" + objDictionaryEntry.Value.ToString() + "#,";
                     else
-                        strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString() + "',";
+                        strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
                 }
                 else
-                    strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString() + "',";
+                    strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
 
             }
             strInsertClause = strInsertClause.Remove(strInsertClause.LastIndexOf(",")) + ") Values(";
@@ -1155,10 +1155,10 @@ namespace eTimeMate
                     if (booFound)
                         strSQL = strSQL + objDictionaryEntry.Key.ToString() + "=#" + objDictionaryEntry.Value.ToString() + "#,";
                     else
-                        strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString() + "',";
+                        strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
                 }
                 else
-                    strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString() + "',";
+                    strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
 
             }
             strSQL = "Update " + TableName + " Set " + strSQL;
@@ -1196,9 +1196,9 @@ namespace eTimeMate
                     booFound = true;
                 }
                 if (DatabaseType == "MS Access" && booFound != false)
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
                 else
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
 
             }
             myOleDbCommand.ExecuteNonQuery();
@@ -1218,10 +1218,11 @@ namespace eTimeMate
             }
             strSQL = "Update " + TableName + " Set " + strSQL;
             strSQL = strSQL.Remove(strSQL.LastIndexOf(","));
+            strSQL = strSQL + " Where ";
             foreach (System.Collections.DictionaryEntry objDictionaryEntry1 in objFilterHashtable)
             {
 
-                strSQL = strSQL + " Where " + objDictionaryEntry1.Key.ToString() + "=@" + objDictionaryEntry1.Key.ToString() + " and ";
+                strSQL = strSQL + objDictionaryEntry1.Key.ToString() + "=@" + objDictionaryEntry1.Key.ToString() + " and ";
 
             }
             strSQL = strSQL.Remove(strSQL.LastIndexOf("and"));
@@ -1237,9 +1238,9 @@ namespace eTimeMate
                     booFound = true;
                 }
                 if (DatabaseType == "MS Access" && booFound != false)
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
                 else
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
             }
             foreach (System.Collections.DictionaryEntry objDictionaryEntry1 in objFilterHashtable)
             {
@@ -1249,9 +1250,9 @@ namespace eTimeMate
                     booFound = true;
                 }
                 if (DatabaseType == "MS Access" && booFound != false)
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), "#" + objDictionaryEntry1.Value.ToString() + "#");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), objDictionaryEntry1.Value);
                 else
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), "'" + objDictionaryEntry1.Value.ToString() + "'");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), objDictionaryEntry1.Value);
             }
             myOleDbCommand.ExecuteNonQuery();
         }

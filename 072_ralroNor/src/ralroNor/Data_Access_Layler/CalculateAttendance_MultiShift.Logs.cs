@@ -130,7 +130,7 @@ namespace ralroNor.Data_Access_Layler
                     value = (bool)value ? 1 : 0;
                 }
                 row[field.Name] = value;
-                objHashtable.Add(field.Name, Convert.ToString(value).Replace("'", "''"));
+                objHashtable.Add(field.Name, Convert.ToString(value));
             }
 
             string filterExpression = "EmployeeId=" + objAttBel.EmployeeId + " and AttendanceDate=#" + objAttBel.AttendanceDate + "#";
