@@ -386,7 +386,7 @@ namespace ralroNor.Data_Access_Layler
                 objLeaveType.IsLossOfPay = Convert.ToInt32(objOleDbDataReader["IsLossOfPay"]);
 
 
-                objLeaveType.LastLeaveCreditedOn = Convert.ToDateTime(objOleDbDataReader["LastLeaveCreditedOn"]);
+                objLeaveType.LastLeaveCreditedOn = objOleDbDataReader["LastLeaveCreditedOn"] == DBNull.Value ? Convert.ToDateTime(DateTime.Now.Year + "-01-01") : Convert.ToDateTime(objOleDbDataReader["LastLeaveCreditedOn"]);
                 objLeaveType.LeaveTypeEffFrom= objOleDbDataReader["LeaveTypeEffFrom"].ToString();
                
             }
