@@ -933,11 +933,11 @@ namespace ralroNor.Data_Access_Layler
                                         {
 
                                             detailedstatus = "Deduct Half Day leave Late By and  Deduct Half Day leave Early By";
-                                            status = "½Leave+½Absent";
-                                            nextdaydetailedstatus = "½L+½A";
-                                            prevdaydetailedstatus = "½L+½A";
+                                            status = "½Leave+½Leave";
+                                            nextdaydetailedstatus = "½L+½L";
+                                            prevdaydetailedstatus = "½L+½L";
                                             presentflag = 0;
-                                            absentflag = 0.5;
+                                            absentflag = 0;
                                         }
                                     }
                                 }
@@ -1023,7 +1023,7 @@ namespace ralroNor.Data_Access_Layler
                                 if (App_Global_IsMarkedAsLOP)
                                 {
                                     detailedstatus = "Mark Full Day Absent Early By for LOP Leave";
-                                    status = "1/2Present";
+                                    status = "Absent";
                                     nextdaydetailedstatus = "AE";
                                     prevdaydetailedstatus = "A(LOP)";
                                     presentflag = 0;
@@ -1343,7 +1343,7 @@ namespace ralroNor.Data_Access_Layler
                 }
                 if (!App_Category_IsMarkWOAHOAforLDur)
                 {
-                    if (status == "Absent on WeeklyOff" || status == "Absent on Holiday")
+                    if (status == "Absent on WeeklyOff" || status == "Absent on Holiday" || status == "Absent On WeeklyOff" || status == "Absent On Holiday")
                     {
                         objAttendanceLogs.LateBy = 0;
                         objAttendanceLogs.EarlyBy = 0;
