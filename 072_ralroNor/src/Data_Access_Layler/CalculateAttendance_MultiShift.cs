@@ -89,8 +89,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + leaveSuffix;
                 objMultiShiftAttendanceLogs.MultiShift9Status = "Absent On Restricted Holiday" + leaveSuffix;
-                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = leaveSuffix;
-                objMultiShiftAttendanceLogs.MultiShift9StatusCode = "ALD" + leaveSuffix;
+                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "ALD" + leaveSuffix;
+                objMultiShiftAttendanceLogs.MultiShift9StatusCode = leaveSuffix;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId9Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {
@@ -127,7 +127,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "P" + leaveSuffix;
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "P" + leaveSuffix;
             }
-            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday))
+            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday) && objMultiShiftAttendanceLogs.MultiShiftId9Duration == 0)
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "On Holiday";
                 objMultiShiftAttendanceLogs.MultiShift9Status = "On Holiday";
@@ -183,14 +183,14 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "WOP";
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "WOP";
             }
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId9LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift9Status = "1/2Present";
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "½P";
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId9EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift9Status = "1/2Present";

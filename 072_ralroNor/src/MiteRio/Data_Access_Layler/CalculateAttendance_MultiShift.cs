@@ -120,8 +120,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + leaveType_Str;
                 objMultiShiftAttendanceLogs.MultiShift3Status = "Absent On Restricted Holiday" + leaveType_Str;
-                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = leaveType_Str;
-                objMultiShiftAttendanceLogs.MultiShift3StatusCode =  "ALD" + leaveType_Str;
+                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "ALD" + leaveType_Str;
+                objMultiShiftAttendanceLogs.MultiShift3StatusCode =  leaveType_Str;
                 return;
             }
 

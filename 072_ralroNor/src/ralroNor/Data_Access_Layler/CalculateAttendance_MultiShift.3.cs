@@ -98,8 +98,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + lvStatus;
                 objMultiShiftAttendanceLogs.MultiShift5Status = "Absent On Restricted Holiday" + lvStatus;
-                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "" + lvStatus;
-                objMultiShiftAttendanceLogs.MultiShift5StatusCode = "ALD" + lvStatus;
+                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "ALD" + lvStatus;
+                objMultiShiftAttendanceLogs.MultiShift5StatusCode = "" + lvStatus;
             }//Half Present Less Work Duration on Restricted Holiday 
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration == true && objMultiShiftAttendanceLogs.MultiShiftId5Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {

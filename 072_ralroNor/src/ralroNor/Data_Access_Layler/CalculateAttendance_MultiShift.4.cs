@@ -143,8 +143,8 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + cLossOfPayCode;
                 objMultiShiftAttendanceLogs.MultiShift6Status = "Absent On Restricted Holiday" + cLossOfPayCode;
 
-                objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = cLossOfPayCode;
-                objMultiShiftAttendanceLogs.MultiShift6StatusCode = "ALD" + cLossOfPayCode;
+                objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = "ALD" + cLossOfPayCode;
+                objMultiShiftAttendanceLogs.MultiShift6StatusCode = cLossOfPayCode;
             }
 
 

@@ -117,8 +117,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift7DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + appendString;
                 objMultiShiftAttendanceLogs.MultiShift7Status = "Absent On Restricted Holiday" + appendString;
-                objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = appendString;
-                objMultiShiftAttendanceLogs.MultiShift7StatusCode = "ALD" + appendString;
+                objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = "ALD" + appendString;
+                objMultiShiftAttendanceLogs.MultiShift7StatusCode = appendString;
                 return;
             }
             if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration
