@@ -27,11 +27,16 @@ namespace ralroNor.Data_Access_Layler
                 strQry = "Insert into EmployeeShift(ShiftId," +
                 "EmployeeId,Shiftdate,ToDate," +
                 "ShiftType,LastModifiedBy) values(" + objEmployeeShift.ShiftId + ",'" + EmployeeId +
-                "','" + objEmployeeShift.Shiftdate + "','" + objEmployeeShift.ToDate + "','" + objEmployeeShift.ShiftType + "','" +
-                objEmployeeShift.LastModifiedBy + "')";
+                "','" + EscapeSql(objEmployeeShift.Shiftdate) + "','" + EscapeSql(objEmployeeShift.ToDate) + "','" + EscapeSql(objEmployeeShift.ShiftType) + "','" +
+                EscapeSql(objEmployeeShift.LastModifiedBy) + "')";
 
                 eTime_ExecuteNonQuery(strQry);
             }
+        }
+
+        private static string EscapeSql(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
         }
 
         public void CheckEmployeeShift(EmployeeShift objEmployeeShift)
@@ -88,8 +93,8 @@ namespace ralroNor.Data_Access_Layler
                 "EmployeeId,Shiftdate,ToDate," +
                 "ShiftType,LastModifiedBy) values('" + dr["ShiftId"] + "','" + objEmployeeShift.EmployeeId +
                 "','" + Convert.ToDateTime(objEmployeeShift.ToDate).AddDays(1).ToString("yyyy-MM-dd") + "','" + ShiftDate + "','" + 
-                dr["ShiftType"] + "','" +
-                objEmployeeShift.LastModifiedBy + "')";
+                EscapeSql(dr["ShiftType"]) + "','" +
+                EscapeSql(objEmployeeShift.LastModifiedBy) + "')";
 
                 eTime_ExecuteNonQuery(SelectedQry);
 
