@@ -60,11 +60,11 @@ namespace ralroNor.Data_Access_Layler
                     if (objHashtable["IsApproved"].ToString() == "1")
                     {
                         string commandString = string.Empty;
-                        commandString = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + userID + "',#" + inDate + "#,'in','in','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString() + "')";
+                        commandString = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + userID + "',#" + inDate + "#,'in','in','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString().Replace("'", "''") + "')";
 
                         eTime_ExecuteNonQuery(commandString);
 
-                        commandString = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + userID + "',#" + outDate + "#,'out','out','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString() + "')";
+                        commandString = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + userID + "',#" + outDate + "#,'out','out','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString().Replace("'", "''") + "')";
 
                         eTime_ExecuteNonQuery(commandString);
                     }
@@ -137,7 +137,7 @@ namespace ralroNor.Data_Access_Layler
             string val = "";
             try
             {
-                string strQry = "SELECT Remarks FROM EmployeeSpecialEntries where EmployeeSpecialEntryId=" + EmployeeSpecialEntryId;
+                string strQry = "SELECT Remarks FROM EmployeeSpecialEntries where EmployeeSpecialEntryId=" + Convert.ToInt64(EmployeeSpecialEntryId).ToString();
                 val = eTime_ExecuteScalar(strQry).ToString();
             }
             catch (Exception)
