@@ -21,14 +21,14 @@ namespace ralroNor.Data_Access_Layler
             object HolidayGroupId = 0;
             if (objHashtable["HolidayGroupCode"] != null && objHashtable["HolidayGroupCode"].ToString() != "")
             {
-                string strsql = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"] + "'";
+                string strsql = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "'";
                 HolidayGroupId = eTime_ExecuteScalar(strsql);
                 if (  HolidayGroupId == null)
                     HolidayGroupId = 0;
 
                 if (Convert.ToInt16(HolidayGroupId) == 0)
                 {
-                    string inssql = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString() + "','','" + objHashtable["HolidayGroupCode"].ToString() + "')";
+                    string inssql = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "','','" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "')";
                     eTime_ExecuteNonQuery(inssql);
                     HolidayGroupId = Convert.ToInt16(eTime_ExecuteScalar(strsql));
                 }
@@ -72,14 +72,14 @@ namespace ralroNor.Data_Access_Layler
             object HolidayGroupId = 0;
             if (objHashtable["HolidayGroupCode"].ToString() != "")
             {
-                string strsql = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"] + "'";
+                string strsql = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "'";
                 HolidayGroupId = eTime_ExecuteScalar(strsql);
                 if (HolidayGroupId == null)
                     HolidayGroupId = 0;
                 
                 if (Convert.ToInt16(HolidayGroupId) == 0)
                 {
-                    string inssql = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString() + "','','" + objHashtable["HolidayGroupCode"].ToString() + "')";
+                    string inssql = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "','','" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "')";
                     eTime_ExecuteNonQuery(inssql);
                     HolidayGroupId = Convert.ToInt16(eTime_ExecuteScalar(strsql)); 
                 }
@@ -105,7 +105,7 @@ namespace ralroNor.Data_Access_Layler
             if (objHashtable["HolidayName"].ToString().Trim() == "")
                 return "Please enter the HolidayName.";
 
-            string strQry = "SELECT Count(*) from Holidays where HolidayName='" + objHashtable["HolidayName"].ToString() + "' and CompanyId=" + 
+            string strQry = "SELECT Count(*) from Holidays where HolidayName='" + objHashtable["HolidayName"].ToString().Replace("'", "''") + "' and CompanyId=" + 
                 objHashtable["CompanyId"].ToString() + " and HolidayId<>" + objHashtable["HolidayId"].ToString() +
                 " and HolidayDate=#" + objHashtable["HolidayDate"].ToString() + "# and RecordStatus=1";
             
