@@ -84,9 +84,11 @@ namespace ralroNor.Data_Access_Layler
             Customer objCustomer = new Customer();
             string strSql = "select * from Customers where CustomerId=" + CustomerId.ToString();
             OleDbDataReader dr = eTime_ExecuteReader(strSql);
-            dr.Read();
-            objCustomer.CustomerName = dr["CustomerName"].ToString();
-            objCustomer.Description = dr["Description"].ToString();
+            if (dr.Read())
+            {
+                objCustomer.CustomerName = dr["CustomerName"].ToString();
+                objCustomer.Description = dr["Description"].ToString();
+            }
             dr.Close();
             return objCustomer;
 

@@ -84,9 +84,11 @@ namespace ralroNor.Data_Access_Layler
             JobTitle objJobTitle = new JobTitle();
             string strSql = "select * from JobTitles where JobTitleId=" + JobTitleId.ToString();
             OleDbDataReader dr = eTime_ExecuteReader(strSql);
-            dr.Read();
-            objJobTitle.JobTitleName = dr["JobTitleName"].ToString();
-            objJobTitle.Description = dr["Description"].ToString();
+            if (dr.Read())
+            {
+                objJobTitle.JobTitleName = dr["JobTitleName"].ToString();
+                objJobTitle.Description = dr["Description"].ToString();
+            }
             dr.Close();
             return objJobTitle;
 

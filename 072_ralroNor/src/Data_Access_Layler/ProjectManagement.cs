@@ -76,11 +76,13 @@ namespace ralroNor.Data_Access_Layler
            Project objProject = new Project();
             string strSql = "select * from Projects where ProjectId=" + ProjectId.ToString();
             OleDbDataReader dr = eTime_ExecuteReader(strSql);
-            dr.Read();
-            objProject.ProjectName = dr["ProjectName"].ToString();
-            objProject.Description = dr["Description"].ToString();
-            objProject.CustomerId = Convert.ToInt32(dr["CustomerId"]);
-            objProject.ProjectAdminId = Convert.ToInt32(dr["ProjectAdminId"]);
+            if (dr.Read())
+            {
+                objProject.ProjectName = dr["ProjectName"].ToString();
+                objProject.Description = dr["Description"].ToString();
+                objProject.CustomerId = Convert.ToInt32(dr["CustomerId"]);
+                objProject.ProjectAdminId = Convert.ToInt32(dr["ProjectAdminId"]);
+            }
             dr.Close();
             return objProject;
 
