@@ -90,7 +90,7 @@ namespace eTimeMate
         public const string vw_EmployeeFamilyMembers = "Select * from EmployeeFamilyMember";
         public const string vw_AuditLogDetails = "Select * from AuditLogDetails";
 
-        public const string vw_CanteenTimings = "SELECT CanteemTimingId, StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON StatusId = Canteen_Item.StatusId";
+        public const string vw_CanteenTimings = "SELECT CanteemTimingId, CanteenTimings.StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON CanteenTimings.StatusId = Canteen_Item.StatusId";
         public const string vw_EmployeesBios = "SELECT EmployeeBioId, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, EmployeesBio.EmployeeName as EmployeeDeviceName, Employees.EmployeeName,CompanyId,DepartmentId, Employees.EmployeeCodeInDevice,EmployeeCode FROM EmployeesBio RIGHT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice where Employees.RecordStatus=1";
         public const string vw_EmployeesBiosWithcompanyDepartment = "SELECT EmployeeBioId, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, EmployeesBio.EmployeeName AS EmployeeDeviceName, Employees.EmployeeName, Employees.CompanyId, Employees.DepartmentId, Employees.EmployeeCodeInDevice, Employees.EmployeeCode, DepartmentSName, CompanySName FROM ((EmployeesBio RIGHT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId WHERE (((Employees.RecordStatus)=1))";
 
@@ -741,7 +741,7 @@ namespace eTimeMate
         {
             if (DatabaseType == "SQL Server")
             {
-                strSQL = strSQL.Replace("#", "'");
+                strSQL = ReplaceHashOutsideQuotes(strSQL);
                 strSQL = strSQL.Replace("=true", "=1");
                 strSQL = strSQL.Replace("=false", "=0");
                 strSQL = strSQL.Replace("in(true,false)", "in(1,0)");
@@ -1138,6 +1138,20 @@ namespace eTimeMate
             return strSQL;
 
 
+        }
+
+        private static string ReplaceHashOutsideQuotes(string strSQL)
+        {
+            char[] chars = strSQL.ToCharArray();
+            bool inQuote = false;
+            for (int i = 0; i < chars.Length; i++)
+            {
+                if (chars[i] == '\'')
+                    inQuote = !inQuote;
+                else if (chars[i] == '#' && !inQuote)
+                    chars[i] = '\'';
+            }
+            return new string(chars);
         }
 
         protected string generateUpdateCommand(string TableName, Hashtable objHashtable, string FilterExpression)

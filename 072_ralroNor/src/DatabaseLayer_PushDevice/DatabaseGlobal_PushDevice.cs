@@ -37,7 +37,7 @@ namespace eTimeMate
         public const string vw_DeviceCommand = "SELECT DeviceCommandId, Title, DeviceCommand, Status, CreationDate, ExecutionDate, DeviceId, Devices.SerialNumber, DeviceSName FROM DeviceCommands INNER JOIN Devices ON DeviceCommands.SerialNumber = Devices.SerialNumber";
         public const string vw_ExportDeviceLogs = "SELECT   EmployeeCodeInDevice,LogDate, AttDirection, WorkCode,  DeviceSName  FROM (DeviceLogs INNER JOIN Devices ON DeviceLogs.DeviceId = Devices.DeviceId) INNER JOIN (((Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) ON DeviceLogs.UserId = Employees.EmployeeCodeInDevice where Devices.DeviceId>4"; 
         public const string vw_EmployeeFamilyMembers = "Select * from EmployeeFamilyMember";
-        public const string vw_CanteenTimings = "SELECT CanteemTimingId, StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON StatusId = Canteen_Item.StatusId";
+        public const string vw_CanteenTimings = "SELECT CanteemTimingId, CanteenTimings.StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON CanteenTimings.StatusId = Canteen_Item.StatusId";
 
         public const string vw_EmployeesBios = "SELECT   EmployeeCodeInDevice,EmployeeName, Privilege,BioPassword,CardNumber,BioId,Bio,BioVersion FROM EmployeesBio";
         public const string vw_UserInDevice = "SELECT EmployeesBio.EmployeeCodeInDevice, EmployeesBio.EmployeeName, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, Employees.EmployeeName as NameInDB FROM EmployeesBio INNER JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
@@ -335,11 +335,11 @@ namespace eTimeMate
                 ConnctToDB();
             }
 
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && !cmdText.Contains("where"))
+            else if (FilterExpression != "" && !cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -361,11 +361,11 @@ namespace eTimeMate
                 ConnctToDB();
             }
 
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && !cmdText.Contains("where"))
+            else if (FilterExpression != "" && !cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -373,7 +373,7 @@ namespace eTimeMate
 
             if (MaxRecords != 0)
             {
-                cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                cmdText = cmdText.Insert(cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase) + 6, " top " + MaxRecords.ToString());
             }
 
             OleDbCommand objOleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
@@ -427,7 +427,7 @@ namespace eTimeMate
 
             if (DatabaseType != "MS Access")
             {
-                strSQL = strSQL.Replace("#", "'");
+                strSQL = ReplaceHashOutsideQuotes(strSQL);
             }
 
             if (DatabaseType == "SQL Server")
@@ -443,6 +443,20 @@ namespace eTimeMate
 
             
             return strSQL;
+        }
+
+        private static string ReplaceHashOutsideQuotes(string strSQL)
+        {
+            char[] chars = strSQL.ToCharArray();
+            bool inQuote = false;
+            for (int i = 0; i < chars.Length; i++)
+            {
+                if (chars[i] == '\'')
+                    inQuote = !inQuote;
+                else if (chars[i] == '#' && !inQuote)
+                    chars[i] = '\'';
+            }
+            return new string(chars);
         }
 
         protected string generateUpdateCommand(string TableName, Hashtable objHashtable, string FilterExpression)
@@ -512,9 +526,9 @@ namespace eTimeMate
                 }
 
                 if (DatabaseType == "MS Access" && IsSQLServerAndDateTimeField != false)
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString()+"#");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
                 else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
             }
 
             objOleDbCommand.ExecuteNonQuery();
@@ -559,9 +573,9 @@ namespace eTimeMate
                 }
 
                 if (DatabaseType == "MS Access" && IsSQLServerAndDateTimeField != false)
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
                 else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
             }
             foreach (DictionaryEntry objDictionaryEntry in objFilterHashtable)
             {
@@ -572,9 +586,9 @@ namespace eTimeMate
                 }
 
                 if (DatabaseType == "MS Access" && IsSQLServerAndDateTimeField != false)
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
                 else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
             }
 
             objOleDbCommand.ExecuteNonQuery();
