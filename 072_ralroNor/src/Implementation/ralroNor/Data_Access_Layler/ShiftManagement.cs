@@ -96,7 +96,7 @@ namespace ralroNor.Data_Access_Layler
                     }
                 }
             }
-            else if (objHashtable["Break2"].ToString() == "1")
+            if (objHashtable["Break2"].ToString() == "1")
             {
                 DateTime BeginTime = Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString());
                 DateTime EndTime = Convert.ToDateTime(objHashtable["Break2EndTime"].ToString());
@@ -120,7 +120,7 @@ namespace ralroNor.Data_Access_Layler
                     }
                 }
             }
-            else
+            else if (objHashtable["Break1"].ToString() != "1")
             {
                 if (!(Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["BeginTime"].ToString()))
                     && (Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) < Convert.ToDateTime(objHashtable["EndTime"].ToString())
@@ -133,6 +133,7 @@ namespace ralroNor.Data_Access_Layler
                 {
                     return "Break1 End Time should be greater than Break1 Begin Time ";
                 }
+            }
 
                 int CurrentShiftId = Convert.ToInt32(objHashtable["ShiftId"]);
                 string strQuery = "SELECT Count(*) from Shifts where ShiftName='" + objHashtable["ShiftName"].ToString().Replace("'", "''") + "' and ShiftId<>" + CurrentShiftId.ToString();
@@ -148,7 +149,6 @@ namespace ralroNor.Data_Access_Layler
                 {
                     return "Shift Code is already exists";
                 }
-            }
 
             if (objHashtable["ShiftScheduleType"].ToString() == "Flexible")
             {
