@@ -244,7 +244,7 @@ namespace ralroNor.Data_Access_Layler
             }
 
             //Case Numeric-2-for Mark Half Day Late By
-            if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId3LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift3Status = "1/2Present";
@@ -253,7 +253,7 @@ namespace ralroNor.Data_Access_Layler
                 return;
             }
             //Case Numeric-3-for Mark Half Day Early By
-            if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId3EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift3Status = "1/2Present";
