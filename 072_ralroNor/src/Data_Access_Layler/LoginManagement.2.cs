@@ -56,7 +56,7 @@ namespace ralroNor.Data_Access_Layler
                         string strFieldName = "DeviceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "DeviceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(strCmd);
                         strCmd = "Update " + strFieldName + " set Lattitude='',Longitude=''";
@@ -89,7 +89,7 @@ namespace ralroNor.Data_Access_Layler
                         string strFieldName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strCmd);
                     }
@@ -343,7 +343,7 @@ namespace ralroNor.Data_Access_Layler
                         strFieldName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(strCmd);
                     }
@@ -527,7 +527,7 @@ namespace ralroNor.Data_Access_Layler
                         string strFieldName = "DeviceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "DeviceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(strCmd);
                     }
@@ -540,7 +540,7 @@ namespace ralroNor.Data_Access_Layler
                         strFieldName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strCmd);
                     }
@@ -792,7 +792,7 @@ namespace ralroNor.Data_Access_Layler
                         string strFieldName = "AttendanceLogs";
                         strCmd = "ALTER TABLE " + strFieldName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(strCmd);
                         strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 2).ToString() + "_" + DateTime.Now.Year.ToString();
@@ -1028,7 +1028,7 @@ namespace ralroNor.Data_Access_Layler
                         strFieldName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                         eTime_ExecuteNonQuery(strCmd);
                     }
@@ -1258,7 +1258,7 @@ namespace ralroNor.Data_Access_Layler
                         string strFieldName = "ATTENDANCELOGS";
                         strCmd = "ALTER TABLE " + strFieldName + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strCmd);
-                        strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        strFieldName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strCmd = "ALTER TABLE " + strFieldName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strCmd);
                         strFieldName = "AttendanceLogs_" + (DateTime.Now.Month - 2).ToString() + "_" + DateTime.Now.Year.ToString();

@@ -170,7 +170,7 @@ namespace ralroNor.Data_Access_Layler
                         string STableName6 = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + System.DateTime.Now.Year.ToString();
                         strsql = "ALTER TABLE " + STableName6 + " Add OverTime1 Number,OverTime2 Number";
                         eTime_ExecuteNonQuery(strsql);
-                        STableName6 = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        STableName6 = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         strsql = "ALTER TABLE " + STableName6 + " Add OverTime1 Number,OverTime2 Number";
                         eTime_ExecuteNonQuery(strsql);
 
@@ -190,7 +190,7 @@ namespace ralroNor.Data_Access_Layler
                         strsql = "update " + STableName10 + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(strsql);
 
-                        STableName10 = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        STableName10 = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         strsql = "ALTER TABLE " + STableName10 + " Add BeginTime text(50),EndTime text(50),TotalDurationInHHMM  text(50),DeductedBreakDuration Number,LateGoingInHHMM  text(50),EarlyComingInHHMM  text(50),ShiftDuration Number";
                         eTime_ExecuteNonQuery(strsql);
                         strsql = "update " + STableName10 + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
@@ -437,7 +437,7 @@ namespace ralroNor.Data_Access_Layler
                         sTableName = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + System.DateTime.Now.Year.ToString();
                         strsql = "ALTER TABLE " + sTableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strsql);
-                        sTableName = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        sTableName = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         strsql = "ALTER TABLE " + sTableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strsql);
 
@@ -759,7 +759,7 @@ namespace ralroNor.Data_Access_Layler
                         strsql = "ALTER TABLE " + STableName6 + " Add OverTime1 int,OverTime2 int";
                         eTime_ExecuteNonQuery(strsql);
 
-                        STableName6 = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        STableName6 = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
 
                         strsql = "ALTER TABLE " + STableName6 + " Add OverTime1 int,OverTime2 int";
                         eTime_ExecuteNonQuery(strsql);
@@ -788,7 +788,7 @@ namespace ralroNor.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
 
-                        STableName10 = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        STableName10 = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         strsql = "ALTER TABLE " + STableName10 + " Add BeginTime varchar(50),EndTime varchar(50),TotalDurationInHHMM  varchar(50),DeductedBreakDuration int,LateGoingInHHMM  varchar(50),EarlyComingInHHMM  varchar(50),ShiftDuration int";
                         eTime_ExecuteNonQuery(strsql);
 
@@ -1604,7 +1604,7 @@ namespace ralroNor.Data_Access_Layler
                         string STableName6 = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + System.DateTime.Now.Year.ToString();
                         strsql = "ALTER TABLE " + STableName6.ToUpper() + " ADD (OVERTIME1 NUMBER(10,0),OVERTIME2 NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strsql);
-                        STableName6 = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        STableName6 = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         strsql = "ALTER TABLE " + STableName6.ToUpper() + " ADD ( OVERTIME1 NUMBER(10,0),OVERTIME2 NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strsql);
 
@@ -1627,7 +1627,7 @@ namespace ralroNor.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
                         strsql = "update " + STableName10 + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(strsql);
-                        STableName10 = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        STableName10 = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         strsql = "ALTER TABLE " + STableName10 + " ADD (BEGINTIME VARCHAR2(50),ENDTIME VARCHAR2(50),TOTALDURATIONINHHMM  VARCHAR2(50),DEDUCTEDBREAKDURATION NUMBER(10,0),LATEGOINGINHHMM  VARCHAR2(50),EARLYCOMINGINHHMM  VARCHAR2(50),SHIFTDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strsql);
                         strsql = "update " + STableName10 + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
