@@ -288,9 +288,9 @@ namespace ralroNor.Data_Access_Layler
             EmployeeShift = DatewiseFilterExpressionwithFromDateAndTodate("", "Shiftdate", FromDate, ToDate);
 
             if (EmployeesIds != "")
-                EmployeeShift = EmployeeShift + " and EmployeeId in (" + EmployeesIds + ") and ";
+                EmployeeShift = EmployeeShift + " and EmployeeId in (" + EmployeesIds + ")";
 
-            EmployeeShift = EmployeeShift + " EmployeeShiftId>0";
+            EmployeeShift = EmployeeShift + " and EmployeeShiftId>0";
 
             GlobalCalculationFilterExp = " AttendanceDate between #" + Convert.ToDateTime(FromDate).AddDays(-5).ToString("yyyy-MM-dd") + "# and #" + Convert.ToDateTime(ToDate).AddDays(5).ToString("yyyy-MM-dd") + "# ";
 
@@ -410,7 +410,7 @@ namespace ralroNor.Data_Access_Layler
             try
             {
                 Global_EmployeeAttendanceEntry = new DataTable();
-                string sqlCmd = "select * from EmployeeAttendanceEntry where AttendanceDate between #" + Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "# and #" + Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "# and EmployeeId in(" + EmployeesIds + ")";
+                string sqlCmd = "select * from EmployeeAttendanceEntry where AttendanceDate between #" + Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "# and #" + Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "#" + (EmployeesIds != "" ? " and EmployeeId in(" + EmployeesIds + ")" : "");
                 dm.getDataGridRecordsWithSQL(sqlCmd, ref Global_EmployeeAttendanceEntry);
             }
             catch (Exception ex ) {
