@@ -125,16 +125,18 @@ namespace ralroNor.Data_Access_Layler
                     lnWorkDuration = 0;
                     List<DateTime> lstDate = new List<DateTime>();
                     String PunchRecords = objAttendanceLogs.PunchRecords;
-                    for (int i = 0; i < (PunchRecords.Split(',').Length); i++)
+                    String[] PunchParts = PunchRecords.Split(',');
+                    int nextStart = 0;
+                    for (int i = 0; i < (PunchParts.Length); i++)
                     {
-                        if (PunchRecords.Split(',')[i].ToString().Contains("out"))
+                        if (PunchParts[i].ToString().Contains("out"))
                         {
-                            for (int j = i; j >= 0; j--)
+                            for (int j = i; j >= nextStart; j--)
                             {
-                                if (PunchRecords.Split(',')[j].ToString().Contains("in"))
+                                if (PunchParts[j].ToString().Contains("in"))
                                 {
-                                    String InTime = PunchRecords.Split(',')[j].ToString().Replace("(in)", "").Replace("(out)", "");
-                                    String OutTime = PunchRecords.Split(',')[i].ToString().Replace("(in)", "").Replace("(out)", "");
+                                    String InTime = PunchParts[j].ToString().Replace("(in)", "").Replace("(out)", "");
+                                    String OutTime = PunchParts[i].ToString().Replace("(in)", "").Replace("(out)", "");
                                     DateTime InDatetime = Convert.ToDateTime(Convert.ToDateTime(objAttendanceLogs.AttendanceDate).ToString("yyyy-MM-dd") + " " + InTime);
                                     DateTime OutDatetime = Convert.ToDateTime(Convert.ToDateTime(objAttendanceLogs.AttendanceDate).ToString("yyyy-MM-dd") + " " + OutTime);
 
@@ -147,6 +149,7 @@ namespace ralroNor.Data_Access_Layler
 
                                     lstDate.Add(InDatetime);
                                     lstDate.Add(OutDatetime);
+                                    nextStart = i + 1;
                                     break;
                                 }
                             }
@@ -207,10 +210,10 @@ namespace ralroNor.Data_Access_Layler
                         }
                     }
 
+                    objAttendanceLogs.OutTime = "00:00";
+                    objAttendanceLogs.OutDeviceId = 3;
                     foreach (DataRow dr in objAttCalculationPunchForFlexishift.Rows)
                     {
-                        objAttendanceLogs.OutTime = "00:00";
-                        objAttendanceLogs.OutDeviceId = 3;
                         if (dr["AttDirection"].ToString() == "out")
                         {
                             objAttendanceLogs.OutTime = Convert.ToDateTime(dr["LogDate"]).ToString("HH:mm:ss");
