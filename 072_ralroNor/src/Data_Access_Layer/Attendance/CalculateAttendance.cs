@@ -321,7 +321,7 @@ namespace ralroNor.Data_Access_Layler
                             this.App_Shift_PartialDayEndTime = dr["PartialDayEndTime"] == System.DBNull.Value ? System.Convert.ToDateTime("00:00") : System.Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr["PartialDayEndTime"]);
                             this.App_Shift_IsMarkHalfDayTime = dr["IsMarkHalfDayTime"] != System.DBNull.Value && System.Convert.ToBoolean(dr["IsMarkHalfDayTime"]);
                             this.App_Shift_MarkHalfDayTime = System.Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr["MarkHalfDayTime"]);
-                            this.App_Shift_MarkHalfDayTime = dr["HalfDayDays"] == System.DBNull.Value ? System.Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 11:00") : System.Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr["MarkHalfDayTime"]);
+                            this.App_Shift_MarkHalfDayTime = dr["MarkHalfDayTime"] == System.DBNull.Value ? System.Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 11:00") : System.Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr["MarkHalfDayTime"]);
                             this.App_Shift_IsPartialDay2Applicable = dr["IsPartialDay2Applicable"] != System.DBNull.Value && System.Convert.ToBoolean(dr["IsPartialDay2Applicable"]);
                             this.App_Shift_PartialDay2 = dr["PartialDay2"] == System.DBNull.Value ? "" : System.Convert.ToString(dr["PartialDay2"]);
                             this.App_Shift_HalfDay2Days = dr["HalfDay2Days"] == System.DBNull.Value ? "" : System.Convert.ToString(dr["HalfDay2Days"]);

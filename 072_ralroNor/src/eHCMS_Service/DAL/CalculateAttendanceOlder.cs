@@ -231,7 +231,7 @@ namespace ralroNor.Data_Access_Layler
                             App_Shift_PartialDayEndTime = drShift["PartialDayEndTime"] == DBNull.Value ? Convert.ToDateTime("00:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + drShift["PartialDayEndTime"]);
                             App_Shift_IsMarkHalfDayTime = drShift["IsMarkHalfDayTime"] != DBNull.Value && Convert.ToBoolean(drShift["IsMarkHalfDayTime"]);
                             App_Shift_MarkHalfDayTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + drShift["MarkHalfDayTime"].ToString());
-                            App_Shift_MarkHalfDayTime = drShift["HalfDayDays"] == DBNull.Value ? Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + "11:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + drShift["MarkHalfDayTime"].ToString());
+                            App_Shift_MarkHalfDayTime = drShift["MarkHalfDayTime"] == DBNull.Value ? Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + "11:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + drShift["MarkHalfDayTime"].ToString());
                             App_Shift_IsPartialDay2Applicable = drShift["IsPartialDay2Applicable"] != DBNull.Value && Convert.ToBoolean(drShift["IsPartialDay2Applicable"]);
                             App_Shift_PartialDay2 = drShift["PartialDay2"] == DBNull.Value ? "" : Convert.ToString(drShift["PartialDay2"]);
                             App_Shift_HalfDay2Days = drShift["HalfDay2Days"] == DBNull.Value ? "" : Convert.ToString(drShift["HalfDay2Days"]);
