@@ -61,11 +61,11 @@ namespace ralroNor.Data_Access_Layler
                 case "Company":
                     if (DatabaseGlobal.strLogedInUserCompanyIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
                     }
                     if (strLogedInUserSessionCompaniesIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     }
 
                     if (FilterExpression != "")
@@ -81,7 +81,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ReasonForLeaving":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving  order by ResignationReason where " + FilterExpression;
+                        TableString = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving  where " + FilterExpression + " order by ResignationReason";
                     }
                     else
                     {
@@ -91,7 +91,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Permission":
                     if (FilterExpression != "")
                     {
-                        TableString = "SELECT PermissionId as Id, Permission as Name FROM Permissions order by Permission where " + FilterExpression;
+                        TableString = "SELECT PermissionId as Id, Permission as Name FROM Permissions where " + FilterExpression + " order by Permission";
                     }
                     else
                     {
@@ -102,7 +102,7 @@ namespace ralroNor.Data_Access_Layler
                 case "SalaryMonthYear":
                     if (FilterExpression != "")
                     {
-                        TableString = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month order by PayrollMonth desc where " + FilterExpression;
+                        TableString = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month where " + FilterExpression + " order by PayrollMonth desc";
                     }
                     else
                     {
@@ -112,7 +112,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Department":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 order by DepartmentSName where " + FilterExpression;
+                        TableString = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 and (" + FilterExpression + ") order by DepartmentSName";
                     }
                     else
                     {
@@ -122,7 +122,7 @@ namespace ralroNor.Data_Access_Layler
                 case "HolidayGroup":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups order by HolidayGroupName where " + FilterExpression;
+                        TableString = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups where " + FilterExpression + " order by HolidayGroupName";
                     }
                     else
                     {
@@ -155,7 +155,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Category":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 order by CategorySName where " + FilterExpression;
+                        TableString = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 and (" + FilterExpression + ") order by CategorySName";
                     }
                     else
                     {
@@ -165,7 +165,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Shift":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
@@ -176,7 +176,7 @@ namespace ralroNor.Data_Access_Layler
                 case "FlexibleShift":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + FilterExpression;
+                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
@@ -186,7 +186,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShiftGroup":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups order by MultiShiftGroupSName where " + FilterExpression;
+                        TableString = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups where " + FilterExpression + " order by MultiShiftGroupSName";
                     }
                     else
                     {
@@ -196,7 +196,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShift":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) order by MultiShiftId where " + FilterExpression;
+                        TableString = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) and (" + FilterExpression + ") order by MultiShiftId";
                     }
                     else
                     {
@@ -206,7 +206,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Employee":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        TableString = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and (" + FilterExpression + ") order by EmployeeName";
                     }
                     else
                     {
@@ -226,7 +226,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftWithWeeklyOff":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
@@ -237,7 +237,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftRoster":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        TableString = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     }
                     else
                     {
@@ -247,7 +247,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftGroup":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups order by ShiftGroupCode where " + FilterExpression;
+                        TableString = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups where " + FilterExpression + " order by ShiftGroupCode";
                     }
                     else
                     {
@@ -397,11 +397,11 @@ namespace ralroNor.Data_Access_Layler
                 case "Company":
                     if (DatabaseGlobal.strLogedInUserCompanyIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
                     }
                     if (strLogedInUserSessionCompaniesIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     }
 
                     if (FilterExpression != "")
@@ -417,7 +417,7 @@ namespace ralroNor.Data_Access_Layler
                 case "SalaryMonthYear":
                     if (FilterExpression != "")
                     {
-                        TableString = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month order by PayrollMonth desc where " + FilterExpression;
+                        TableString = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month where " + FilterExpression + " order by PayrollMonth desc";
                     }
                     else
                     {
@@ -437,7 +437,7 @@ namespace ralroNor.Data_Access_Layler
                 case "RoleGroup":
                     if (FilterExpression != "")
                     {
-                        TableString = "SELECT  RoleGroupId as Id,  RoleGroupName as Name FROM RoleGroup order by RoleGroupName where " + FilterExpression;
+                        TableString = "SELECT  RoleGroupId as Id,  RoleGroupName as Name FROM RoleGroup where " + FilterExpression + " order by RoleGroupName";
                     }
                     else
                     {
@@ -447,7 +447,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ReasonForLeaving":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving  order by ResignationReason where " + FilterExpression;
+                        TableString = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving  where " + FilterExpression + " order by ResignationReason";
                     }
                     else
                     {
@@ -457,7 +457,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Permission":
                     if (FilterExpression != "")
                     {
-                        TableString = "SELECT PermissionId as Id, Permission as Name FROM Permissions order by Permission where " + FilterExpression;
+                        TableString = "SELECT PermissionId as Id, Permission as Name FROM Permissions where " + FilterExpression + " order by Permission";
                     }
                     else
                     {
@@ -468,7 +468,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Department":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 order by DepartmentSName where " + FilterExpression;
+                        TableString = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 and (" + FilterExpression + ") order by DepartmentSName";
                     }
                     else
                     {
@@ -478,7 +478,7 @@ namespace ralroNor.Data_Access_Layler
                 case "HolidayGroup":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups order by HolidayGroupName where " + FilterExpression;
+                        TableString = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups where " + FilterExpression + " order by HolidayGroupName";
                     }
                     else
                     {
@@ -514,7 +514,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Customer":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select CustomerId as Id, CustomerName as Name From Customers  order by CustomerName where " + FilterExpression;
+                        TableString = "Select CustomerId as Id, CustomerName as Name From Customers  where " + FilterExpression + " order by CustomerName";
                     }
                     else
                     {
@@ -524,7 +524,7 @@ namespace ralroNor.Data_Access_Layler
                 case "JobTitles":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select JobTitleId as Id, JobTitleName as Name From JobTitles  order by JobTitleName where " + FilterExpression;
+                        TableString = "Select JobTitleId as Id, JobTitleName as Name From JobTitles  where " + FilterExpression + " order by JobTitleName";
                     }
                     else
                     {
@@ -534,7 +534,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Vacancy":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select VacancyId as Id, VacancyName as Name From Vacancies  order by VacancyName where " + FilterExpression;
+                        TableString = "Select VacancyId as Id, VacancyName as Name From Vacancies  where " + FilterExpression + " order by VacancyName";
                     }
                     else
                     {
@@ -571,7 +571,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Category":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 order by CategorySName where " + FilterExpression;
+                        TableString = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 and (" + FilterExpression + ") order by CategorySName";
                     }
                     else
                     {
@@ -581,7 +581,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Employee":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        TableString = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and (" + FilterExpression + ") order by EmployeeName";
                     }
                     else
                     {
@@ -601,7 +601,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Shift":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
@@ -612,7 +612,7 @@ namespace ralroNor.Data_Access_Layler
                 case "FlexibleShift":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + FilterExpression;
+                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
@@ -642,7 +642,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftWithWeeklyOff":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        TableString = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
@@ -652,7 +652,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftGroup":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups order by ShiftGroupCode where " + FilterExpression;
+                        TableString = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups where " + FilterExpression + " order by ShiftGroupCode";
                     }
                     else
                     {
@@ -662,7 +662,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShiftGroup":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups order by MultiShiftGroupSName where " + FilterExpression;
+                        TableString = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups where " + FilterExpression + " order by MultiShiftGroupSName";
                     }
                     else
                     {
@@ -681,7 +681,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShift":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) order by MultiShiftId where " + FilterExpression;
+                        TableString = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) and (" + FilterExpression + ") order by MultiShiftId";
                     }
                     else
                     {
@@ -754,7 +754,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftRoster":
                     if (FilterExpression != "")
                     {
-                        TableString = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        TableString = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     }
                     else
                     {
@@ -835,11 +835,11 @@ namespace ralroNor.Data_Access_Layler
                 case "Company":
                     if (DatabaseGlobal.strLogedInUserCompanyIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
                     }
                     if (strLogedInUserSessionCompaniesIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     }
 
                     if (FilterExpression != "")
@@ -898,7 +898,7 @@ namespace ralroNor.Data_Access_Layler
                 case "FlexibleShift":
                     if (FilterExpression != "")
                     {
-                        strSQLQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + FilterExpression;
+                        strSQLQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
@@ -908,7 +908,7 @@ namespace ralroNor.Data_Access_Layler
                 case "HolidayGroup":
                     if (FilterExpression != "")
                     {
-                        strSQLQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups order by HolidayGroupName where " + FilterExpression;
+                        strSQLQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups where " + FilterExpression + " order by HolidayGroupName";
                     }
                     else
                     {
@@ -958,11 +958,11 @@ namespace ralroNor.Data_Access_Layler
                 case "Company":
                     if (DatabaseGlobal.strLogedInUserCompanyIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
                     }
                     if (strLogedInUserSessionCompaniesIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     }
 
                     if (FilterExpression != "")
@@ -977,11 +977,11 @@ namespace ralroNor.Data_Access_Layler
                 case "Company_SystemUser":
                      if (DatabaseGlobal.strLogedInUserCompanyIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
                     }
                     if (strLogedInUserSessionCompaniesIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     }
 
                     if (FilterExpression != "")
@@ -1084,7 +1084,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Company":
                     if (DatabaseGlobal.strLogedInUserCompanyIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
                     }
 
                     if (FilterExpression != "")
@@ -1099,11 +1099,11 @@ namespace ralroNor.Data_Access_Layler
                 case "Company_SystemUser":
                     if (DatabaseGlobal.strLogedInUserCompanyIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + DatabaseGlobal.strLogedInUserCompanyIds + ")";
                     }
                     if (strLogedInUserSessionCompaniesIds != "")
                     {
-                        FilterExpression += "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                        FilterExpression += (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     }
 
                     if (FilterExpression != "")
@@ -1118,7 +1118,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Employee":
                     if (FilterExpression != "")
                     {
-                        strSQLQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        strSQLQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and (" + FilterExpression + ") order by EmployeeName";
                     }
                     else
                     {
@@ -1210,7 +1210,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftRoster":
                     if (FilterExpression != "")
                     {
-                        strSQLQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        strSQLQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     }
                     else
                     {
@@ -1238,7 +1238,7 @@ namespace ralroNor.Data_Access_Layler
                 case "FlexibleShift":
                     if (FilterExpression != "")
                     {
-                        strSQLQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + FilterExpression;
+                        strSQLQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and (" + FilterExpression + ") order by ShiftCode";
                     }
                     else
                     {
