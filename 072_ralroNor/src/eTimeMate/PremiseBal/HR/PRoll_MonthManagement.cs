@@ -70,7 +70,8 @@ namespace ralroNor.Data_Access_Layler
                 {
 
                     bool isLocked = Convert.ToBoolean(OprtnDateRow["IsAttendanceLocked"]);
-                    return isLocked;
+                    if (isLocked)
+                        return true;
                 }
 
             }
