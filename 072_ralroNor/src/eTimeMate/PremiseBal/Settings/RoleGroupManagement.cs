@@ -18,7 +18,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 if (Convert.ToInt32(RoleGroupId) > 0)
                 {
-                    SQL = "Update RoleGroup set RoleGroupName='" + EscapeSql(RoleGroupName) + "' where RoleGroupId=" + RoleGroupId;
+                    SQL = "Update RoleGroup set RoleGroupName='" + EscapeSql(RoleGroupName) + "',Description='" + EscapeSql(Description) + "' where RoleGroupId=" + RoleGroupId;
                     eTime_ExecuteNonQuery(SQL);
                 }
                 else
