@@ -127,7 +127,12 @@ namespace ralroNor.Data_Access_Layler
             Company objComp = new Company();
             string strQuery = "select * from Companies where CompanyId=" + CompanyId.ToString();
             OleDbDataReader objData = eTime_ExecuteReader(strQuery);
-            objData.Read();
+            try
+            {
+            if (!objData.Read())
+            {
+                return objComp;
+            }
             objComp.CompanyAddress = objData["CompanyAddress"].ToString();
             objComp.CompanyeMail = objData["CompanyeMail"].ToString();
             objComp.CompanyFName = objData["CompanyFName"].ToString();
@@ -141,7 +146,11 @@ namespace ralroNor.Data_Access_Layler
             //Editable Employee Code In Company Master
             objComp.Prefix = objData["Prefix"] == DBNull.Value ? "" : Convert.ToString(objData["Prefix"]); ;
             objComp.Length = objData["Length"] == DBNull.Value ? "0" : Convert.ToString(objData["Length"]); ;
-            objData.Close();
+            }
+            finally
+            {
+                objData.Close();
+            }
             return objComp;
         }
         /// <summary>
