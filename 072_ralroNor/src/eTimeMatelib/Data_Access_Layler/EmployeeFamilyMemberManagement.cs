@@ -44,6 +44,8 @@ namespace ralroNor.Data_Access_Layler
             EmployeeFamilyMember objEmployeeFamilyMember = new EmployeeFamilyMember();
             string strQuery = "select * from EmployeeFamilyMember where EmployeeFamilyMemberId=" + EmployeeFamilyMemberId.ToString();
             OleDbDataReader objData = eTime_ExecuteReader(strQuery);
+            try
+            {
             objData.Read();
             objEmployeeFamilyMember.EmployeeFamilyMemberId = Convert.ToInt32(objData["EmployeeFamilyMemberId"].ToString());
             objEmployeeFamilyMember.EmployeeId = Convert.ToInt32(objData["EmployeeId"].ToString());           
@@ -58,7 +60,11 @@ namespace ralroNor.Data_Access_Layler
             objEmployeeFamilyMember.IsDependent = Convert.ToInt32(objData["IsDependent"]);
             objEmployeeFamilyMember.IsCoveredUnderMediclaim = Convert.ToInt32(objData["IsCoveredUnderMediclaim"].ToString());
             objEmployeeFamilyMember.MedicalHistory = objData["MedicalHistory"].ToString();
-            objData.Close();
+            }
+            finally
+            {
+                objData.Close();
+            }
             return objEmployeeFamilyMember;
         }
 
