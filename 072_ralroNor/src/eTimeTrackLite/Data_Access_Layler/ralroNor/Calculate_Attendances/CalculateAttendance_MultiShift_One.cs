@@ -246,10 +246,10 @@ namespace ralroNor.Data_Access_Layler
             {
                 FilterExpression_Employees = " EmployeeId in (" + EmployeesIds + ")";
             }
-            FilterExpression_EmployeeApprovedLeaves = " LeaveDate between #" + FromDate + "# and #" + ToDate + "# and ";
+            FilterExpression_EmployeeApprovedLeaves = " LeaveDate between #" + FromDate + "# and #" + ToDate + "# ";
             if (EmployeesIds != "")
             {
-                FilterExpression_EmployeeApprovedLeaves = FilterExpression_EmployeeApprovedLeaves + " EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                FilterExpression_EmployeeApprovedLeaves = FilterExpression_EmployeeApprovedLeaves + " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
             }
             FilterExpression_EmployeeApprovedLeaves = FilterExpression_EmployeeApprovedLeaves + " and EmployeeLeaveEntryId>0";
             FilterExpression_EmployeeSpecialEntry = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
@@ -321,7 +321,7 @@ namespace ralroNor.Data_Access_Layler
             }
             else if (objToDate.Year > objFromDate.Year)
             {
-                for (; objFromDate.Month >= objToDate.Month && objToDate.Year >= objFromDate.Year; objFromDate = objFromDate.AddMonths(1))
+                for (; objFromDate.Year < objToDate.Year || (objFromDate.Year == objToDate.Year && objFromDate.Month <= objToDate.Month); objFromDate = objFromDate.AddMonths(1))
                 {
                     try
                     {
