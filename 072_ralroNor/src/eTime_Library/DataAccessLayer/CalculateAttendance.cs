@@ -180,6 +180,7 @@ namespace ralroNor.Data_Access_Layler
                                         Mutlipunches.Add(InTime);
                                         Mutlipunches.Add(OutTime);
 
+                                        Pcount = -1;
                                         break;
                                     }
                                 }
