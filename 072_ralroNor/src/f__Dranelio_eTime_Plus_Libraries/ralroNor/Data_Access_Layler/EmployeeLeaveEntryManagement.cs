@@ -112,7 +112,7 @@ namespace ralroNor.Data_Access_Layler
                         {
                             sqlQuery = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct)" +
                                 "values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" +
-                                objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + objEmployeeLeaveEntry.Remarks + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.Reason + "','" + objEmployeeLeaveEntry.ContactNumber + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
+                                objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + EscapeSql(objEmployeeLeaveEntry.ApprovedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + EscapeSql(objEmployeeLeaveEntry.Reason) + "','" + EscapeSql(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
                                  objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + objEmployeeLeaveEntry.ManagerRemarks + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ")";
 
                             eTime_ExecuteNonQuery(sqlQuery);
@@ -127,7 +127,7 @@ namespace ralroNor.Data_Access_Layler
                                 {
                                     sqlQuery = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct,LeaveSubCategory)" +
                                  "values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" +
-                                 objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + objEmployeeLeaveEntry.Remarks + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.Reason + "','" + objEmployeeLeaveEntry.ContactNumber + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
+                                 objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + EscapeSql(objEmployeeLeaveEntry.ApprovedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + EscapeSql(objEmployeeLeaveEntry.Reason) + "','" + EscapeSql(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
                                  objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + objEmployeeLeaveEntry.ManagerRemarks + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ",'" + objEmployeeLeaveEntry.LeaveSubCategory + "')";
 
                                     eTime_ExecuteNonQuery(sqlQuery);
@@ -310,7 +310,7 @@ namespace ralroNor.Data_Access_Layler
                 Employee objEmployee = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(id));
                 string WorkFlowId = objEmployeeManagement.GetLeaveApprovalWorkFlowId(objEmployee.Location);
 
-                if (objEmployeeLeaveEntry.LeaveDate != objEmployeeLeaveEntry.OlderFromDate && objEmployeeLeaveEntry.ToDate != objEmployeeLeaveEntry.OlderToDate)
+                if (objEmployeeLeaveEntry.LeaveDate != objEmployeeLeaveEntry.OlderFromDate || objEmployeeLeaveEntry.ToDate != objEmployeeLeaveEntry.OlderToDate)
                 {
                     sqlQuery = "select * from EmployeeLeaveEntryApprovals where  EmployeeId=" + id + " and LeaveFromDate=#" + objEmployeeLeaveEntry.OlderFromDate + "# and ToDate=#" + objEmployeeLeaveEntry.OlderToDate + "#";
                     DataTable dtOldApprovals = new DataTable();
@@ -451,7 +451,7 @@ namespace ralroNor.Data_Access_Layler
                         {
                             sqlQuery = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct,LeaveSubCategory)" +
                                 "values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" +
-                                objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + objEmployeeLeaveEntry.Remarks + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.Reason + "','" + objEmployeeLeaveEntry.ContactNumber + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
+                                objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + EscapeSql(objEmployeeLeaveEntry.ApprovedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + EscapeSql(objEmployeeLeaveEntry.Reason) + "','" + EscapeSql(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
                                  objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + objEmployeeLeaveEntry.ManagerRemarks + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ",'" + objEmployeeLeaveEntry.LeaveSubCategory + "')";
 
                             eTime_ExecuteNonQuery(sqlQuery);
@@ -544,7 +544,7 @@ namespace ralroNor.Data_Access_Layler
                         {
                             sqlQuery = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct,LeaveSubCategory)" +
                                 "values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" +
-                                objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + objEmployeeLeaveEntry.Remarks + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.Reason + "','" + objEmployeeLeaveEntry.ContactNumber + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
+                                objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + EscapeSql(objEmployeeLeaveEntry.ApprovedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + EscapeSql(objEmployeeLeaveEntry.Reason) + "','" + EscapeSql(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" +
                                  objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + objEmployeeLeaveEntry.ManagerRemarks + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ",'" + objEmployeeLeaveEntry.LeaveSubCategory + "')";
 
                             eTime_ExecuteNonQuery(sqlQuery);
@@ -594,9 +594,7 @@ namespace ralroNor.Data_Access_Layler
                     sqlQuery = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear)" +
                         "values('" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveTypeId.ToString() + "','" + YearlyLimit + "'," + year + ")";
                     eTime_ExecuteNonQuery(sqlQuery);
-                    inde = inde + 1;
                 }
-                else
                 {
                     CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                     //Check EmployeeLeaveBalance
@@ -609,7 +607,7 @@ namespace ralroNor.Data_Access_Layler
                     {
                         sqlQuery = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession)" +
                             "values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" +
-                            objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + objEmployeeLeaveEntry.Remarks + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.Remarks + "','','" + objEmployeeLeaveEntry.ApplicableSession + "')";
+                            objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + EscapeSql(objEmployeeLeaveEntry.ApprovedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','','" + objEmployeeLeaveEntry.ApplicableSession + "')";
 
                         eTime_ExecuteNonQuery(sqlQuery);
 
@@ -732,7 +730,7 @@ namespace ralroNor.Data_Access_Layler
                 string LeaveSubCategory = (dr["LeaveSubCategory"] == DBNull.Value ? "" : Convert.ToString(dr["LeaveSubCategory"]));
                 sqlQuery = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,ApplicableSession,LeaveApplicationStatus,LeaveSubCategory)" +
                                 "values('" + dr["LeaveTypeId"] + "','" + dr["LeaveStatus"] + "','" + dr["LeaveDuration"] + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "',#" +
-                                Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).AddDays(1).ToString("yyyy-MM-dd") + "#,#" + ToDate + "#,'" + IsApproved + "','" + dr["ApprovedBy"] + "','" + objEmployeeLeaveEntry.Remarks + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + dr["LeaveApplicationStatus"].ToString() + "','" + LeaveSubCategory + "')";
+                                Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).AddDays(1).ToString("yyyy-MM-dd") + "#,#" + ToDate + "#,'" + IsApproved + "','" + dr["ApprovedBy"] + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + dr["LeaveApplicationStatus"].ToString() + "','" + LeaveSubCategory + "')";
 
                 eTime_ExecuteNonQuery(sqlQuery);
 
@@ -770,7 +768,7 @@ namespace ralroNor.Data_Access_Layler
             string sqlQuery = "";
             OleDbDataReader dr;
 
-            sqlQuery = "select * from EmployeeLeaveEntryApprovals where LeaveFromDate>=#" + objEmployeeLeaveEntry.LeaveDate + "# and LeaveToDate<=#" + objEmployeeLeaveEntry.ToDate + "# and EmployeeId=" + objEmployeeLeaveEntry.EmployeeId;
+            sqlQuery = "select * from EmployeeLeaveEntries where LeaveDate>=#" + objEmployeeLeaveEntry.LeaveDate + "# and ToDate<=#" + objEmployeeLeaveEntry.ToDate + "# and EmployeeId=" + objEmployeeLeaveEntry.EmployeeId;
             dr = eTime_ExecuteReader(sqlQuery);
             while (dr.Read())
             {
@@ -861,7 +859,7 @@ namespace ralroNor.Data_Access_Layler
                 string LeaveSubCategory = (dr["LeaveSubCategory"] == DBNull.Value ? "" : Convert.ToString(dr["LeaveSubCategory"]));
                 sqlQuery = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,ApplicableSession,LeaveApplicationStatus,LeaveSubCategory)" +
                                 "values('" + dr["LeaveTypeId"] + "','" + dr["LeaveStatus"] + "','" + dr["LeaveDuration"] + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "',#" +
-                                Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).AddDays(1).ToString("yyyy-MM-dd") + "#,#" + ToDate + "#,'" + IsApproved + "','" + dr["ApprovedBy"] + "','" + objEmployeeLeaveEntry.Remarks + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + dr["LeaveApplicationStatus"].ToString() + "','" + LeaveSubCategory + "')";
+                                Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).AddDays(1).ToString("yyyy-MM-dd") + "#,#" + ToDate + "#,'" + IsApproved + "','" + dr["ApprovedBy"] + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + dr["LeaveApplicationStatus"].ToString() + "','" + LeaveSubCategory + "')";
 
                 eTime_ExecuteNonQuery(sqlQuery);
 
@@ -1243,7 +1241,7 @@ namespace ralroNor.Data_Access_Layler
             DateTime AttStartDate = Convert.ToDateTime(objSettingsManagement.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn"));
             string d11 = "";
             string d22 = "";
-            if (DateTime.Now.Month <= AttStartDate.Month)
+            if (DateTime.Now.Month < AttStartDate.Month)
             {
 
                 d11 = (DateTime.Now.Year - 1) + "-" + AttStartDate.ToString("MM") + "-1";
@@ -1298,7 +1296,7 @@ namespace ralroNor.Data_Access_Layler
             DateTime AttStartDate = Convert.ToDateTime(objSettingsManagement.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn"));
             string d11 = "";
             string d22 = "";
-            if (DateTime.Now.Month <= AttStartDate.Month)
+            if (DateTime.Now.Month < AttStartDate.Month)
             {
 
                 d11 = (DateTime.Now.Year - 1) + "-" + AttStartDate.Month + "-1";
@@ -1337,7 +1335,7 @@ namespace ralroNor.Data_Access_Layler
             DateTime AttStartDate = Convert.ToDateTime(objSettingsManagement.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn"));
             string d11 = "";
             string d22 = "";
-            if (DateTime.Now.Month <= AttStartDate.Month)
+            if (DateTime.Now.Month < AttStartDate.Month)
             {
 
                 d11 = (DateTime.Now.Year - 1) + "-" + AttStartDate.Month + "-1";
@@ -2886,13 +2884,15 @@ namespace ralroNor.Data_Access_Layler
         {
             string sqlQuery = "";
             //Check Already Exists then UPDATE 
+            object PreviousOverride = null;
             if (OveEmpLeavesBalanceId != "0")
             {
-                sqlQuery = "Update OveEmpLeavesBalance set LeaveBalance='" + LeaveBalance + "',Remarks='"+Remarks+"' where OveEmpLeavesBalanceId=" + OveEmpLeavesBalanceId;
+                PreviousOverride = eTime_ExecuteScalar("select LeaveBalance from OveEmpLeavesBalance where OveEmpLeavesBalanceId=" + OveEmpLeavesBalanceId);
+                sqlQuery = "Update OveEmpLeavesBalance set LeaveBalance='" + LeaveBalance + "',Remarks='"+EscapeSql(Remarks)+"' where OveEmpLeavesBalanceId=" + OveEmpLeavesBalanceId;
             }
             else
             {
-                sqlQuery = "insert into OveEmpLeavesBalance(CreditedCycle,EmployeeId,LeaveTypeId,LeaveBalance,Remarks) values('" + CreditedCycle + "','" + EmployeeId + "','" + LeaveTypeId + "','" + LeaveBalance + "','" + Remarks + "')";
+                sqlQuery = "insert into OveEmpLeavesBalance(CreditedCycle,EmployeeId,LeaveTypeId,LeaveBalance,Remarks) values('" + CreditedCycle + "','" + EmployeeId + "','" + LeaveTypeId + "','" + LeaveBalance + "','" + EscapeSql(Remarks) + "')";
             }
             eTime_ExecuteNonQuery(sqlQuery);
 
@@ -2903,6 +2903,10 @@ namespace ralroNor.Data_Access_Layler
             {
                 o = 0;
             }
+            if (PreviousOverride != null && PreviousOverride != DBNull.Value)
+            {
+                o = PreviousOverride;
+            }
             double OldLeaveBalance = Convert.ToDouble(o);
 
             sqlQuery = "Update EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + OldLeaveBalance + "+" 
@@ -2910,6 +2914,10 @@ namespace ralroNor.Data_Access_Layler
                  + " and LeaveTypeId=" + LeaveTypeId + " and LeaveYear=" + Convert.ToDateTime(CreditedCycle).Year;
                  
             eTime_ExecuteNonQuery(sqlQuery);
+        }
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
         public void DeleteoverrideEmployeeLeaveBalance(string OveEmpLeavesBalanceId)
         {
