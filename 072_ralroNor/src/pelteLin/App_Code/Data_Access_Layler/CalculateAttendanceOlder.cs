@@ -28,7 +28,7 @@ namespace ralroNor.Data_Access_Layler
                 ShiftId = Convert.ToInt16(foundrows[0]["ShiftId"]);
 
                 if (ShiftId == 1 || ShiftId == 3 || ShiftId == 4)
-                    GetEmployeePreviousDayShift(EmployeeId, Convert.ToDateTime(AttendanceDate).AddDays(-1).ToString("yyyy-MM-dd"));
+                    ShiftId = GetEmployeePreviousDayShift(EmployeeId, Convert.ToDateTime(AttendanceDate).AddDays(-1).ToString("yyyy-MM-dd"));
 
             }
 
@@ -41,18 +41,24 @@ namespace ralroNor.Data_Access_Layler
             IsAlreadyContinuousLatePunished = false;
             IsAlreadyContinuousEarlyPunished = false;
             int Month = Convert.ToDateTime(AttendanceDate).Month;
+            int Year = Convert.ToDateTime(AttendanceDate).Year;
             int StartDate = 1;
             if (App_MasterSettings_AttendanceLockOn > Convert.ToDateTime(AttendanceDate).Day)
             {
                 StartDate = App_MasterSettings_AttendanceLockOn;
                 Month--;
+                if (Month == 0)
+                {
+                    Month = 12;
+                    Year--;
+                }
             }
             else
             {
                 StartDate = App_MasterSettings_AttendanceLockOn;
             }
             DateTime EndDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            string StartDateSt = Convert.ToDateTime(AttendanceDate).Year + "-" + Month + "-" + StartDate;
+            string StartDateSt = Year + "-" + Month + "-" + StartDate;
             DataRow[] foundrowscont = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + StartDateSt + "' and AttendanceDate<='" + EndDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PCL','ACL','L_CL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (foundrowscont.Length > 0)
             {
@@ -65,7 +71,7 @@ namespace ralroNor.Data_Access_Layler
             foundrowscont = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + StartDateSt + "' and AttendanceDate<='" + EndDate.ToString("yyyy-MM-dd") + "' and LateBy>0 and DetailedStatusCode Not in ('½PLD','ALD','½PPLD','APLD','L_MIL','½PL','½A+½A')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             LateByCount = foundrowscont.Length;
 
-            StartDateSt = Convert.ToDateTime(AttendanceDate).Year + "-" + Month + "-" + StartDate;
+            StartDateSt = Year + "-" + Month + "-" + StartDate;
             DataRow[] foundrowscontEarly = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + StartDateSt + "' and AttendanceDate<='" + EndDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PCL','ACL','L_CL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (foundrowscontEarly.Length > 0)
             {
@@ -97,7 +103,7 @@ namespace ralroNor.Data_Access_Layler
             int LateByAdjustment = 0;
             int EarlyByAdjustment = 0;
             EndDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            StartDateSt = EndDate.Year + "-" + Month + "-" + StartDate;
+            StartDateSt = Year + "-" + Month + "-" + StartDate;
             foundrowscont = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + StartDateSt + "' and AttendanceDate<='" + EndDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PL','L_MIL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (foundrowscont.Length > 0)
             {
@@ -128,7 +134,7 @@ namespace ralroNor.Data_Access_Layler
             }
             LateByMonthMins = LateByMonthMins + LateByAdjustment;
             EndDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            StartDateSt = EndDate.Year + "-" + Month + "-" + StartDate;
+            StartDateSt = Year + "-" + Month + "-" + StartDate;
 
             DataRow[] foundrowscontEarlys = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + StartDateSt + "' and AttendanceDate<='" + EndDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PE','E_MIL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (foundrowscontEarlys.Length > 0)
