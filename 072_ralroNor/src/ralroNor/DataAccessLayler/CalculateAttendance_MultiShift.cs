@@ -133,8 +133,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift2DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveStatusCode;
                 objMultiShiftAttendanceLogs.MultiShift2Status = "Absent On Restricted Holiday" + LeaveStatusCode;
-                objMultiShiftAttendanceLogs.MultiShift2DetailedStatusCode = LeaveStatusCode;
-                objMultiShiftAttendanceLogs.MultiShift2StatusCode = "ALD" + LeaveStatusCode;
+                objMultiShiftAttendanceLogs.MultiShift2DetailedStatusCode = "ALD" + LeaveStatusCode;
+                objMultiShiftAttendanceLogs.MultiShift2StatusCode = LeaveStatusCode;
                 return;
             }
             if (System.Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) &&
@@ -266,7 +266,7 @@ namespace ralroNor.Data_Access_Layler
             // Half Day late By Mins is Deducted for Normal Present Half and Full
 
             if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy &&
-                objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+                objMultiShiftAttendanceLogs.MultiShiftId2LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift2DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift2Status = "1/2Present";
@@ -279,7 +279,7 @@ namespace ralroNor.Data_Access_Layler
             // Half Day Early By Mins is Deducted for Normal Present Half and Full
 
             if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing &&
-            objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            objMultiShiftAttendanceLogs.MultiShiftId2EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift2DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift2Status = "1/2Present";
