@@ -138,8 +138,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + statusShowOnMonthlyAttendanceList;
                 objMultiShiftAttendanceLogs.MultiShift4Status = "Absent On Restricted Holiday" + statusShowOnMonthlyAttendanceList;
-                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = statusShowOnMonthlyAttendanceList;
-                objMultiShiftAttendanceLogs.MultiShift4StatusCode = "ALD" + statusShowOnMonthlyAttendanceList;
+                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = "ALD" + statusShowOnMonthlyAttendanceList;
+                objMultiShiftAttendanceLogs.MultiShift4StatusCode = statusShowOnMonthlyAttendanceList;
                 return;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) == true && App_Category_IsCalculateHalfForLessWorkDuration == true && objMultiShiftAttendanceLogs.MultiShiftId4Duration < App_Category_CalculateHalfForLessWorkDurationMins)
@@ -257,7 +257,7 @@ namespace ralroNor.Data_Access_Layler
             }
             //End WeeklyOff
 
-            if (App_Category_IsDeduct_Le_Ab_LateByMins == true && App_Category_IsMarkHalfDay_LateBy == true && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            if (App_Category_IsDeduct_Le_Ab_LateByMins == true && App_Category_IsMarkHalfDay_LateBy == true && objMultiShiftAttendanceLogs.MultiShiftId4LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift4Status = "1/2Present";
@@ -265,7 +265,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift4StatusCode = "½P";
                 return;
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins == true && App_Category_IsMarkHalfDay_EarlyGoing == true && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins == true && App_Category_IsMarkHalfDay_EarlyGoing == true && objMultiShiftAttendanceLogs.MultiShiftId4EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift4Status = "1/2Present";
