@@ -1105,7 +1105,7 @@ namespace ralroNor.Data_Access_Layler
                                 detailedstatus = "Full Day Absent for Cotinuous Late Recurring";
                                 status = "A";
                                 nextdaydetailedstatus = "ACL";
-                                prevdaydetailedstatus = "AP";
+                                prevdaydetailedstatus = "A";
                                 presentflag = 0;
                                 absentflag = 1;
                             }
@@ -1335,7 +1335,7 @@ namespace ralroNor.Data_Access_Layler
                         else break;
                     }
                 }
-                if (objAttendanceLogs.Absent == 1)
+                if (absentflag == 1)
                 {
                     objAttendanceLogs.LateBy = 0;
                     objAttendanceLogs.EarlyBy = 0;

@@ -876,11 +876,11 @@ namespace ralroNor.Data_Access_Layler
                                     else
                                     {
                                         status = "Deduct Half Day leave Late By and  Deduct Half Day leave Early By";
-                                        status2 = "½Leave+½Absent";
-                                        statusCode = "½L+½A";
-                                        statusCode2 = "½L+½A";
+                                        status2 = "½Leave+½Leave";
+                                        statusCode = "½L+½L";
+                                        statusCode2 = "½L+½L";
                                         Present = 0;
-                                        Absent = 0.5;
+                                        Absent = 0;
                                     }
                                 }
                             }
@@ -943,7 +943,7 @@ namespace ralroNor.Data_Access_Layler
                         if (App_Global_IsMarkedAsLOP)
                         {
                             status = "Mark Full Day Absent Early By for LOP Leave";
-                            status2 = "1/2Present";
+                            status2 = "Absent";
                             statusCode = "AE";
                             statusCode2 = "A(LOP)";
                             Present = 0;
@@ -1022,7 +1022,7 @@ namespace ralroNor.Data_Access_Layler
                             status = "Full Day Absent for Cotinuous Late Recurring";
                             status2 = "A";
                             statusCode = "ACL";
-                            statusCode2 = "AP";
+                            statusCode2 = "A";
                             Present = 0;
                             Absent = 1;
                         }
@@ -1247,7 +1247,7 @@ namespace ralroNor.Data_Access_Layler
                       else break;
                  }
             }
-            if (objAttendanceLogs.Absent == 1)
+            if (Absent == 1)
             {
                 objAttendanceLogs.LateBy = 0;
                 objAttendanceLogs.EarlyBy = 0;
