@@ -214,9 +214,9 @@ namespace ralroNor.Data_Access_Layler
             strEmployeeLeaveFilter = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                strEmployeeLeaveFilter = strEmployeeLeaveFilter + " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                strEmployeeLeaveFilter = strEmployeeLeaveFilter + " and EmployeeId in (" + EmployeesIds + ")";
             }
-            strEmployeeLeaveFilter+= " and EmployeeLeaveEntryId>0";
+            strEmployeeLeaveFilter+= " and IsApproved=true and EmployeeLeaveEntryId>0";
 
 
             
@@ -224,9 +224,9 @@ namespace ralroNor.Data_Access_Layler
             strEmployeeSpecialEntryFilter = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                strEmployeeSpecialEntryFilter = strEmployeeSpecialEntryFilter + " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                strEmployeeSpecialEntryFilter = strEmployeeSpecialEntryFilter + " and Employees.EmployeeId in (" + EmployeesIds + ")";
             }
-            strEmployeeSpecialEntryFilter+= " and EmployeeSpecialEntryId>0";
+            strEmployeeSpecialEntryFilter+= " and IsApproved=true and EmployeeSpecialEntryId>0";
 
             strDepartmentwiseFilter = " ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ";
             if (DepartmentsIds != "")

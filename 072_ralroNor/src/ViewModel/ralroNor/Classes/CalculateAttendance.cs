@@ -258,16 +258,16 @@ namespace ralroNor.Data_Access_Layler
             LeaveType = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate);
 
             if (EmployeesIds != "")
-                LeaveType = LeaveType + " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                LeaveType = LeaveType + " and EmployeeId in (" + EmployeesIds + ")";
 
-            LeaveType = LeaveType + " and EmployeeLeaveEntryId>0";
+            LeaveType = LeaveType + " and IsApproved=true and EmployeeLeaveEntryId>0";
 
             OverrideFilterExp = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
 
             if (EmployeesIds != "")
-                OverrideFilterExp = OverrideFilterExp + " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                OverrideFilterExp = OverrideFilterExp + " and Employees.EmployeeId in (" + EmployeesIds + ")";
 
-            OverrideFilterExp = OverrideFilterExp + " and EmployeeSpecialEntryId>0";
+            OverrideFilterExp = OverrideFilterExp + " and IsApproved=true and EmployeeSpecialEntryId>0";
 
             DepartmentsShift = " ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ";
 

@@ -249,15 +249,15 @@ namespace ralroNor.Data_Access_Layler
             FilterExpression_EmployeeApprovedLeaves = " LeaveDate between #" + FromDate + "# and #" + ToDate + "# ";
             if (EmployeesIds != "")
             {
-                FilterExpression_EmployeeApprovedLeaves = FilterExpression_EmployeeApprovedLeaves + " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                FilterExpression_EmployeeApprovedLeaves = FilterExpression_EmployeeApprovedLeaves + " and EmployeeId in (" + EmployeesIds + ")";
             }
-            FilterExpression_EmployeeApprovedLeaves = FilterExpression_EmployeeApprovedLeaves + " and EmployeeLeaveEntryId>0";
+            FilterExpression_EmployeeApprovedLeaves = FilterExpression_EmployeeApprovedLeaves + " and IsApproved=true and EmployeeLeaveEntryId>0";
             FilterExpression_EmployeeSpecialEntry = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                FilterExpression_EmployeeSpecialEntry = FilterExpression_EmployeeSpecialEntry + " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                FilterExpression_EmployeeSpecialEntry = FilterExpression_EmployeeSpecialEntry + " and Employees.EmployeeId in (" + EmployeesIds + ")";
             }
-            FilterExpression_EmployeeSpecialEntry = FilterExpression_EmployeeSpecialEntry + " and EmployeeSpecialEntryId>0";
+            FilterExpression_EmployeeSpecialEntry = FilterExpression_EmployeeSpecialEntry + " and IsApproved=true and EmployeeSpecialEntryId>0";
             FilterExpression_DepartmentMultiShift = " ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ";
             if (DepartmentsIds != "")
             {
