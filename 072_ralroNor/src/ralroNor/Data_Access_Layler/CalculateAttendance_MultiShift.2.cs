@@ -101,8 +101,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift1DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveStatus_temp;
                 objMultiShiftAttendanceLogs.MultiShift1Status = "Absent On Restricted Holiday" + LeaveStatus_temp;
-                objMultiShiftAttendanceLogs.MultiShift1DetailedStatusCode = "" + LeaveStatus_temp;
-                objMultiShiftAttendanceLogs.MultiShift1StatusCode = "ALD" + LeaveStatus_temp;
+                objMultiShiftAttendanceLogs.MultiShift1DetailedStatusCode = "ALD" + LeaveStatus_temp;
+                objMultiShiftAttendanceLogs.MultiShift1StatusCode = "" + LeaveStatus_temp;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) == true && App_Category_IsCalculateHalfForLessWorkDuration == true && objMultiShiftAttendanceLogs.MultiShiftId1Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {
