@@ -200,7 +200,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "WOP";
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "WOP";
             }//Absent Conditions End
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId5LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift5Status = "1/2Present";
@@ -208,7 +208,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "½P";
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId5EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift5Status = "1/2Present";
