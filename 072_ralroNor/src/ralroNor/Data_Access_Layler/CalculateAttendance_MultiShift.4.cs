@@ -292,7 +292,7 @@ namespace ralroNor.Data_Access_Layler
 
             else if (App_Category_IsDeduct_Le_Ab_LateByMins &&
                 App_Category_IsMarkHalfDay_LateBy &&
-                objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+                objMultiShiftAttendanceLogs.MultiShiftId6LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift6Status = "1/2Present";
@@ -304,7 +304,7 @@ namespace ralroNor.Data_Access_Layler
 
             else if (App_Category_IsDeduct_Le_Ab_EarlByMins &&
                App_Category_IsMarkHalfDay_EarlyGoing &&
-                   objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+                   objMultiShiftAttendanceLogs.MultiShiftId6EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift6Status = "1/2Present";
