@@ -103,7 +103,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Present On Restricted Holiday" + leaveSuffix;
                 objMultiShiftAttendanceLogs.MultiShift9Status = "Present On Restricted Holiday" + leaveSuffix;
-                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "½PLD" + leaveSuffix;
+                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "P" + leaveSuffix;
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "P" + leaveSuffix;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnCompOff) && objMultiShiftAttendanceLogs.MultiShiftId9Duration == 0)

@@ -139,7 +139,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Present On Restricted Holiday" + leaveType_Str;
                 objMultiShiftAttendanceLogs.MultiShift3Status = "Present On Restricted Holiday" + leaveType_Str;
-                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "½PLD" + leaveType_Str;
+                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "P" + leaveType_Str;
                 objMultiShiftAttendanceLogs.MultiShift3StatusCode = "P" + leaveType_Str;
                 return;
             }

@@ -154,7 +154,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = "Present On Restricted Holiday" + statusShowOnMonthlyAttendanceList;
                 objMultiShiftAttendanceLogs.MultiShift4Status = "Present On Restricted Holiday" + statusShowOnMonthlyAttendanceList;
-                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = "½PLD" + statusShowOnMonthlyAttendanceList;
+                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = "P" + statusShowOnMonthlyAttendanceList;
                 objMultiShiftAttendanceLogs.MultiShift4StatusCode = "P" + statusShowOnMonthlyAttendanceList;
                 return;
             }

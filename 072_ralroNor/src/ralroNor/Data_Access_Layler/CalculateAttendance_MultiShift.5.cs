@@ -134,7 +134,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift7DetailedStatus = "Present On Restricted Holiday" + appendString;
                 objMultiShiftAttendanceLogs.MultiShift7Status = "Present On Restricted Holiday" + appendString;
-                objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = "½PLD" + appendString;
+                objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = "P" + appendString;
                 objMultiShiftAttendanceLogs.MultiShift7StatusCode = "P" + appendString;
                 return;
             }
@@ -246,7 +246,7 @@ namespace ralroNor.Data_Access_Layler
             #endregion
 
             #region Half Day
-            if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId7LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift7DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift7Status = "1/2Present";
@@ -254,7 +254,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift7StatusCode = "½P";
                 return;
             }
-            if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId7EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift7DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift7Status = "1/2Present";
