@@ -91,8 +91,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LTFRAM;
                 objMultiShiftAttendanceLogs.MultiShift8Status = "Absent On Restricted Holiday" + LTFRAM;
-                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = LTFRAM;
-                objMultiShiftAttendanceLogs.MultiShift8StatusCode = "ALD" + LTFRAM;
+                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "ALD" + LTFRAM;
+                objMultiShiftAttendanceLogs.MultiShift8StatusCode = LTFRAM;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId8Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {
@@ -105,7 +105,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Present On Restricted Holiday" + LTFRAM;
                 objMultiShiftAttendanceLogs.MultiShift8Status = "Present On Restricted Holiday" + LTFRAM;
-                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "\u00BDPLD" + LTFRAM;
+                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "P" + LTFRAM;
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "P" + LTFRAM;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnCompOff) && objMultiShiftAttendanceLogs.MultiShiftId8Duration == 0)
@@ -129,7 +129,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "P" + LTFRAM;
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "P" + LTFRAM;
             }
-            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday))
+            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday) && objMultiShiftAttendanceLogs.MultiShiftId8Duration == 0)
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "On Holiday";
                 objMultiShiftAttendanceLogs.MultiShift8Status = "On Holiday";
@@ -185,14 +185,14 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "WOP";
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "WOP";
             }
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId8LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift8Status = "1/2Present";
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "\u00BDPL";
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "\u00BDP";
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId8EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift8Status = "1/2Present";
