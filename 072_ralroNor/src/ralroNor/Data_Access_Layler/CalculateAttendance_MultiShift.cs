@@ -341,7 +341,11 @@ namespace ralroNor.Data_Access_Layler
                         dtShift = new DataTable();
                         if (Global_MultiShiftDetails.Rows.Count > 0)
                         {
-                            dtShift = Global_MultiShiftDetails.Select("MultiShiftId in (" + shiftid + ")").CopyToDataTable<DataRow>(); // Get all shift based on shiftids with in applicate to
+                            DataRow[] drShiftRows = Global_MultiShiftDetails.Select("MultiShiftId in (" + shiftid + ")");
+                            if (drShiftRows.Length > 0)
+                            {
+                                dtShift = drShiftRows.CopyToDataTable<DataRow>(); // Get all shift based on shiftids with in applicate to
+                            }
                         }
                     }
                     else  // Normal shift, based upon punch time employee can work last or next day shift based upon his/hers punch time
