@@ -929,7 +929,7 @@ namespace ralroNor.Data_Access_Layler
                                 ExpressionComp = ExpressionComp + Ids.ToString() + ",";
                             }
                             ExpressionComp = ExpressionComp + "0)";
-                            FilterExpression = FilterExpression + ExpressionComp;
+                            FilterExpression = FilterExpression != "" ? FilterExpression + " and " + ExpressionComp : ExpressionComp;
                         }
                     }
                     Strviewname = "Select * from Companies where RecordStatus=1";
@@ -1375,6 +1375,13 @@ namespace ralroNor.Data_Access_Layler
                                 string TableName = "DeviceLogs_" + Month.ToString() + "_" + Year.ToString();
                                 Strviewname = vw_WebDeviceLog.Replace("DeviceLogs", TableName);
                             }
+                            else if (EntityName == "BackupWebDeviceLog")
+                            {
+                                int Month = FromMonthYear.Month;
+                                int Year = FromMonthYear.Year;
+                                string TableName = "DeviceLogs_" + Month.ToString() + "_" + Year.ToString();
+                                Strviewname = vw_BackupWebDeviceLog.Replace("DeviceLogs", TableName);
+                            }
                             else if (EntityName == "AttendanceLogs")
                             {
                                 int Month = FromMonthYear.Month;
@@ -1478,7 +1485,7 @@ namespace ralroNor.Data_Access_Layler
                                 ExpressionComp = ExpressionComp + Ids.ToString() + ",";
                             }
                             ExpressionComp = ExpressionComp + "0)";
-                            FilterExpression = FilterExpression + ExpressionComp;
+                            FilterExpression = FilterExpression != "" ? FilterExpression + " and " + ExpressionComp : ExpressionComp;
                         }
                     }
                     Strviewname = "Select * from Companies where RecordStatus=1";
