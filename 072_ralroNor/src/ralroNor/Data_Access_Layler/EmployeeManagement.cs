@@ -53,7 +53,7 @@ namespace ralroNor.Data_Access_Layler
                         sbEmployeeDetails.AppendLine("Status -" + objHashtable["Status"].ToString());
                         sbEmployeeDetails.AppendLine("Grade -" + objHashtable["Grade"].ToString());
                         sbEmployeeDetails.AppendLine("Team -" + objHashtable["Team"].ToString());
-                        sqlCommand = "Insert into EmployeeHistory(EmployeeId,EmployeeDetails,UpdatedOn) values(" + dr["EmployeeId"].ToString() + ",'" + sbEmployeeDetails.ToString() + "',#" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#)";
+                        sqlCommand = "Insert into EmployeeHistory(EmployeeId,EmployeeDetails,UpdatedOn) values(" + dr["EmployeeId"].ToString() + ",'" + SqlText(sbEmployeeDetails.ToString()) + "',#" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#)";
                         eTime_ExecuteNonQuery(sqlCommand);
                     }
                     dr.Close();
@@ -67,7 +67,7 @@ namespace ralroNor.Data_Access_Layler
                     objHashtable.Remove("LastUpdatedOn");
                     objHashtable.Remove("EmployeeId");
 
-                    sqlCommand = "Update EmployeesBio set EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString() + "' where EmployeeCodeInDevice='"+ PreviousEmployeeCodeInDevice + "'";
+                    sqlCommand = "Update EmployeesBio set EmployeeCodeInDevice='" + SqlText(objHashtable["EmployeeCodeInDevice"].ToString()) + "' where EmployeeCodeInDevice='"+ SqlText(PreviousEmployeeCodeInDevice) + "'";
                     eTime_ExecuteNonQuery(sqlCommand);
 
                     
@@ -94,7 +94,7 @@ namespace ralroNor.Data_Access_Layler
                     objHashtable.Remove("EmployeeId");
                     sqlCommand = generateInsertCommand("Employees", objHashtable);
                     eTime_ExecuteNonQuery(sqlCommand);
-                    sqlCommand = "Select EmployeeId,Gender,DOJ,DOC from Employees where EmployeeCode='" + objHashtable["EmployeeCode"] + "'";
+                    sqlCommand = "Select EmployeeId,Gender,DOJ,DOC from Employees where EmployeeCode='" + SqlText(objHashtable["EmployeeCode"].ToString()) + "'";
                     OleDbDataReader dr = eTime_ExecuteReader(sqlCommand);
                     dr.Read();
                     AddEmployeeInDevice(Convert.ToInt32(dr["EmployeeId"]));
@@ -200,11 +200,12 @@ namespace ralroNor.Data_Access_Layler
             string EmpCodePrefix = dr["EmpCodePrefix"] == DBNull.Value ? "" : Convert.ToString(dr["EmpCodePrefix"]);
             string Prefix = dr["Prefix"] == DBNull.Value ? "" : Convert.ToString(dr["Prefix"]);
             string Length = dr["EmpCodePrefix"] == DBNull.Value ? "0" : Convert.ToString(dr["Length"]);
+            dr.Close();
             if (IsAutoGenerateEmpCode)
             {
                 sqlCommand = "Select Max(NumericCode) From Employees where RecordStatus=1";
                 object code = eTime_ExecuteScalar(sqlCommand);
-                if (code == null) { return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix)); }
+                if (code == null || code == DBNull.Value) { return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix)); }
                 if (!string.IsNullOrEmpty(Prefix))
                 {
                     return EmpCodePrefix + ((Convert.ToInt64(code) + 1).ToString()).PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix));
@@ -226,11 +227,12 @@ namespace ralroNor.Data_Access_Layler
                 EmpCodePrefix = dr["EmpCodePrefix"] == DBNull.Value ? "" : Convert.ToString(dr["EmpCodePrefix"]);
                 Prefix = dr["Prefix"] == DBNull.Value ? "" : Convert.ToString(dr["Prefix"]);
                 Length = dr["EmpCodePrefix"] == DBNull.Value ? "0" : Convert.ToString(dr["Length"]);
+                dr.Close();
                 if (IsAutoGenerateEmpCode)
                 {
                     sqlCommand = "Select Max(NumericCode) From Employees where RecordStatus=1 and CompanyId=" + CompanyId;
                     object code = eTime_ExecuteScalar(sqlCommand);
-                    if (code == null) { return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix)); }
+                    if (code == null || code == DBNull.Value) { return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix)); }
                     if (!string.IsNullOrEmpty(Prefix))
                     {
                         return EmpCodePrefix + ((Convert.ToInt64(code) + 1).ToString()).PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix));
@@ -304,17 +306,17 @@ namespace ralroNor.Data_Access_Layler
         }
         public void AddEmploymentStatus(string Status, string OldStatus)
         {
-            string sqlCommand = "Delete from EmploymentStatus where Status='" + OldStatus + "'";
+            string sqlCommand = "Delete from EmploymentStatus where Status='" + SqlText(OldStatus) + "'";
             eTime_ExecuteNonQuery(sqlCommand);
-            sqlCommand = "Update Employees set Status='" + Status + "' where Status='" + OldStatus + "'";
+            sqlCommand = "Update Employees set Status='" + SqlText(Status) + "' where Status='" + SqlText(OldStatus) + "'";
             eTime_ExecuteNonQuery(sqlCommand);
 
-            sqlCommand = "Insert into EmploymentStatus(Status)values('" + Status + "')";
+            sqlCommand = "Insert into EmploymentStatus(Status)values('" + SqlText(Status) + "')";
             eTime_ExecuteNonQuery(sqlCommand);
         }
         public string DeleteEmploymentStatus(string Status)
         {
-            string sqlCommand = "Select Count(*) from Employees where Status='" + Status + "'";
+            string sqlCommand = "Select Count(*) from Employees where Status='" + SqlText(Status) + "'";
             long count = Convert.ToInt64(eTime_ExecuteScalar(sqlCommand));
             if (count > 0)
             {
@@ -322,7 +324,7 @@ namespace ralroNor.Data_Access_Layler
             }
             else
             {
-                sqlCommand = "Delete from EmploymentStatus where Status='" + Status + "'";
+                sqlCommand = "Delete from EmploymentStatus where Status='" + SqlText(Status) + "'";
                 eTime_ExecuteNonQuery(sqlCommand);
                 return "EmploymentStatus Deleted Successfully.";
             }
@@ -755,9 +757,11 @@ namespace ralroNor.Data_Access_Layler
 
                     objHashtable.Add("LastUpdatedOn", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
-                    strSQL = generateUpdateCommand("EmployeesAudit", objHashtable, FilterExpression);
+                    objHashtable.Add("EmployeeId", EmployeeId.ToString());
+                    strSQL = generateInsertCommand("EmployeesAudit", objHashtable);
                     eTime_ExecuteNonQuery(strSQL);
                     objHashtable.Remove("LastUpdatedOn");
+                    objHashtable.Remove("EmployeeId");
                 }
                 if (!string.IsNullOrWhiteSpace(strReportTo))
                 {
@@ -1044,13 +1048,13 @@ namespace ralroNor.Data_Access_Layler
             }
             strSQLValidate = "";
             int count = 0;
-            strSQLValidate = "SELECT Count(*) from Employees where EmployeeCode='" + objHashtable["EmployeeCode"].ToString() + "' and EmployeeId<>" + objHashtable["EmployeeId"] + " and RecordStatus=1";
+            strSQLValidate = "SELECT Count(*) from Employees where EmployeeCode='" + SqlText(objHashtable["EmployeeCode"].ToString()) + "' and EmployeeId<>" + objHashtable["EmployeeId"] + " and RecordStatus=1";
             count = Convert.ToInt16(eTime_ExecuteScalar(strSQLValidate));
             if (count > 0)
             {
                 return "Employee Code is already exists";
             }
-            strSQLValidate = "SELECT Count(*) from Employees where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString() + "' and EmployeeId<>" + objHashtable["EmployeeId"] + " and RecordStatus=1";
+            strSQLValidate = "SELECT Count(*) from Employees where EmployeeCodeInDevice='" + SqlText(objHashtable["EmployeeCodeInDevice"].ToString()) + "' and EmployeeId<>" + objHashtable["EmployeeId"] + " and RecordStatus=1";
             count = Convert.ToInt16(eTime_ExecuteScalar(strSQLValidate));
             if (count > 0)
             {
@@ -1058,7 +1062,7 @@ namespace ralroNor.Data_Access_Layler
             }
             if (objHashtable["LoginName"].ToString().Trim() != "")
             {
-                strSQLValidate = "SELECT Count(*) from Employees where LoginName='" + objHashtable["LoginName"].ToString() + "' and EmployeeId<>" + objHashtable["EmployeeId"] + " and RecordStatus=1";
+                strSQLValidate = "SELECT Count(*) from Employees where LoginName='" + SqlText(objHashtable["LoginName"].ToString()) + "' and EmployeeId<>" + objHashtable["EmployeeId"] + " and RecordStatus=1";
                 count = Convert.ToInt16(eTime_ExecuteScalar(strSQLValidate));
                 if (count > 0)
                 {
@@ -1240,7 +1244,7 @@ namespace ralroNor.Data_Access_Layler
         public bool IsCTakeUnlimitedLe(string EmployeeId)
         {
             string StrSQL = string.Empty;
-            StrSQL = "select CTakeUnlimitedLe from Employees where EmployeeId='" + SqlText(EmployeeId) + "' and RecordStatus=1";
+            StrSQL = "select CTakeUnlimitedLe from Employees where EmployeeId=" + Convert.ToInt32(EmployeeId) + " and RecordStatus=1";
             object val = eTime_ExecuteScalar(StrSQL);
             if (val == DBNull.Value) { return false; } else if (val == null) { return false; } else { return Convert.ToBoolean(val); }
         }
@@ -1577,21 +1581,21 @@ namespace ralroNor.Data_Access_Layler
         {
             if (OldDesignationsName == "&nbsp;")
                 OldDesignationsName = "";
-            string sqlCommand = "Delete from Designations where DesignationsName='" + OldDesignationsName + "'";
+            string sqlCommand = "Delete from Designations where DesignationsName='" + SqlText(OldDesignationsName) + "'";
             eTime_ExecuteNonQuery(sqlCommand);
             if (OldDesignationsName != "")
             {
-                sqlCommand = "Update Employees set Designation='" + DesignationsName + "' where Designation='" + OldDesignationsName + "'";
+                sqlCommand = "Update Employees set Designation='" + SqlText(DesignationsName) + "' where Designation='" + SqlText(OldDesignationsName) + "'";
                 eTime_ExecuteNonQuery(sqlCommand);
             }
-            sqlCommand = "Insert into Designations(DesignationsName,DesignationCode,NormalNoticePeriodRequired,ProbationNoticePeriodRequired)values('" + DesignationsName + "','" + DesignationCode + "'," + NormalNoticePeriodRequired + "," + ProbationNoticePeriodRequired + ")";
+            sqlCommand = "Insert into Designations(DesignationsName,DesignationCode,NormalNoticePeriodRequired,ProbationNoticePeriodRequired)values('" + SqlText(DesignationsName) + "','" + SqlText(DesignationCode) + "'," + NormalNoticePeriodRequired + "," + ProbationNoticePeriodRequired + ")";
             eTime_ExecuteNonQuery(sqlCommand);
         }
         public string DeleteDesignation(string DesignationsName)
         {
             if (DesignationsName == "&nbsp;")
                 DesignationsName = "";
-            string sqlCommand = "Select Count(*) from Employees where Designation='" + DesignationsName + "'";
+            string sqlCommand = "Select Count(*) from Employees where Designation='" + SqlText(DesignationsName) + "'";
             long count = Convert.ToInt64(eTime_ExecuteScalar(sqlCommand));
             if (count > 0)
             {
@@ -1599,7 +1603,7 @@ namespace ralroNor.Data_Access_Layler
             }
             else
             {
-                sqlCommand = "Delete from Designations where DesignationsName='" + DesignationsName + "'";
+                sqlCommand = "Delete from Designations where DesignationsName='" + SqlText(DesignationsName) + "'";
                 eTime_ExecuteNonQuery(sqlCommand);
                 return "Designation Deleted Successfully.";
             }
@@ -1655,14 +1659,22 @@ namespace ralroNor.Data_Access_Layler
         {
             string ApprovalWorkFlowId = "0";
             string sqlCommand = "Select OdApprovalWorkFlowId from Locations where LocationName='" + LocationsName + "'";
-            ApprovalWorkFlowId = eTime_ExecuteScalar(sqlCommand).ToString();
+            object objResult = eTime_ExecuteScalar(sqlCommand);
+            if (objResult != null)
+            {
+                ApprovalWorkFlowId = objResult.ToString();
+            }
             return ApprovalWorkFlowId;
         }
         public string GetAttRegularizeApprovalWorkFlowId(string LocationsName)
         {
             string ApprovalWorkFlowId = "0";
             string sqlCommand = "Select AttRegularizeApprovalWorkFlowId from Locations where LocationName='" + LocationsName + "'";
-            ApprovalWorkFlowId = eTime_ExecuteScalar(sqlCommand).ToString();
+            object objResult = eTime_ExecuteScalar(sqlCommand);
+            if (objResult != null)
+            {
+                ApprovalWorkFlowId = objResult.ToString();
+            }
             return ApprovalWorkFlowId;
         }
         public string GetLeaveApprovalWorkFlowId(string LocationsName)
