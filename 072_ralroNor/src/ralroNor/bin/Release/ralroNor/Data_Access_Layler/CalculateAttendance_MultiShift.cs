@@ -28,7 +28,7 @@ namespace ralroNor.Data_Access_Layler
             App_Category_CalculateHalfForLessWorkDurationMins = Drow["CHalfForLessDMins"] == DBNull.Value ? 0 : Convert.ToInt32(Drow["CHalfForLessDMins"]);
             App_Category_IsCalculateAbsentWorkdurationisLessThan = Drow["IsCAbsentDisLessThan"] != DBNull.Value && Convert.ToBoolean(Drow["IsCAbsentDisLessThan"]);
             App_Category_CalculateAbsentWorkdurationisLessThanMins = Drow["CAbsentDisLessThanMins"] == DBNull.Value ? 0 : Convert.ToInt32(Drow["CAbsentDisLessThanMins"]);
-            App_Category_IsCalculateHalfForLessWorkDuration_PartialDay = Drow["IsDeductBreakHourFromD"] != DBNull.Value && Convert.ToBoolean(Drow["IsDeductBreakHourFromD"]);
+            App_Category_IsCalculateHalfForLessWorkDuration_PartialDay = Drow["IsCHalfForLessD_P"] != DBNull.Value && Convert.ToBoolean(Drow["IsCHalfForLessD_P"]);
             App_Category_CalculateHalfForLessWorkDurationMins_PartialDay = Drow["CHalfForLessDMins_P"] == DBNull.Value ? 0 : Convert.ToInt32(Drow["CHalfForLessDMins_P"]);
             App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay = Drow["IsCAbsentDisLessThan_P"] != DBNull.Value && Convert.ToBoolean(Drow["IsCAbsentDisLessThan_P"]);
             App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay = Drow["CAbsentDisLessThanMins_P"] == DBNull.Value ? 0 : Convert.ToInt32(Drow["CAbsentDisLessThanMins_P"]);
