@@ -103,7 +103,7 @@ public class EditEmployeeODEntry : System.Web.UI.Page
             else
             {
                 DateTime previousMonth = DateTime.Now.AddMonths(-1);
-                dateToSet = Convert.ToDateTime(previousMonth.Year + "-" + previousMonth.Month + "-" + attendanceLockOnDay);
+                dateToSet = new DateTime(previousMonth.Year, previousMonth.Month, Math.Min(attendanceLockOnDay, DateTime.DaysInMonth(previousMonth.Year, previousMonth.Month)));
             }
 
             if (DTP_FromDate.SelectedDate <= dateToSet)
@@ -116,7 +116,7 @@ public class EditEmployeeODEntry : System.Web.UI.Page
         #endregion
 
         //validate noofbeginTime and EndTime-----------
-        double Duration = CommonFunction.DateDiff(ralroNor.DateInterval.Minute, dtp_BeginTime.SelectedDate.Value, Dtp_EndTime.SelectedDate.Value);
+        double Duration = (dtp_BeginTime.SelectedDate.HasValue && Dtp_EndTime.SelectedDate.HasValue) ? CommonFunction.DateDiff(ralroNor.DateInterval.Minute, dtp_BeginTime.SelectedDate.Value, Dtp_EndTime.SelectedDate.Value) : 0;
         if (Duration < 1 && drp_OutDoorType.Text != "Out of Station")
         {
             MessageBox("Duration between BeginTime and EndTime should be greater than 0.");
@@ -132,8 +132,8 @@ public class EditEmployeeODEntry : System.Web.UI.Page
         DateTime DateTo = DTP_ToDate.SelectedDate.Value;
 
         htSpecialEntry = new Hashtable();
-        htSpecialEntry.Add("BeginTime", dtp_BeginTime.SelectedTime.Value.ToString());
-        htSpecialEntry.Add("EndTime", Dtp_EndTime.SelectedTime.Value.ToString());
+        htSpecialEntry.Add("BeginTime", (dtp_BeginTime.SelectedTime ?? TimeSpan.Zero).ToString());
+        htSpecialEntry.Add("EndTime", (Dtp_EndTime.SelectedTime ?? TimeSpan.Zero).ToString());
         htSpecialEntry.Add("Duration", Duration.ToString());
         htSpecialEntry.Add("EmployeeId", lbl_EmployeeId.Text);
         htSpecialEntry.Add("SpecialEntryDate", DateFrom.ToString("yyyy-MM-dd"));
@@ -148,7 +148,7 @@ public class EditEmployeeODEntry : System.Web.UI.Page
 
 
         objSpecialEntryManagement = new EmployeeSpecialEntryManagement();
-        string result = objSpecialEntryManagement.DeleteEmployeeSpecialEntry((long)EmployeeSpecialEntryId, oldFromDate, oldToDate, ViewState["OldBeginTime"].ToString(), ViewState["OldEndTime"].ToString(), ViewState["EmployeeCodeInDevice"].ToString());
+        string result = objSpecialEntryManagement.DeleteEmployeeSpecialEntry((long)EmployeeSpecialEntryId, hdn_OldFromDate.Value, hdn_OldToDate.Value, ViewState["OldBeginTime"].ToString(), ViewState["OldEndTime"].ToString(), ViewState["EmployeeCodeInDevice"].ToString());
 
         if (result.Contains("been locked"))
         {
