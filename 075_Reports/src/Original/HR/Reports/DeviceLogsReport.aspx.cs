@@ -66,8 +66,8 @@ public partial class Reports_DeviceLogsReport : System.Web.UI.Page
         objGroupByList.Add(new KeyValuePair<string, string>("DeviceLocation Wise", "DeviceLocation Wise"));
         
         drp_GroupBy.DataSource = objGroupByList;
-        drp_GroupBy.DataTextField = "Key";
-        drp_GroupBy.DataValueField = "Value";
+        drp_GroupBy.DataTextField = "Value";
+        drp_GroupBy.DataValueField = "Key";
         drp_GroupBy.DataBind();
     }
 
@@ -112,6 +112,14 @@ public partial class Reports_DeviceLogsReport : System.Web.UI.Page
     {
         string strReportName = Request.QueryString["ReportName"];
         SystemUser objSystemUser = (Session["objSystemUser"] as SystemUser);
+        if (dtp_FromDate.SelectedDate == null)
+        {
+            MessageBox("Please Select FromDate."); return;
+        }
+        if (dtp_ToDate.SelectedDate == null)
+        {
+            MessageBox("Please select ToDate."); return;
+        }
         string[] ArryFilter = this.GetEmployeesIdsDepartmentIds();
         string strEmployeesID = ArryFilter[0];
 
@@ -122,14 +130,6 @@ public partial class Reports_DeviceLogsReport : System.Web.UI.Page
 
         DataGridManagement objGrid = new DataGridManagement();
         string tblData;
-        if (dtp_FromDate.SelectedDate == null)
-        {
-            MessageBox("Please Select FromDate."); return;
-        }
-        if (dtp_ToDate.SelectedDate == null)
-        {
-            MessageBox("Please select ToDate."); return;
-        }
         if (dtp_FromDate.SelectedDate > dtp_ToDate.SelectedDate)
         {
             MessageBox("From Date should not be greater than To Date."); return;
