@@ -228,7 +228,8 @@ public partial class EmployeeAttendanceLogs : System.Web.UI.Page
     {
          
 
-        Grid_EmployeeAttendanceLogs.MasterTableView.GetColumn("chk_AttendanceLogId").Display = false;
+        if (e.CommandName == "ExportToExcel" || e.CommandName == "ExportToCSV" || e.CommandName == "ExportToPdf" || e.CommandName == "ExportToWord")
+            Grid_EmployeeAttendanceLogs.MasterTableView.GetColumn("chk_AttendanceLogId").Display = false;
         if (e.CommandName == "ExportToExcel")
         {
              
