@@ -83,6 +83,33 @@ public partial class ShiftRoster : System.Web.UI.Page, IRequiresSessionState
     }
 
     /// <summary>
+    /// Whether the login user may delete, by the same permissions that show the delete column.
+    /// </summary>
+    private bool CanDeleteShiftRoster()
+    {
+        SystemUser systemUser = Session["objSystemUser"] as SystemUser;
+
+        if (Convert.ToBoolean(systemUser.IsAdmin))
+        {
+            return true;
+        }
+
+        bool canDelete = false;
+        foreach (Int16 permissionId in systemUser.PermissionIds)
+        {
+            if (permissionId == 86)
+            {
+                canDelete = false;
+            }
+            if (permissionId == 89)
+            {
+                canDelete = true;
+            }
+        }
+        return canDelete;
+    }
+
+    /// <summary>
     /// Delete the selected ShiftRotationMasterId
     /// </summary>
     /// <param name="source"></param>
@@ -90,6 +117,12 @@ public partial class ShiftRoster : System.Web.UI.Page, IRequiresSessionState
     protected void Grid_EmployeeShiftRoster_OnDeleteCommand(object source, Telerik.Web.UI.GridCommandEventArgs e)
     {
         e.Canceled = true;
+
+        if (!CanDeleteShiftRoster())
+        {
+            return;
+        }
+
         e.Item.Selected = true;
 
         GridDataItem item = (e.CommandSource as ImageButton).NamingContainer as GridDataItem;
