@@ -38,6 +38,7 @@ public class JobTitles : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         string empNo = "0";
         System.Data.DataTable dt = objDB.getDataGridRecordsWithMaxRecords("JobTitle", "", Convert.ToInt32(empNo), "", "");
         Grid_JobTitle.DataSource = dt;
+        CheckLoginUserPermission();
     }
 
     private void CheckLoginUserPermission()
