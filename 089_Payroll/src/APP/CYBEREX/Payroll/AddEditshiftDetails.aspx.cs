@@ -138,6 +138,15 @@ public partial class AddEditshiftDetails : System.Web.UI.Page
         }
 
        
+        int punchValue;
+        if ((chk_PunchBeginBefore.Checked && !int.TryParse(mtxt_PunchBeginBefore.Text, out punchValue))
+            || (chk_PunchEndAfter.Checked && !int.TryParse(mtxt_PunchEndAfter.Text, out punchValue))
+            || (chk_GraceTime.Checked && !int.TryParse(mtxt_GraceTime.Text, out punchValue)))
+        {
+            MessageBox("Punch Begin Before, Punch End After and Grace Time must be whole numbers when selected.", "Failure");
+            return;
+        }
+
         Hashtable Infotable = new Hashtable();
         Infotable.Add("ShiftId", ShiftId);
         Infotable.Add("ShiftName", txt_ShiftName.Text.Trim());
