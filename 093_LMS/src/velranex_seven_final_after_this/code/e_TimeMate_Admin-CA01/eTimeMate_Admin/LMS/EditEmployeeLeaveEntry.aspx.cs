@@ -65,7 +65,7 @@ public partial class EditEmployeeLeaveEntry : System.Web.UI.Page
             else
             {
                 DateTime previousMonth = DateTime.Now.AddMonths(-1);
-                Finaldate = Convert.ToDateTime(previousMonth.Year + "-" + previousMonth.Month + "-" + lockOn);
+                Finaldate = Convert.ToDateTime(previousMonth.Year + "-" + previousMonth.Month + "-" + Math.Min(lockOn, DateTime.DaysInMonth(previousMonth.Year, previousMonth.Month)));
             }
             if (DTP_FromDate.SelectedDate <= Finaldate)
             {
