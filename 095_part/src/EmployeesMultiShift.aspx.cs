@@ -83,6 +83,18 @@ public partial class EmployeesMultiShift : System.Web.UI.Page
             }
         }
     }
+    private bool HasPermission(PermissionsEnum permission)
+    {
+        SystemUser objSystemUser = Session["objSystemUser"] as SystemUser;
+        if (Convert.ToBoolean(objSystemUser.IsAdmin))
+            return true;
+        foreach (short permissionValue in objSystemUser.PermissionIds)
+        {
+            if (permissionValue == (short)permission)
+                return true;
+        }
+        return false;
+    }
     protected void Grid_EmployeeMultiShift_ItemDataBound(object sender, GridItemEventArgs e)
     {
         if (e.Item is GridEditFormItem && e.Item.IsInEditMode)
@@ -165,6 +177,10 @@ public partial class EmployeesMultiShift : System.Web.UI.Page
         if (e.Item is GridEditFormItem && e.Item.IsInEditMode)
         {
             e.Canceled = true;
+            if (!HasPermission(PermissionsEnum.SetupEmployeeMultiShiftEdit))
+            {
+                return;
+            }
             GridEditableItem item = e.Item as GridEditableItem;
             string MultiShiftEmployeeShiftId = "0";
             if (e.Item.ItemIndex >= 0)
@@ -241,6 +257,10 @@ public partial class EmployeesMultiShift : System.Web.UI.Page
     protected void Grid_EmployeeMultiShift_OnDeleteCommand(object source, GridCommandEventArgs e)
     {
         e.Canceled = true;
+        if (!HasPermission(PermissionsEnum.SetupEmployeeMultiShiftDelete))
+        {
+            return;
+        }
         e.Item.Selected = true;
         GridDataItem item = (e.CommandSource as ImageButton).NamingContainer as GridDataItem;
         string MultiShiftEmployeeShiftId = item["MultiShiftEmployeeShiftId"].Text;
