@@ -128,7 +128,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
             return;
         }
 
-        if (CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value) > 31)
+        if (CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value) > 30)
         {
             MessageBox("This report can be generated for maximum 31 days.");
             return;

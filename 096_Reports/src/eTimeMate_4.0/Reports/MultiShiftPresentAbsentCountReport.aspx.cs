@@ -117,7 +117,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
 
         if (ReportType == "Present\\Absent Count – Monthly")
         {
-            if (CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value.Date, dtp_ToDate.SelectedDate.Value.Date) > 31)
+            if (CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value.Date, dtp_ToDate.SelectedDate.Value.Date) > 30)
             {
                 MessageBox("This report can be generated for maximum 31 days.");
                 return;
@@ -428,6 +428,8 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
 
                     for (int eachday = 0; eachday <= TotalDays; eachday++)
                     {
+                        if (eachday >= MultiShiftAttendanceLogsRows.Length)
+                            break;
                         double PresentCount = 0;
                         double TotalCount = 0;
                         bool ExemptFromPresentCalulation = false;
