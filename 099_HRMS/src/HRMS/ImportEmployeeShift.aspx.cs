@@ -45,7 +45,7 @@ public class ImportEmployeeShift : System.Web.UI.Page
             uploadedFile.SaveAs(savedFilePath, true);
             string str = System.IO.File.ReadAllText(savedFilePath);
             string text = str;
-            string[] strLine = text.Split('\n');
+            string[] strLine = text.Replace("\r\n", "\n").Split('\n');
             int i = 0;
             foreach (var item in strLine)
             {

@@ -31,7 +31,7 @@ public partial class ImportEmployeeManualEntries : System.Web.UI.Page
             string content = File.ReadAllText(Server.MapPath("FileUpload_PostedFile//" + oFile.GetName()));
 
             string txt = content;
-            string[] lines = txt.Split('\n');
+            string[] lines = txt.Replace("\r\n", "\n").Split('\n');
 
             StringBuilder strError = new StringBuilder();
             int countImport = 0;
