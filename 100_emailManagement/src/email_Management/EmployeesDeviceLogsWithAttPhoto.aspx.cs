@@ -198,7 +198,7 @@ public partial class EmployeesDeviceLogsWithAttPhoto : System.Web.UI.Page
                  );
             GridDataItem dataItem = (GridDataItem)e.Item;
             var ImageUrl = (System.Web.UI.WebControls.Image)((GridDataItem)e.Item)["AttImage"].Controls[0];
-            ImageUrl.ImageUrl = "D:\\Time Trax\\Pelvalio_Web\\AttPhoto\\noPhoto.jpg";
+            ImageUrl.ImageUrl = "~/AttPhoto/noPhoto.jpg";
             
         }
 
