@@ -91,7 +91,7 @@ public class CheckMissedDeviceLogs : System.Web.UI.Page, System.Web.SessionState
     }
     protected void btn_Close_OnClick(object sender, System.EventArgs e)
     {
-        string script = ("function f(){$find(\"" + (this.ImportDialog.ClientID + "\").close();"));
+        string script = ("function f(){$find(\"" + (this.ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);"));
         System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
     }
     public CheckMissedDeviceLogs()
