@@ -64,7 +64,7 @@ public partial class ImportEmployeeShiftMonthWise : System.Web.UI.Page
 
                     string employeeCode = newEmployeeRow[0].ToString();
 
-                    for (int i = 1; i < dateheaderList.Count; i++)
+                    for (int i = 1; i < dateheaderList.Count && i < newEmployeeRow.Length; i++)
                     {
                         string shiftCode = newEmployeeRow[i].ToString().Trim();
 
@@ -119,7 +119,7 @@ public partial class ImportEmployeeShiftMonthWise : System.Web.UI.Page
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string returnScript = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string returnScript = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", returnScript, true);
     }
 }
