@@ -213,6 +213,7 @@ namespace eTimeMate_Online
                                         startinfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "ConsoleAppLeaveAutoCredit.exe";
                                         startinfo.CreateNoWindow = true;
                                         startinfo.UseShellExecute = true;
+                                        Process.Start(startinfo);
                                     }
                                 }
                                 else 
