@@ -168,7 +168,7 @@ public partial class AssignEmployeesDeviceLogs : System.Web.UI.Page
             else
             {
                 DateTime PreviousMonth = DateTime.Now.AddMonths(-1);
-                CurrentDate = Convert.ToDateTime(PreviousMonth.Year + "-" + PreviousMonth.Month + "-" + dday);
+                CurrentDate = new DateTime(PreviousMonth.Year, PreviousMonth.Month, Math.Min(dday, DateTime.DaysInMonth(PreviousMonth.Year, PreviousMonth.Month)));
             }
             if (dtp_FromDate.SelectedDate <= CurrentDate)
             {
