@@ -102,7 +102,7 @@ public partial class AssignEmployeeMultiShift :  System.Web.UI.Page, System.Web.
             string MaxRecords = "0";
 
             string SearchClause = "EmployeeId>0 order by " + OrderByClause;
-            DataTable dt = objDataGrid.getDataGridRecordsWithMaxRecords("Employee", SearchClause, Convert.ToInt32(MaxRecords), "", "");
+            DataTable dt = objDataGrid.getDataGridRecordsWithMaxRecords("MultiShiftEmployees", SearchClause, Convert.ToInt32(MaxRecords), "", "");
             Grid_Employee.DataSource = dt;
         }
     }
