@@ -89,6 +89,11 @@ public partial class ImportEmployeeOutDoorEntries : System.Web.UI.Page
                     if (s.Trim() != "")
                     {
                         string[] strarrEmployee = s.Split(',');
+                        if (strarrEmployee.Length < 10)
+                        {
+                            strB.AppendLine("Row " + s.Trim() + " does not have all required columns");
+                            continue;
+                        }
                         Hashtable htEmployeeSpecialEntry = new Hashtable();
                         EmployeeManagement spEmployee = new EmployeeManagement();
                         EmployeeSpecialEntryManagement spEmployeeSpecialEntry = new EmployeeSpecialEntryManagement();

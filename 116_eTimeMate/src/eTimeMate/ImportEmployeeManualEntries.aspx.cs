@@ -41,6 +41,11 @@ public partial class ImportEmployeeManualEntries : System.Web.UI.Page
                 if (!line.Contains("EmployeeCode,") && line.Trim() != "")
                 {
                     string[] record = line.Split(',');
+                    if (record.Length < 5)
+                    {
+                        strError.AppendLine("Row " + line.Trim() + " does not have all required columns");
+                        continue;
+                    }
 
                     EmployeeManagement objEmployee = new EmployeeManagement();
                     string sExist = objEmployee.GetEmployeeCodeInDeviceByEmployeeCode(Convert.ToString(record[0]));

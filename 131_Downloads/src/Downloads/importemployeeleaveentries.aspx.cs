@@ -41,6 +41,11 @@ public partial class ImportEmployeeLeaveEntries : System.Web.UI.Page
                 if (!word.Contains("EmployeeCode,") && word.Trim() != "")
                 {
                     string[] fields = word.Split(',');
+                    if (fields.Length < 10)
+                    {
+                        strMsg.AppendLine("Row " + word.Trim() + " does not have all required columns");
+                        continue;
+                    }
 
                     #region "Employee Leave Import"
                     ralroNor.Data_Access_Layler.EmployeeLeaveEntryManagement objELE = new ralroNor.Data_Access_Layler.EmployeeLeaveEntryManagement();
@@ -151,7 +156,7 @@ public partial class ImportEmployeeLeaveEntries : System.Web.UI.Page
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string str = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string str = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(Page, Page.GetType(), "ShowRadWindow", str, true);
     }
 }
