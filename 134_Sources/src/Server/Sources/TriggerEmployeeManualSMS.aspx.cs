@@ -381,10 +381,17 @@ public partial class TriggerEmployeeManualSMS : System.Web.UI.Page
             string DepartmentName = Convert.ToString(((GridDataItem)item)["DepartmentSName"].Text);
             string MobileNumber = Convert.ToString(((GridDataItem)item)["ContactNo"].Text);
             var message = txt_ManualSMS.Text.Replace("$$EmployeeCode$$", EmployeeCode).Replace("$$EmployeeName$$", EmployeeName).Replace("$$LogDate$$", FromDate.ToString("dd-MMM-yyyy"));
-            string MessageQuery = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", CommonFunction.Decrypt(objSMSSettings.SMSPassword)).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", MobileNumber).Replace("$$MessageText$$", message).Replace("##", "&");
-            using (WebClient client = new WebClient())
+            string MessageQuery = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", CommonFunction.Decrypt(objSMSSettings.SMSPassword)).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", MobileNumber).Replace("$$MessageText$$", Uri.EscapeDataString(message)).Replace("##", "&");
+            try
             {
-                string str = client.DownloadString(MessageQuery);
+                using (WebClient client = new WebClient())
+                {
+                    string str = client.DownloadString(MessageQuery);
+                }
+            }
+            catch (Exception ex)
+            {
+                objErrorStringBuilder.AppendLine("Error occured-" + ex.Message + " for Employee-" + EmployeeCode);
             }
         }
     }
@@ -432,7 +439,7 @@ public partial class TriggerEmployeeManualSMS : System.Web.UI.Page
                 {
                     
 
-                    string MessageQuery = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", SMSPassword).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", item).Replace("$$MessageText$$", message).Replace("##", "&");
+                    string MessageQuery = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", SMSPassword).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", item).Replace("$$MessageText$$", Uri.EscapeDataString(message)).Replace("##", "&");
 
 
                     using (WebClient client = new WebClient())
@@ -529,7 +536,7 @@ public partial class TriggerEmployeeManualSMS : System.Web.UI.Page
                 {
 
 
-                    string MessageQuery = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", SMSPassword).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", item).Replace("$$MessageText$$", message).Replace("##", "&");
+                    string MessageQuery = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", SMSPassword).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", item).Replace("$$MessageText$$", Uri.EscapeDataString(message)).Replace("##", "&");
 
 
                     using (WebClient client = new WebClient())
