@@ -72,7 +72,8 @@ public partial class SMSLogs : System.Web.UI.Page
     public string GenerateFilterExpression()
     {
         string strFinalFilterExpression = "";
-        strFinalFilterExpression = " DownloadDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59# and ";
+        if (dtp_FromDate.SelectedDate.HasValue && dtp_ToDate.SelectedDate.HasValue)
+            strFinalFilterExpression = " DownloadDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59# and ";
         if (txt_EmployeeCode.Text.Trim() != "")
         {
             strFinalFilterExpression = strFinalFilterExpression + " Employees.EmployeeCode like '%" + txt_EmployeeCode.Text.Trim().Replace("'", "''") + "%' and ";

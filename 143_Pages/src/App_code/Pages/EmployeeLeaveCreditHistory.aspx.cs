@@ -89,7 +89,10 @@ public partial class EmployeeLeaveCreditHistory : System.Web.UI.Page, IRequiresS
     {
         string filterExpression = "";
 
-        filterExpression = " CreditedDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59# and ";
+        if (dtp_FromDate.SelectedDate.HasValue && dtp_ToDate.SelectedDate.HasValue)
+        {
+            filterExpression = " CreditedDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59# and ";
+        }
 
         if (txt_EmployeeCode.Text.Trim() != "")
         {
