@@ -177,6 +177,10 @@ namespace eTimeMate.Tests
             Delete(b, "Grid_EmployeeRoleGroups", Row(b, "Grid_EmployeeRoleGroups", "Leads " + Run), 4);
             Assert.Equal("RoleGroup Deleted Successfully.", Alert(b));
             Assert.Equal(0L, Count("SELECT COUNT(*) FROM RoleGroup WHERE RoleGroupId=" + id));
+            var checkers = Db.Scalar("SELECT RoleGroupId FROM RoleGroup WHERE RoleGroupName='Checkers " + Run + "'");
+            b = Open("AddEditRoleGroup.aspx?RoleGroupId=" + checkers);
+            b.Post(With(Fields(b), "txt_Description", "second level"), button: "btn_Save");
+            Assert.Equal("second level", Db.Scalar("SELECT Description FROM RoleGroup WHERE RoleGroupId=" + checkers));
             Db.Execute("DELETE FROM RoleGroupEmployees WHERE EmployeeId=" + emp + "; DELETE FROM RoleGroup WHERE RoleGroupName='Checkers " + Run + "'");
         }
 
@@ -333,10 +337,13 @@ namespace eTimeMate.Tests
                 Db.Execute("UPDATE SMSSettings SET SuccessStatusValue='OK'");
                 b.Post(new Dictionary<string, string> { ["chk_NoPunch"] = "on", ["chk_Manual"] = "on", ["txt_ManualSMS"] = "Hello $$EmployeeName$$", [meena] = "on" }, button: "btn_SendSMS");
                 Assert.Equal("Employee SMS sent successfully.", Alert(b));
+                b.Post(new Dictionary<string, string> { ["chk_Manual"] = "on", ["txt_ManualSMS"] = "Tea & snacks $$EmployeeName$$", [meena] = "on" }, button: "btn_SendSMS");
+                Assert.Equal("Employee SMS sent successfully.", Alert(b));
             });
             var sms = Log("nginx/sms.log");
             Assert.Equal(2, Regex.Matches(sms, Regex.Escape("GET /sms?to=9000" + Run + "&msg=No%20punch%20for%20Meena%20" + Run + " ")).Count);
             Assert.Contains("GET /sms?to=9000" + Run + "&msg=Hello%20Meena%20" + Run + " ", sms);
+            Assert.Contains("GET /sms?to=9000" + Run + "&msg=Tea%20%26%20snacks%20Meena%20" + Run + " ", sms);
             Assert.Equal("0,1", Db.Scalar("SELECT GROUP_CONCAT(IsSuccess ORDER BY IsSuccess) FROM MessageLogs WHERE EmployeeCode='SM" + Run + "' AND SMSLogMobileNumber='9000" + Run + "'").ToString());
             Assert.Equal(0L, Count("SELECT COUNT(*) FROM MessageLogs WHERE EmployeeCode='SN" + Run + "'"));
 

@@ -87,6 +87,9 @@ namespace eTimeMate.Tests
             ShowAll(b);
             b.Post(new Dictionary<string, string> { [RowOf(b, "EH" + Run) + "$c0"] = "on" }, eventTarget: "RadMenu1", eventArgument: "1");
             Assert.Contains("EmployeeName -Ravi Kumar " + Run, b.Html);
+
+            Assert.Contains("CloseAndRebind();", Save(null, "Anil D'Souza " + Run, id).Html);
+            Assert.Equal("Anil D'Souza " + Run, Db.Scalar("SELECT EmployeeName FROM Employees WHERE EmployeeId=" + id));
         }
 
         [Fact]

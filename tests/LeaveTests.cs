@@ -135,6 +135,14 @@ namespace eTimeMate.Tests
             Assert.Equal(3L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM EmployeesLeavesBalance b JOIN Employees e ON e.EmployeeId=b.EmployeeId WHERE EmployeeCode LIKE 'AA_" + Run + "' AND LeaveYear=" + Y + " AND LeaveTypeId=" + Type.Value)));
             Assert.Contains("Leave Type Name is already exists", GridAdd("LeaveTypes.aspx", "Grid_LeaveType", "txt_Code", "TL" + Run, "txt_Name", "Trip " + Run, "mtxt_YearlyLimit", "3").Html);
             Assert.Contains("Please enter the LeaveType Name.", GridAdd("LeaveTypes.aspx", "Grid_LeaveType", "txt_Code", "", "txt_Name", "", "mtxt_YearlyLimit", "3").Html);
+            Assert.Contains("LeaveType Added Successfully.", GridAdd("LeaveTypes.aspx", "Grid_LeaveType", "txt_Code", "TZ" + Run, "txt_Name", "Zero " + Run, "mtxt_YearlyLimit", "1").Html);
+            var zero = Db.Scalar("SELECT LeaveTypeId FROM LeaveTypes WHERE LeaveTypeCode='TZ" + Run + "'").ToString();
+            Settle(zero);
+            var z = Open("LeaveTypes.aspx");
+            Assert.Contains("LeaveType Updated Successfully.", GridSave(z, "Grid_LeaveType", Row(z, "Grid_LeaveType", "TZ" + Run), "mtxt_YearlyLimit", "").Html);
+            Assert.Equal(0.0, Convert.ToDouble(Db.Scalar("SELECT YearlyLimit FROM LeaveTypes WHERE LeaveTypeId=" + zero)));
+            Settle(zero);
+            Assert.Contains("Leave Type Deleted Successfully.", Delete("LeaveTypes.aspx", "Grid_LeaveType", "TZ" + Run, "", "c11").Html);
 
             var b = Open("LeaveTypes.aspx");
             Assert.Contains("LeaveType Updated Successfully.", GridSave(b, "Grid_LeaveType", Row(b, "Grid_LeaveType", "TL" + Run), "txt_Description", "edited").Html);
@@ -178,6 +186,9 @@ namespace eTimeMate.Tests
             var month = (Y - 1) + "-02-";
             Db.Execute("INSERT INTO PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, IsAttendanceLocked) SELECT '" + month + "01', '" + month + "01', '" + month + "28', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM PRoll_Month WHERE PayrollMonth='" + month + "01')");
             Assert.Contains("Attendance has been locked for the given date range.", AssignLeave(month + "10", month + "10", "1.00", "AAB").Html);
+            var open = (Y - 1) + "-01-";
+            Db.Execute("INSERT INTO PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, IsAttendanceLocked) SELECT '" + open + "01', '" + open + "01', '" + open + "31', 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM PRoll_Month WHERE PayrollMonth='" + open + "01')");
+            Assert.Contains("Attendance has been locked for the given date range.", AssignLeave(open + "31", month + "01", "1.00", "AAB").Html);
             Assert.Equal(1.0, Balance("AAB", Type.Value));
         }
 
@@ -196,6 +207,14 @@ namespace eTimeMate.Tests
             b.Post(V("DTP_FromDate", Y + "-06-03", "DTP_ToDate", Y + "-06-03", "rbtnlist_DayType", "0.50", "drp_Session", "Second", "chk_IsApproved", "on", "txt_Remarks", "moved"), button: "btn_Update");
             Assert.Contains("CloseAndRebind();", b.Html);
             Assert.Equal("0.50 Second moved", Db.Scalar("SELECT CONCAT_WS(' ', LeaveStatus, ApplicableSession, Remarks) FROM EmployeeLeaveEntries WHERE EmployeeId=" + Id("AAB") + " AND LeaveDate='" + Y + "-06-03'"));
+            string Edit(string from, string to, string day, string remarks)
+            {
+                var e = Open("EditEmployeeLeaveEntry.aspx?EmployeeLeaveEntryId=" + Db.Scalar("SELECT EmployeeLeaveEntryId FROM EmployeeLeaveEntries WHERE EmployeeId=" + Id("AAB") + " AND LeaveDate='" + Y + "-06-03'"));
+                return e.Post(V("DTP_FromDate", from, "DTP_ToDate", to, "rbtnlist_DayType", day, "drp_Session", "Second", "chk_IsApproved", "on", "txt_Remarks", remarks), button: "btn_Update");
+            }
+            Assert.Contains("CloseAndRebind();", Edit(Y + "-06-03", Y + "-06-03", "0.50", "doctor's note"));
+            Assert.Contains("No more leaves are available for this leave type", Edit(Y + "-06-03", Y + "-06-12", "1.00", "longer"));
+            Assert.Equal("0.50 Second doctor's note", Db.Scalar("SELECT CONCAT_WS(' ', LeaveStatus, ApplicableSession, Remarks) FROM EmployeeLeaveEntries WHERE EmployeeId=" + Id("AAB") + " AND LeaveDate>='" + Y + "-06-03'"));
 
             var before = Balance("AAB", Type.Value);
             Assert.Contains("Employee Leave Entry Deleted Successfully.", Delete("EmployeesLeaveEntry.aspx", "Grid_EmployeeLeaveEntry", "AAB" + Run, Y + "-06-03", "btn_Delete").Html);
@@ -209,8 +228,10 @@ namespace eTimeMate.Tests
             var html = Upload("ImportEmployeeLeaveEntries.aspx", "EmployeeCode,LeaveStatus,LeaveTypeCode,FromDate,ToDate,IsApproved,ApprovedBy,Remarks,Reason,Session\r\n" +
                 "AAA" + Run + ",0.50,TL" + Run + ",10/07/" + Y + ",10/07/" + Y + ",false,admin,csv,csv,First\r\n" +
                 "NO" + Run + ",1.00,TL" + Run + ",10/07/" + Y + ",10/07/" + Y + ",true,admin,csv,csv,All\r\n" +
-                "AAB" + Run + ",1.00,XX" + Run + ",10/07/" + Y + ",10/07/" + Y + ",true,admin,csv,csv,All\r\n");
+                "AAB" + Run + ",1.00,XX" + Run + ",10/07/" + Y + ",10/07/" + Y + ",true,admin,csv,csv,All\r\n" +
+                "AAB" + Run + ",1.00,TL" + Run + ",11/07/" + Y + ",11/07/" + Y + ",true,admin,csv,csv\r\n");
             Assert.Contains("Total 1 Leaves Imported Successfully", html);
+            Assert.Contains("does not have all required columns", html);
             Assert.Contains("Employee NO" + Run + " is not exists", html);
             Assert.Contains("Leave Type XX" + Run + " is not exists", html);
             Assert.Equal("0.50 First Applied", Db.Scalar("SELECT CONCAT_WS(' ', LeaveStatus, ApplicableSession, LeaveApplicationStatus) FROM EmployeeLeaveEntries WHERE EmployeeId=" + Id("AAA") + " AND LeaveDate='" + Y + "-07-10'"));
@@ -268,6 +289,9 @@ namespace eTimeMate.Tests
             Assert.Contains("Duration between BeginTime and EndTime should be greater than 0.", Od("visit", "09:00").Html);
             Assert.Contains("Employee OutDoor Entry Assigned Successfully.", Od("visit", "13:30").Html);
             var id = Db.Scalar("SELECT EmployeeSpecialEntryId FROM EmployeeSpecialEntries WHERE Duration=210 AND EmployeeId=" + Id("AAB")).ToString();
+            Assert.Contains("Employee OutDoor Entry Assigned Successfully.", Assign("AssignEmployeeOutDoorEntry.aspx", "btn_AssignSpecialEntry", new[] { "AAA" }, "dtp_FromDate", Y + "-08-20", "dtp_ToDate", Y + "-08-21",
+                "dtp_BeginTime", "", "Dtp_EndTime", "", "drp_OutDoorType", "Out of Station", "drp_Session", "All", "chk_IsApproved", "on", "txt_Remarks", "tour").Html);
+            Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM EmployeeSpecialEntries WHERE OutDoorType='Out of Station' AND Remarks='tour' AND EmployeeId=" + Id("AAA"))));
 
             var b = Open("EditEmployeeODEntry.aspx?EmployeeSpecialEntryId=" + id);
             b.Post(V("DTP_FromDate", Y + "-08-03", "DTP_ToDate", Y + "-08-04", "dtp_BeginTime", "09:00", "Dtp_EndTime", "12:00", "drp_OutDoorType", "Training", "drp_Session", "All", "chk_IsApproved", "on", "txt_Remarks", "course"), button: "btn_Update");
@@ -318,6 +342,7 @@ namespace eTimeMate.Tests
             var opening = Convert.ToDouble(Regex.Match(b.Html, "<tr id=\"Grid_Employee_ctl00_" + row + "\".*?<td[^>]*>([^<]*)</td>\\s*</tr>", RegexOptions.Singleline).Groups[1].Value);
             b.Post(V("Grid_Employee$ctl00$" + row + "$c0", "on"), button: "btn_CreditEmployeeLeaveEntry");
             Assert.Contains("Employee Leave Carry Forwarded successfully.", b.Html);
+            Assert.DoesNotContain(">AAC" + Run + "<", b.Html);
             Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT IsLeaveCarryForwarded FROM EmployeesLeavesBalance WHERE EmployeeId=" + Id("AAC") + " AND LeaveTypeId=" + Type.Value + " AND LeaveYear=" + Y)));
             Assert.Equal(opening, Balance("AAC", Type.Value, Y + 1));
 

@@ -94,6 +94,10 @@ namespace eTimeMate.Tests
             Assert.Contains("Department Deleted Successfully.", b.Html);
             Assert.DoesNotContain("Production " + Run, b.Html);
             Assert.Equal(0L, Count("SELECT RecordStatus FROM Departments WHERE DepartmentId=" + id));
+
+            Assert.Contains("CloseAndRebind();", Popup("AddEditDepartmentDetails.aspx?DepartmentId=0", new Dictionary<string, string> { ["txt_Name"] = "Men's Wear " + Run, ["txt_ShortName"] = "MW" + Run, ["txt_Description"] = "Gate #2" }).Html);
+            Assert.Equal("Men's Wear " + Run + "|Gate #2", Db.Scalar("SELECT CONCAT_WS('|', DepartmentFName, Description) FROM Departments WHERE DepartmentSName='MW" + Run + "'"));
+            Db.Execute("DELETE FROM Departments WHERE DepartmentSName='MW" + Run + "'");
         }
 
         [Fact]
@@ -119,6 +123,7 @@ namespace eTimeMate.Tests
             var b = GridAdd("Location.aspx", "Grid_LocationsName", new Dictionary<string, string> { ["txt_LocationName"] = "Pune " + Run, ["txt_LocationCode"] = "P" + Run });
             Assert.Contains("Location Saved Successfully.", b.Html);
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM Locations WHERE LocationName='Pune " + Run + "' AND LocationCode='P" + Run + "' AND LeaveApprovalWorkFlowId=0"));
+            Assert.DoesNotContain("txt_LocationName", b.Html);
             b.Get("Location.aspx");
             Assert.Contains("<td>Pune " + Run + "</td><td>P" + Run + "</td>", b.Html);
             Db.Execute("DELETE FROM Locations WHERE LocationCode='P" + Run + "'");

@@ -70,6 +70,7 @@ namespace eTimeMate.Tests
             Assert.Contains("18:05", html);
             Assert.Contains("G" + Run, html);
             Assert.Contains("No Device Logs exists.", Report("DeviceLogsReport.aspx?ReportName=Log%20Report", Single, V("dtp_FromDate", "2025-03-12", "dtp_ToDate", "2025-03-12")).Html);
+            Assert.Contains("Please select ToDate.", Report("DeviceLogsReport.aspx?ReportName=Log%20Report", Single, V("dtp_ToDate", "")).Html);
         }
 
         [Fact]
@@ -93,8 +94,10 @@ namespace eTimeMate.Tests
         [Fact]
         public void EmployeeDetailsReportListsWorkingEmployeesInTheViewerAndAsCsv()
         {
+            Db.Execute("UPDATE Employees SET BloodGroup='O+' WHERE EmployeeCode='" + Single + "'");
             var html = Viewer(Report("EmployeeDetailsReport.aspx?Status=Working", Single));
             Assert.Contains("Employee Details Report(Working)", html);
+            Assert.Contains("<td>O+</td>", html);
             Assert.Contains("Meera " + Run, html);
             var csv = Report("EmployeeDetailsReport.aspx?Status=Working", Single, button: "btn_GenerateExcel").Html;
             Assert.Contains("Default," + Single + ",Meera " + Run + ",Female,", csv);

@@ -103,6 +103,7 @@ namespace eTimeMate.Tests
             var row = Rows(b, "WorkDuration").Single();
             Assert.Equal(new[] { "2", "1", "1", "30", "17:30" }, new[] { row["PresentCount"], row["AbsentCount"], row["LateComingCount"], row["TotalLateByMins"], row["TotalWorkDuration"] });
             Assert.Equal("From Date should not be greater than To Date.", Message(Generate("MonthlyAttendanceReport.aspx?ReportName=Monthly%20Basic%20Report&ReportType=Basic%20Report", new Dictionary<string, string>(Dates("2025-03-05", "2025-03-03", false)) { ["drp_ReportType"] = "Basic Report" })));
+            Assert.Equal("This report can be generated for maximum 31 days.", Message(Generate("MonthlyAttendanceReport.aspx?ReportName=Monthly%20Basic%20Report&ReportType=Basic%20Report", new Dictionary<string, string>(Dates("2025-03-01", "2025-04-01", false)) { ["drp_ReportType"] = "Basic Report" })));
         }
 
         [Fact]
@@ -112,6 +113,7 @@ namespace eTimeMate.Tests
             var row = Rows(b, "WorkDuration").Single();
             Assert.Equal(new[] { "2", "5", "03-Mon", "P", "A" }, new[] { row["PresentCount"], row["AbsentCount"], row["Day3"], row["Day3Status"], row["Day5Status"] });
             Assert.Equal("Month should not be greater than Current Date.", Message(Generate("WeeklyAttendanceReport.aspx", new Dictionary<string, string> { ["RadMonthYearPicker1"] = "2099-01", ["drp_week"] = "1" })));
+            Assert.Equal("Selected week does not exist in this month.", Message(Generate("WeeklyAttendanceReport.aspx", new Dictionary<string, string> { ["RadMonthYearPicker1"] = "2025-02", ["drp_week"] = "5" })));
         }
 
         [Fact]
@@ -144,6 +146,7 @@ namespace eTimeMate.Tests
         {
             var rows = Rows(Generate("GraphicalReport.aspx?ReportName=Employee%20Graph%20Report", Dates("2025-03-03", "2025-03-05")), "EmployeeGraphicalReport");
             Assert.Equal(new[] { "Absent", "Late Coming", "Present", "Present" }, rows.Select(r => r["Status"]).OrderBy(s => s));
+            Assert.Equal("Please select ToDate.", Message(Generate("GraphicalReport.aspx?ReportName=Employee%20Graph%20Report", Dates("2025-03-03", "", false))));
         }
 
         [Fact]

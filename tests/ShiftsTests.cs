@@ -93,9 +93,15 @@ namespace eTimeMate.Tests
         [Fact]
         public void ShiftAddedThroughThePopupIsStoredListedReloadedAndDeleted()
         {
-            var save = Save("AddEditshiftDetails.aspx?ShiftId=0", V("txt_ShiftName", "Morning " + Run, "txt_ShiftCode", "T8M" + Run, "Schedule", "rbtn_ShiftScheduleStatic",
-                "dtp_BeginTime", "06:00", "Dtp_EndTime", "14:00", "chk_IsBreak1", "on", "dtp_Break1BeginTime", "10:00", "dtp_Break1EndTime", "10:30", "chk_GraceTime", "on", "mtxt_GraceTime", "10"));
+            var values = V("txt_ShiftName", "Morning " + Run, "txt_ShiftCode", "T8M" + Run, "Schedule", "rbtn_ShiftScheduleStatic",
+                "dtp_BeginTime", "06:00", "Dtp_EndTime", "14:00", "chk_IsBreak1", "on", "dtp_Break1BeginTime", "10:00", "dtp_Break1EndTime", "10:30", "chk_GraceTime", "on", "mtxt_GraceTime", "10");
+            var save = Save("AddEditshiftDetails.aspx?ShiftId=0", values);
             Assert.Contains("CloseAndRebind();", save.Html);
+            values["txt_ShiftName"] = "Again " + Run;
+            Assert.Contains("Shift Code is already exists", Save("AddEditshiftDetails.aspx?ShiftId=0", values).Html);
+            values["mtxt_GraceTime"] = "";
+            Assert.Contains("Grace Time must be whole numbers when selected.", Save("AddEditshiftDetails.aspx?ShiftId=0", values).Html);
+            Assert.Equal(1L, Count("Shifts WHERE ShiftCode='T8M" + Run + "'"));
             var id = Id("ShiftId FROM Shifts WHERE ShiftCode='T8M" + Run + "' AND BeginTime='06:00' AND EndTime='14:00' AND ShiftDuration=480 AND Break1=1 AND Break1Duration=30 AND GraceTime=10 AND ShiftScheduleType='Static' AND RecordStatus=1");
             Assert.Contains("value=\"Morning " + Run + "\"", Open("AddEditshiftDetails.aspx?ShiftId=" + id).Html);
             Assert.Contains("<td>Morning " + Run + "</td><td>T8M" + Run + "</td><td>06:00</td><td>14:00</td><td>480</td>", Open("Shifts.aspx").Html);
@@ -191,6 +197,8 @@ namespace eTimeMate.Tests
             Assert.Equal("05:" + shift + ",06:" + shift + ",07:1", Db.Scalar("SELECT GROUP_CONCAT(CONCAT(DATE_FORMAT(ShiftDate, '%d'), ':', ShiftId) ORDER BY ShiftDate) FROM DepartmentShifts WHERE DepartmentId=1 AND YEAR(ShiftDate)=" + Y));
             Assert.Contains(Alert("Please select From Date"), GridSave(b, "Grid_DepartmentShift", null, V("drp_Department", "1", "drp_Shift", shift, "DTP_FromDate", "", "DTP_ToDate", Y + "-05-09")).Html);
             var id = Id("DepartmentShiftId FROM DepartmentShifts WHERE DepartmentId=1 AND ShiftDate='" + Y + "-05-05'");
+            Assert.Contains(Alert("From Date cannot be later than To Date"), GridSave(Open("DepartmentsShift.aspx"), "Grid_DepartmentShift", id, V("DTP_FromDate", Y + "-05-09", "DTP_ToDate", Y + "-05-08")).Html);
+            Assert.Equal(1L, Count("DepartmentShifts WHERE DepartmentShiftId=" + id));
             Assert.Contains(Alert("Department Shift Deleted Successfully."), Delete("DepartmentsShift.aspx", "Grid_DepartmentShift", id, 7).Html);
             Assert.Equal(2L, Count("DepartmentShifts WHERE DepartmentId=1 AND YEAR(ShiftDate)=" + Y));
         }
@@ -230,8 +238,8 @@ namespace eTimeMate.Tests
             var (shift, _, emp2, _) = Fixture.Value;
             var html = Upload("ImportEmployeeShift.aspx", "EmployeeCode,ShiftCode,FromDate,ToDate\r\nSHT2" + Run + ",T8" + Run + "," + Y + "-07-01," + Y + "-07-10\r\nSHT2" + Run + ",NONE," + Y + "-07-01," + Y + "-07-10\r\nNOBODY,T8" + Run + "," + Y + "-07-01," + Y + "-07-02\r\n");
             Assert.Contains("Total 1 Records Imported Successfully.", html);
-            html = Upload("ImportEmployeeShiftMonthWise.aspx", "EmployeeCode,01-Tue,02-Wed,03-Thu\r\nSHT2" + Run + ",WO,,T8" + Run + "\r\n", "drp_Month", "07", "drp_Year", Y);
-            Assert.Contains("Total 1 Records Imported Successfully.", html);
+            html = Upload("ImportEmployeeShiftMonthWise.aspx", "EmployeeCode,01-Tue,02-Wed,03-Thu\r\nSHT2" + Run + ",WO,,T8" + Run + "\r\nSHTM" + Run + ",WO\r\n", "drp_Month", "07", "drp_Year", Y);
+            Assert.Contains("Total 2 Records Imported Successfully.", html);
             Assert.Equal("1:07-01..07-01," + shift + ":07-02..07-02," + shift + ":07-03..07-03," + shift + ":07-04..07-10", Assigned(emp2).Replace(shift + ":12-01..12-01", "").TrimEnd(','));
         }
 
@@ -250,6 +258,12 @@ namespace eTimeMate.Tests
             Assert.Equal(shift + ":08-01..08-02,1:08-03..08-03," + shift + ":08-04..08-05", Assigned(emp1, 8));
             b.Post(V("drp_Month", "08", "drp_Year", Y, "txt_EmployeeCode", "NOBODY" + Run), button: "btn_Go");
             Assert.DoesNotContain("SHT1" + Run, b.Html);
+            Db.Execute("DELETE FROM EmployeeShift WHERE EmployeeId=" + emp1);
+
+            // A shift assigned from the previous month on covers the month's first days.
+            Db.Execute("INSERT INTO EmployeeShift(EmployeeId, ShiftId, ShiftDate, ToDate, ShiftType) VALUES(" + emp1 + ", " + shift + ", '" + Y + "-07-30', '" + Y + "-08-02', 'Shift')");
+            b.Post(V("drp_Month", "08", "drp_Year", Y, "txt_EmployeeCode", "SHT1" + Run), button: "btn_Go");
+            Assert.Matches("<td[^>]*>SHT1" + Run + "</td>(" + cells + "[^<]*</td>){3}(" + cells + "T8" + Run + "</td>){2}" + cells + "NS</td>", b.Html);
             Db.Execute("DELETE FROM EmployeeShift WHERE EmployeeId=" + emp1);
         }
 
@@ -298,6 +312,9 @@ namespace eTimeMate.Tests
             Assert.Contains(Alert("Department Multi Shift Assigned Successfully."), b.Html);
             Assert.Equal(2L, Count("MultiShiftDepartmentShift WHERE DepartmentId=1 AND YEAR(Shiftdate)=" + Y + " AND MultiShiftId1=1 AND MultiShiftId2=" + multi + " AND MultiShiftId9=1"));
             Assert.Contains("04-Aug-" + Y + "</td><td>NS</td><td>D" + Run + "</td><td>NS</td>", Open("DepartmentsMultiShift.aspx").Html);
+            var day = Id("MultiShiftDepartmentShiftId FROM MultiShiftDepartmentShift WHERE DepartmentId=1 AND Shiftdate='" + Y + "-08-04'");
+            Assert.Contains(Alert("Department Multi Shift Assigned Successfully."), GridSave(Open("DepartmentsMultiShift.aspx"), "Grid_DepartmentMultiShift", day, V("DTP_FromDate", Y + "-08-06", "DTP_ToDate", Y + "-08-06")).Html);
+            Assert.Equal("05,06", Id("GROUP_CONCAT(DATE_FORMAT(Shiftdate, '%d') ORDER BY Shiftdate) FROM MultiShiftDepartmentShift WHERE DepartmentId=1 AND YEAR(Shiftdate)=" + Y));
 
             var a = Open("AssignEmployeeMultiShift.aspx");
             a.Post(V(nine.Concat(new[] { a.Name("dtp_FromDate"), Y + "-09-01", a.Name("dtp_ToDate"), Y + "-09-30", "Grid_Employee$ctl00$" + Row(a, "Grid_Employee", "SHTM" + Run) + "$c0", "on" }).ToArray()), button: "btn_AssignEmployeeShift");
