@@ -70,6 +70,7 @@ namespace eTimeMate.Tests
             Assert.Contains("18:05", html);
             Assert.Contains("G" + Run, html);
             Assert.Contains("No Device Logs exists.", Report("DeviceLogsReport.aspx?ReportName=Log%20Report", Single, V("dtp_FromDate", "2025-03-12", "dtp_ToDate", "2025-03-12")).Html);
+            Assert.Contains("Please select ToDate.", Report("DeviceLogsReport.aspx?ReportName=Log%20Report", Single, V("dtp_ToDate", "")).Html);
         }
 
         [Fact]
@@ -93,8 +94,10 @@ namespace eTimeMate.Tests
         [Fact]
         public void EmployeeDetailsReportListsWorkingEmployeesInTheViewerAndAsCsv()
         {
+            Db.Execute("UPDATE Employees SET BloodGroup='O+' WHERE EmployeeCode='" + Single + "'");
             var html = Viewer(Report("EmployeeDetailsReport.aspx?Status=Working", Single));
             Assert.Contains("Employee Details Report(Working)", html);
+            Assert.Contains("<td>O+</td>", html);
             Assert.Contains("Meera " + Run, html);
             var csv = Report("EmployeeDetailsReport.aspx?Status=Working", Single, button: "btn_GenerateExcel").Html;
             Assert.Contains("Default," + Single + ",Meera " + Run + ",Female,", csv);
@@ -135,7 +138,7 @@ namespace eTimeMate.Tests
         {
             var csv = Report("Leave/ODFormatReport.aspx?ReportName=OD", Single, V("drp_LeaveType", format)).Html;
             Assert.Contains(string.Format(line, Single, Run), csv);
-            if (format != "OD format") Assert.Contains(",COFF,,11/Mar/2025,12/Mar/2025,WDAY,WDAY,8,8,16,2,DAYS,16,AUTH,", csv);
+            if (format != "OD format") Assert.Contains(",COFF,,11/Mar/2025,12/Mar/2025,WDAY,WDAY,8,16,2,DAYS,16,,AUTH,", csv);
         }
 
         [Fact]

@@ -42,7 +42,7 @@ public class Candidates : System.Web.UI.Page, System.Web.SessionState.IRequiresS
     }
     
     protected void Page_Load(object sender, System.EventArgs e) {
-        
+        this.CheckLoginUserPermission();
     }
     
     protected void Grid_Candidate_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e) {
@@ -187,6 +187,14 @@ public class Candidates : System.Web.UI.Page, System.Web.SessionState.IRequiresS
         if ((System.IO.File.Exists(CandidateResumeServerPath) == false)) {
             strExtn = ".docx";
             CandidateResumeServerPath = Server.MapPath(("~/CandidateResumes/" + (CandidateName + ".docx")));
+        }
+        if ((System.IO.File.Exists(CandidateResumeServerPath) == false)) {
+            string[] resumeFiles = System.IO.Directory.GetFiles(Server.MapPath("~/CandidateResumes/"), (CandidateName + ".*"));
+            if ((resumeFiles.Length == 0)) {
+                return;
+            }
+            CandidateResumeServerPath = resumeFiles[0];
+            strExtn = System.IO.Path.GetExtension(CandidateResumeServerPath);
         }
         Response.Clear();
         Response.ContentType = "application/octet-stream";

@@ -137,13 +137,13 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
             {
                 objRow.EmployeePhoto = "File:\\\\" + AppDomain.CurrentDomain.BaseDirectory + "Employee Photos\\noPhoto.jpg";
             }
-            objRow.BloodGroup = objDR["DepartmentSName"].ToString();
+            objRow.BloodGroup = objDR["BloodGroup"].ToString();
             objRow.FatherName = objDR["FatherName"].ToString();
             objRow.MotherName = objDR["MotherName"].ToString();
-            objRow.DOB = Convert.ToDateTime(objDR["DOB"]).ToString("dd-MMM-yyyy");
-            objRow.DOJ = Convert.ToDateTime(objDR["DOJ"]).ToString("dd-MMM-yyyy");
-            objRow.DOC = Convert.ToDateTime(objDR["DOC"]).ToString("dd-MMM-yyyy");
-            objRow.DOR = Convert.ToDateTime(objDR["DOR"]).ToString("dd-MMM-yyyy");
+            objRow.DOB = objDR["DOB"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOB"]).ToString("dd-MMM-yyyy");
+            objRow.DOJ = objDR["DOJ"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOJ"]).ToString("dd-MMM-yyyy");
+            objRow.DOC = objDR["DOC"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOC"]).ToString("dd-MMM-yyyy");
+            objRow.DOR = objDR["DOR"] == System.DBNull.Value ? "" : Convert.ToDateTime(objDR["DOR"]).ToString("dd-MMM-yyyy");
             objRow.Email = objDR["Email"].ToString();
             objRow.ContactNo = objDR["ContactNo"].ToString();
             objRow.Gender = objDR["Gender"].ToString();
@@ -245,10 +245,10 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
 
             if (objDR["FRINExpireOn"].ToString() == "" || objDR["FRINExpireOn"].ToString().Contains("1900")) FINExpireOn = "";
             else FINExpireOn =Convert.ToDateTime(objDR["FRINExpireOn"]).ToString("dd-MMM-yyyy");
-            str = str + objDR["CompanySName"] + "," + objDR["EmployeeCode"] + "," + objDR["EmployeeName"] + "," + objDR["Gender"] + "," +
-                          objDR["Email"] + "," + objDR["Nationality"] + "," + objDR["EmployementType"] + "," + objDR["Designation"] +
-                        "," + objDR["DutiesAndResponsibilities"] + "," + objDR["PANNo"] + "," + FINExpireOn + "," + objDR["VoterIdNo"] + "," + PassPortExpireOn +
-                            "," + duration + "," + objDR["Location"] + "," + DOJDate + "," + DOR;
+            str = str + CsvField(objDR["CompanySName"]) + "," + CsvField(objDR["EmployeeCode"]) + "," + CsvField(objDR["EmployeeName"]) + "," + CsvField(objDR["Gender"]) + "," +
+                          CsvField(objDR["Email"]) + "," + CsvField(objDR["Nationality"]) + "," + CsvField(objDR["EmployementType"]) + "," + CsvField(objDR["Designation"]) +
+                        "," + CsvField(objDR["DutiesAndResponsibilities"]) + "," + CsvField(objDR["PANNo"]) + "," + FINExpireOn + "," + CsvField(objDR["VoterIdNo"]) + "," + PassPortExpireOn +
+                            "," + duration + "," + CsvField(objDR["Location"]) + "," + DOJDate + "," + DOR;
 
             EmployeeShiftManagement objEmployeeShiftManage = new EmployeeShiftManagement();
             objEmployeeShiftManage.GetEmployeeShiftDetailsByEmployeeId(Convert.ToInt64(objDR["EmployeeId"]));
@@ -292,7 +292,7 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
                     objELEMangage.GetEmployeeLeaveEntryCountByFinancialYear(Convert.ToString(objDR["EmployeeId"]), leaveTypecode, DateTime.Now.Year.ToString());
                     leaveCount = objELEMangage.getemployeeLeaveBalanceByLeaveTypeId(objDR["EmployeeCode"].ToString(), leaveTypecode, DateTime.Now.Year.ToString());
                     string prveLeaveCount = objELEMangage.getemployeeLeaveBalanceByLeaveTypeId(objDR["EmployeeCode"].ToString(), leaveTypecode, (DateTime.Now.Year - 1).ToString());
-                    leaveCount = (Convert.ToDouble(leaveCount) + Convert.ToDouble(prveLeaveCount)).ToString();
+                    if (leaveCount != "") leaveCount = (Convert.ToDouble(leaveCount) + (prveLeaveCount == "" ? 0 : Convert.ToDouble(prveLeaveCount))).ToString();
 
                 }
                 objELEMangage.GetEmployeeLeaveCreditedByYear(Convert.ToString(objDR["EmployeeId"]), leaveTypecode, DateTime.Now.Year.ToString());
@@ -303,15 +303,15 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
         }
       str = CSVstr + Environment.NewLine + str;
       string sfilename = "EmployeeDetails.csv";
-      if (System.IO.File.Exists(Server.MapPath("~/FileUpload_PostedFile//") + sfilename))
-         System.IO.File.Delete(Server.MapPath("~/FileUpload_PostedFile//") + sfilename);
-      System.IO.File.WriteAllText(Server.MapPath("~/FileUpload_PostedFile//") + sfilename, str);
+      string csvFilePath = Server.MapPath("~/FileUpload_PostedFile//") + Guid.NewGuid().ToString("N") + "_" + sfilename;
+      System.IO.File.WriteAllText(csvFilePath, str);
 
       Response.Clear();
       
       Response.ContentType = "application/CSV";
       Response.AddHeader("content-disposition", "attachment; filename=\"" + sfilename + "\"");
-      Response.WriteFile(Server.MapPath("~/FileUpload_PostedFile//") + sfilename);
+      Response.WriteFile(csvFilePath, true);
+      System.IO.File.Delete(csvFilePath);
       Response.End();
 
    }
@@ -378,6 +378,12 @@ private void OpenWindow()
       strFilter = strFilter + " EmployeeId>0";
       return strFilter;
 
+   }
+   private static string CsvField(object value)
+   {
+      string s = Convert.ToString(value);
+      if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0) return s;
+      return "\"" + s.Replace("\"", "\"\"") + "\"";
    }
    private static string SqlEscape(string value)
    {

@@ -72,7 +72,8 @@ public partial class SMSLogs : System.Web.UI.Page
     public string GenerateFilterExpression()
     {
         string strFinalFilterExpression = "";
-        strFinalFilterExpression = " DownloadDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59# and ";
+        if (dtp_FromDate.SelectedDate.HasValue && dtp_ToDate.SelectedDate.HasValue)
+            strFinalFilterExpression = " DownloadDate between #" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00# and #" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59# and ";
         if (txt_EmployeeCode.Text.Trim() != "")
         {
             strFinalFilterExpression = strFinalFilterExpression + " Employees.EmployeeCode like '%" + txt_EmployeeCode.Text.Trim().Replace("'", "''") + "%' and ";
@@ -108,11 +109,12 @@ public partial class SMSLogs : System.Web.UI.Page
             EmployeeManagement objEmpMgt = new EmployeeManagement();
             string contactNumber = objEmpMgt.GetEmployeeContactNumberByEmployeeCode(empcode);
 
-            string url = objSMSSetting.SMSURL.Replace("$$UserName$$", objSMSSetting.UserName).Replace("$$Password$$", password).Replace("$$SenderId$$", objSMSSetting.SenderId).Replace("$$MobileNumber$$", contactNumber).Replace("$$MessageText$$", msg).Replace("##", "&");
+            string url = objSMSSetting.SMSURL.Replace("$$UserName$$", objSMSSetting.UserName).Replace("$$Password$$", password).Replace("$$SenderId$$", objSMSSetting.SenderId).Replace("$$MobileNumber$$", contactNumber).Replace("$$MessageText$$", Uri.EscapeDataString(msg)).Replace("##", "&");
 
             using (WebClient client = new WebClient())
             {
-                string htmlCode = client.DownloadString(url);
+                string htmlCode;
+                try { htmlCode = client.DownloadString(url); } catch (WebException ex) { htmlCode = ex.Message; }
                 int isSuccess = 0;
                 if (htmlCode.ToLower().Contains("invalid"))
                 {

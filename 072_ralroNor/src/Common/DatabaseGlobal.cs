@@ -90,7 +90,7 @@ namespace eTimeMate
         public const string vw_EmployeeFamilyMembers = "Select * from EmployeeFamilyMember";
         public const string vw_AuditLogDetails = "Select * from AuditLogDetails";
 
-        public const string vw_CanteenTimings = "SELECT CanteemTimingId, StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON StatusId = Canteen_Item.StatusId";
+        public const string vw_CanteenTimings = "SELECT CanteemTimingId, CanteenTimings.StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON CanteenTimings.StatusId = Canteen_Item.StatusId";
         public const string vw_EmployeesBios = "SELECT EmployeeBioId, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, EmployeesBio.EmployeeName as EmployeeDeviceName, Employees.EmployeeName,CompanyId,DepartmentId, Employees.EmployeeCodeInDevice,EmployeeCode FROM EmployeesBio RIGHT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice where Employees.RecordStatus=1";
         public const string vw_EmployeesBiosWithcompanyDepartment = "SELECT EmployeeBioId, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, EmployeesBio.EmployeeName AS EmployeeDeviceName, Employees.EmployeeName, Employees.CompanyId, Employees.DepartmentId, Employees.EmployeeCodeInDevice, Employees.EmployeeCode, DepartmentSName, CompanySName FROM ((EmployeesBio RIGHT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId WHERE (((Employees.RecordStatus)=1))";
 
@@ -632,11 +632,11 @@ namespace eTimeMate
 
             if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
                 ConnctToDB();
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && cmdText.Contains("where") == false)
+            else if (FilterExpression != "" && cmdText.ToLower().Contains("where") == false)
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -652,11 +652,11 @@ namespace eTimeMate
         {
             if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
                 ConnctToDB();
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && cmdText.Contains("where") == false)
+            else if (FilterExpression != "" && cmdText.ToLower().Contains("where") == false)
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -680,11 +680,11 @@ namespace eTimeMate
         {
             if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
                 ConnctToDB();
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.ToLower().Contains("where"))
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
-            else if (FilterExpression != "" && cmdText.Contains("where") == false)
+            else if (FilterExpression != "" && cmdText.ToLower().Contains("where") == false)
             {
                 cmdText = cmdText + " where " + FilterExpression;
             }
@@ -692,7 +692,7 @@ namespace eTimeMate
             cmdText = FilterCommand(cmdText);
             if (MaxRecords != 0)
             {
-                cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                cmdText = cmdText.Insert(cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase) + 6, " top " + MaxRecords.ToString());
             }
             OleDbCommand myOleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
             myOleDbCommand.CommandTimeout = 0;
@@ -726,10 +726,10 @@ namespace eTimeMate
                     if (booFound)
                         strValuesClause = strValuesClause + "#" + objDictionaryEntry.Value.ToString() + "#,";
                     else
-                        strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString() + "',";
+                        strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
                 }
                 else
-                    strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString() + "',";
+                    strValuesClause = strValuesClause + "'" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
 
             }
             strInsertClause = strInsertClause.Remove(strInsertClause.LastIndexOf(",")) + ") Values(";
@@ -741,7 +741,7 @@ namespace eTimeMate
         {
             if (DatabaseType == "SQL Server")
             {
-                strSQL = strSQL.Replace("#", "'");
+                strSQL = ReplaceHashOutsideQuotes(strSQL);
                 strSQL = strSQL.Replace("=true", "=1");
                 strSQL = strSQL.Replace("=false", "=0");
                 strSQL = strSQL.Replace("in(true,false)", "in(1,0)");
@@ -1140,6 +1140,20 @@ namespace eTimeMate
 
         }
 
+        private static string ReplaceHashOutsideQuotes(string strSQL)
+        {
+            char[] chars = strSQL.ToCharArray();
+            bool inQuote = false;
+            for (int i = 0; i < chars.Length; i++)
+            {
+                if (chars[i] == '\'')
+                    inQuote = !inQuote;
+                else if (chars[i] == '#' && !inQuote)
+                    chars[i] = '\'';
+            }
+            return new string(chars);
+        }
+
         protected string generateUpdateCommand(string TableName, Hashtable objHashtable, string FilterExpression)
         {
             string strSQL = string.Empty;
@@ -1155,10 +1169,10 @@ namespace eTimeMate
                     if (booFound)
                         strSQL = strSQL + objDictionaryEntry.Key.ToString() + "=#" + objDictionaryEntry.Value.ToString() + "#,";
                     else
-                        strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString() + "',";
+                        strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
                 }
                 else
-                    strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString() + "',";
+                    strSQL = strSQL + objDictionaryEntry.Key.ToString() + "='" + objDictionaryEntry.Value.ToString().Replace("'", "''") + "',";
 
             }
             strSQL = "Update " + TableName + " Set " + strSQL;
@@ -1196,9 +1210,9 @@ namespace eTimeMate
                     booFound = true;
                 }
                 if (DatabaseType == "MS Access" && booFound != false)
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
                 else
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
 
             }
             myOleDbCommand.ExecuteNonQuery();
@@ -1218,10 +1232,11 @@ namespace eTimeMate
             }
             strSQL = "Update " + TableName + " Set " + strSQL;
             strSQL = strSQL.Remove(strSQL.LastIndexOf(","));
+            strSQL = strSQL + " Where ";
             foreach (System.Collections.DictionaryEntry objDictionaryEntry1 in objFilterHashtable)
             {
 
-                strSQL = strSQL + " Where " + objDictionaryEntry1.Key.ToString() + "=@" + objDictionaryEntry1.Key.ToString() + " and ";
+                strSQL = strSQL + objDictionaryEntry1.Key.ToString() + "=@" + objDictionaryEntry1.Key.ToString() + " and ";
 
             }
             strSQL = strSQL.Remove(strSQL.LastIndexOf("and"));
@@ -1237,9 +1252,9 @@ namespace eTimeMate
                     booFound = true;
                 }
                 if (DatabaseType == "MS Access" && booFound != false)
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
                 else
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value);
             }
             foreach (System.Collections.DictionaryEntry objDictionaryEntry1 in objFilterHashtable)
             {
@@ -1249,9 +1264,9 @@ namespace eTimeMate
                     booFound = true;
                 }
                 if (DatabaseType == "MS Access" && booFound != false)
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), "#" + objDictionaryEntry1.Value.ToString() + "#");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), objDictionaryEntry1.Value);
                 else
-                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), "'" + objDictionaryEntry1.Value.ToString() + "'");
+                    myOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry1.Key.ToString(), objDictionaryEntry1.Value);
             }
             myOleDbCommand.ExecuteNonQuery();
         }

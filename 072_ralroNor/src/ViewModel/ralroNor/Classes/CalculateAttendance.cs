@@ -258,16 +258,16 @@ namespace ralroNor.Data_Access_Layler
             LeaveType = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate);
 
             if (EmployeesIds != "")
-                LeaveType = LeaveType + " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                LeaveType = LeaveType + " and EmployeeId in (" + EmployeesIds + ")";
 
-            LeaveType = LeaveType + " and EmployeeLeaveEntryId>0";
+            LeaveType = LeaveType + " and IsApproved=true and EmployeeLeaveEntryId>0";
 
             OverrideFilterExp = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
 
             if (EmployeesIds != "")
-                OverrideFilterExp = OverrideFilterExp + " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                OverrideFilterExp = OverrideFilterExp + " and Employees.EmployeeId in (" + EmployeesIds + ")";
 
-            OverrideFilterExp = OverrideFilterExp + " and EmployeeSpecialEntryId>0";
+            OverrideFilterExp = OverrideFilterExp + " and IsApproved=true and EmployeeSpecialEntryId>0";
 
             DepartmentsShift = " ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ";
 
@@ -288,9 +288,9 @@ namespace ralroNor.Data_Access_Layler
             EmployeeShift = DatewiseFilterExpressionwithFromDateAndTodate("", "Shiftdate", FromDate, ToDate);
 
             if (EmployeesIds != "")
-                EmployeeShift = EmployeeShift + " and EmployeeId in (" + EmployeesIds + ") and ";
+                EmployeeShift = EmployeeShift + " and EmployeeId in (" + EmployeesIds + ")";
 
-            EmployeeShift = EmployeeShift + " EmployeeShiftId>0";
+            EmployeeShift = EmployeeShift + " and EmployeeShiftId>0";
 
             GlobalCalculationFilterExp = " AttendanceDate between #" + Convert.ToDateTime(FromDate).AddDays(-5).ToString("yyyy-MM-dd") + "# and #" + Convert.ToDateTime(ToDate).AddDays(5).ToString("yyyy-MM-dd") + "# ";
 
@@ -410,7 +410,7 @@ namespace ralroNor.Data_Access_Layler
             try
             {
                 Global_EmployeeAttendanceEntry = new DataTable();
-                string sqlCmd = "select * from EmployeeAttendanceEntry where AttendanceDate between #" + Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "# and #" + Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "# and EmployeeId in(" + EmployeesIds + ")";
+                string sqlCmd = "select * from EmployeeAttendanceEntry where AttendanceDate between #" + Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "# and #" + Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) + "#" + (EmployeesIds != "" ? " and EmployeeId in(" + EmployeesIds + ")" : "");
                 dm.getDataGridRecordsWithSQL(sqlCmd, ref Global_EmployeeAttendanceEntry);
             }
             catch (Exception ex ) {
