@@ -234,25 +234,12 @@ public partial class EmployeesRestrictedHolidayEntry : System.Web.UI.Page
 
         //Save Into database
         EmployeeLeaveEntryManagement myEmployeeLeaveEntryManagement = new EmployeeLeaveEntryManagement();
-        EmployeeLeaveEntry myOriginalEntry = EmployeeLeaveEntryId > 0 ? myEmployeeLeaveEntryManagement.GetEmployeeLeaveEntryDetails(Convert.ToInt32(EmployeeLeaveEntryId)) : null;
+        EmployeeLeaveEntry myOriginalEntry = EmployeeLeaveEntryId > 0 ? myEmployeeLeaveEntryManagement.GetEmployeeLeaveEntryToRestore(EmployeeLeaveEntryId) : null;
         myEmployeeLeaveEntryManagement.DeleteEmployeeLeaveEntry(EmployeeLeaveEntryId);
         string OutMessage = myEmployeeLeaveEntryManagement.AssignEmployeeLeaveEntry(myEmployeeLeaveEntry, CommentStr);
         if (myOriginalEntry != null && !OutMessage.Contains("Success"))
         {
             //Restore the original entry when the new assignment is not saved
-            string OriginalDate = Convert.ToDateTime(myOriginalEntry.LeaveDate).ToString("yyyy-MM-dd");
-            myOriginalEntry.EmployeeCodes = new ArrayList();
-            myOriginalEntry.EmployeeIds = new ArrayList();
-            myOriginalEntry.EmployeeCodes.Add(myOriginalEntry.EmployeeCode);
-            myOriginalEntry.EmployeeIds.Add(myOriginalEntry.EmployeeId.ToString());
-            myOriginalEntry.LeaveStatus = LeaveStatus;
-            myOriginalEntry.LeaveDuration = 0;
-            myOriginalEntry.LeaveTypeId = 1;
-            myOriginalEntry.LeaveDate = OriginalDate;
-            myOriginalEntry.ToDate = OriginalDate;
-            myOriginalEntry.ApplicableSession = "All";
-            myOriginalEntry.LastModifiedBy = myUser.LoginName;
-            myOriginalEntry.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
             myEmployeeLeaveEntryManagement.AssignEmployeeLeaveEntry(myOriginalEntry, CommentStr);
         }
         OutMessage = OutMessage.Replace(Environment.NewLine, ".</br>");

@@ -250,18 +250,12 @@ public partial class EmployeesCompOffEntry : System.Web.UI.Page
         ObjCompOffEntry.Reason = txt_Remarks.Text;
         ObjCompOffEntry.ApplicableSession = "All";
         ObjCompOffEntry.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-        ralroNor.ClassObj.EmployeeLeaveEntry ObjOriginalEntry = EmployeeLeaveEntryId > 0 ? ObjEmployeesMgt.GetEmployeeLeaveEntryDetails(EmployeeLeaveEntryId) : null;
+        ralroNor.ClassObj.EmployeeLeaveEntry ObjOriginalEntry = EmployeeLeaveEntryId > 0 ? ObjEmployeesMgt.GetEmployeeLeaveEntryToRestore(EmployeeLeaveEntryId) : null;
         ObjEmployeesMgt.DeleteEmployeeLeaveEntry(EmployeeLeaveEntryId);
         string result = ObjEmployeesMgt.AssignEmployeeLeaveEntry(ObjCompOffEntry, "");
         if (ObjOriginalEntry != null && !result.Contains("Success"))
         {
             //Restore the original entry when the new assignment is not saved
-            ObjOriginalEntry.EmployeeCodes = new ArrayList { ObjOriginalEntry.EmployeeCode };
-            ObjOriginalEntry.EmployeeIds = new ArrayList { ObjOriginalEntry.EmployeeId.ToString() };
-            ObjOriginalEntry.LeaveStatus = Convert.ToDouble(ObjOriginalEntry.LeaveStatus).ToString("0.00");
-            ObjOriginalEntry.LeaveDate = Convert.ToDateTime(ObjOriginalEntry.LeaveDate).ToString("yyyy-MM-dd");
-            ObjOriginalEntry.ToDate = Convert.ToDateTime(ObjOriginalEntry.ToDate).ToString("yyyy-MM-dd");
-            ObjOriginalEntry.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
             ObjEmployeesMgt.AssignEmployeeLeaveEntry(ObjOriginalEntry, "");
         }
         result = result.Replace("No more leaves are available for this leave type", "No more CompOff are available");

@@ -1140,7 +1140,7 @@ namespace eTimeMate
 
         }
 
-        private static string ReplaceHashOutsideQuotes(string strSQL)
+        internal static string ReplaceHashOutsideQuotes(string strSQL)
         {
             char[] chars = strSQL.ToCharArray();
             bool inQuote = false;

@@ -427,7 +427,7 @@ namespace eTimeMate
 
             if (DatabaseType != "MS Access")
             {
-                strSQL = ReplaceHashOutsideQuotes(strSQL);
+                strSQL = DatabaseGlobal.ReplaceHashOutsideQuotes(strSQL);
             }
 
             if (DatabaseType == "SQL Server")
@@ -443,20 +443,6 @@ namespace eTimeMate
 
             
             return strSQL;
-        }
-
-        private static string ReplaceHashOutsideQuotes(string strSQL)
-        {
-            char[] chars = strSQL.ToCharArray();
-            bool inQuote = false;
-            for (int i = 0; i < chars.Length; i++)
-            {
-                if (chars[i] == '\'')
-                    inQuote = !inQuote;
-                else if (chars[i] == '#' && !inQuote)
-                    chars[i] = '\'';
-            }
-            return new string(chars);
         }
 
         protected string generateUpdateCommand(string TableName, Hashtable objHashtable, string FilterExpression)

@@ -73,6 +73,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 FromDate = (Convert.ToDateTime(AttendanceDate).Year - 1) + "-" + AttendanceMonth + "-" + EffectiveDate;
             }
+            string MonthFromDate = FromDate;
 
             DataRow[] objDR = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FromDate + "' and AttendanceDate<='" + ToDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PCL','ACL','L_CL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (objDR.Length > 0)
@@ -88,7 +89,7 @@ namespace ralroNor.Data_Access_Layler
             LateByCount = objDR.Length;
 
             ToDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            FromDate = (Convert.ToDateTime(AttendanceDate).Month == 1 && Convert.ToDateTime(AttendanceDate).Day < App_MasterSettings_AttendanceLockOn ? Convert.ToDateTime(AttendanceDate).Year - 1 : Convert.ToDateTime(AttendanceDate).Year).ToString() + "-" + AttendanceMonth + "-" + EffectiveDate;
+            FromDate = MonthFromDate;
             objDR = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FromDate + "' and AttendanceDate<='" + ToDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PCL','ACL','L_CL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (objDR.Length > 0)
             {
@@ -120,7 +121,7 @@ namespace ralroNor.Data_Access_Layler
             int EarlyByAdjusment = 0;
 
             ToDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            FromDate = (Convert.ToDateTime(AttendanceDate).Month == 1 && Convert.ToDateTime(AttendanceDate).Day < App_MasterSettings_AttendanceLockOn ? Convert.ToDateTime(AttendanceDate).Year - 1 : Convert.ToDateTime(AttendanceDate).Year).ToString() + "-" + AttendanceMonth + "-" + EffectiveDate;
+            FromDate = MonthFromDate;
             objDR = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FromDate + "' and AttendanceDate<='" + ToDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PL','L_MIL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (objDR.Length > 0)
             {
@@ -143,7 +144,7 @@ namespace ralroNor.Data_Access_Layler
             LateByMonthMins += LateByAdjusment;
 
             ToDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            FromDate = (Convert.ToDateTime(AttendanceDate).Month == 1 && Convert.ToDateTime(AttendanceDate).Day < App_MasterSettings_AttendanceLockOn ? Convert.ToDateTime(AttendanceDate).Year - 1 : Convert.ToDateTime(AttendanceDate).Year).ToString() + "-" + AttendanceMonth + "-" + EffectiveDate;
+            FromDate = MonthFromDate;
             objDR = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FromDate + "' and AttendanceDate<='" + ToDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PE','E_MIL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (objDR.Length > 0)
             {

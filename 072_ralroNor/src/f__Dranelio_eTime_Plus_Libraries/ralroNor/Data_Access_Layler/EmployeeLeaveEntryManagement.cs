@@ -1423,6 +1423,18 @@ namespace ralroNor.Data_Access_Layler
 
             return objEmployeeLeaveEntry;
         }
+        //The stored entry, ready to be assigned again when an edit that deleted it could not be saved
+        public EmployeeLeaveEntry GetEmployeeLeaveEntryToRestore(Int64 EmployeeLeaveEntryId)
+        {
+            EmployeeLeaveEntry objEmployeeLeaveEntry = GetEmployeeLeaveEntryDetails(EmployeeLeaveEntryId);
+            objEmployeeLeaveEntry.EmployeeCodes = new ArrayList { objEmployeeLeaveEntry.EmployeeCode };
+            objEmployeeLeaveEntry.EmployeeIds = new ArrayList { objEmployeeLeaveEntry.EmployeeId.ToString() };
+            objEmployeeLeaveEntry.LeaveStatus = Convert.ToDouble(objEmployeeLeaveEntry.LeaveStatus).ToString("0.00");
+            objEmployeeLeaveEntry.LeaveDate = Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).ToString("yyyy-MM-dd");
+            objEmployeeLeaveEntry.ToDate = Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).ToString("yyyy-MM-dd");
+            objEmployeeLeaveEntry.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
+            return objEmployeeLeaveEntry;
+        }
 
 
         public string getemployeeLeaveBalanceByLeaveTypeId(string EmployeeCode, string LeaveTypeId, string Year)

@@ -99,7 +99,7 @@ public partial class EditEmployeeLeaveEntry : System.Web.UI.Page
         objEmployeeLeaveentry.Reason = txt_Remarks.Text;
         objEmployeeLeaveentry.ApplicableSession = rbtnlist_DayType.SelectedValue == "1.00" ? "All" : drp_Session.SelectedItem.Value;
         objEmployeeLeaveentry.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-        EmployeeLeaveEntry objOriginalEntry = EmployeeLeaveEntryId > 0 ? objEmployeeLeaveentryManagement.GetEmployeeLeaveEntryDetails(EmployeeLeaveEntryId) : null;
+        EmployeeLeaveEntry objOriginalEntry = EmployeeLeaveEntryId > 0 ? objEmployeeLeaveentryManagement.GetEmployeeLeaveEntryToRestore(EmployeeLeaveEntryId) : null;
         objEmployeeLeaveentryManagement.DeleteEmployeeLeaveEntry(EmployeeLeaveEntryId);
 
         string msg = "";
@@ -118,12 +118,6 @@ public partial class EditEmployeeLeaveEntry : System.Web.UI.Page
             if (objOriginalEntry != null)
             {
                 //Restore the original entry when the new assignment is not saved
-                objOriginalEntry.EmployeeCodes = new ArrayList { objOriginalEntry.EmployeeCode };
-                objOriginalEntry.EmployeeIds = new ArrayList { objOriginalEntry.EmployeeId.ToString() };
-                objOriginalEntry.LeaveStatus = Convert.ToDouble(objOriginalEntry.LeaveStatus).ToString("0.00");
-                objOriginalEntry.LeaveDate = Convert.ToDateTime(objOriginalEntry.LeaveDate).ToString("yyyy-MM-dd");
-                objOriginalEntry.ToDate = Convert.ToDateTime(objOriginalEntry.ToDate).ToString("yyyy-MM-dd");
-                objOriginalEntry.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
                 if (startMonth.Month > 1)
                     objEmployeeLeaveentryManagement.AssignEmployeeLeaveEntryForFinalcialYear(objOriginalEntry, "");
                 else
