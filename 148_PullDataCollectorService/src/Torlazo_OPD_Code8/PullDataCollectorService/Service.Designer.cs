@@ -205,7 +205,7 @@ namespace PushDataCollectorService
                                     {
                                         fileDevice.Delete();
                                         AddInfoLog("File Deleted");
-                                        if (System.Convert.ToBoolean(objParallelDatabaseExport.IsParallelDatabaseExport))
+                                        if (objParallelDatabaseExport != null && System.Convert.ToBoolean(objParallelDatabaseExport.IsParallelDatabaseExport))
                                         {
                                             var LogLines = objSQLStringBuilderDevices.ToString().Split('\n');
                                             GetDevicesDatatable();
@@ -520,6 +520,7 @@ namespace PushDataCollectorService
                                         {
                                             log.Info("Error-" + System.DateTime.Now.ToString() + "-Data Collector Windows Service(timer1_Elapsed)--->" + ex.Message);
                                         }
+                                        continue;
                                     }
 
                                     file.Delete();
@@ -758,6 +759,7 @@ namespace PushDataCollectorService
                             {
                                 log.Info("Error-" + System.DateTime.Now.ToString() + "-Data Collector Windows Service(timer1_Elapsed)--->" + ex.Message);
                             }
+                            continue;
                         }
                         file.Delete();
                         AddInfoLog("File Deleted");
@@ -1098,7 +1100,8 @@ namespace PushDataCollectorService
         #region "Parallel Database Changes"
         public void GetParallelDatabaseDetails()
         {
-            System.Data.OleDb.OleDbConnection objDatabaseConnection = new System.Data.OleDb.OleDbConnection(MainConnectionString);
+            using (System.Data.OleDb.OleDbConnection objDatabaseConnection = new System.Data.OleDb.OleDbConnection(MainConnectionString))
+            {
             objDatabaseConnection.Open();
             System.Data.OleDb.OleDbCommand objOleDbCommand = new System.Data.OleDb.OleDbCommand("select * from ParallelDatabaseExportDetails", objDatabaseConnection);
             System.Data.OleDb.OleDbDataReader objOleDbDataReader = objOleDbCommand.ExecuteReader();
@@ -1159,6 +1162,8 @@ namespace PushDataCollectorService
             }
             objOleDbDataReader.Close();
             objOleDbCommand.Dispose();
+            objDatabaseConnection.Close();
+            }
         }
 
         private void InsertParallelDatabaseLogs(string EmployeeCode, string LogDate, string DownloadDate, string punchDirection, string WorkCode, string DeviceId, string DeviceName)
@@ -1295,6 +1300,8 @@ namespace PushDataCollectorService
             insertCommand += objParallelDatabaseExport.LogDateTimeMappedField.Trim() != "" ? LogDateTimeMapped + "," : "";
             insertCommand += objParallelDatabaseExport.LogTimeMappedField.Trim() != "" ? "'" + LogTimeMapped + "'," : "";
             insertCommand += objParallelDatabaseExport.RFIDMappedField.Trim() != "" ? AddParameterValue(insertValues, RFIDCardNumberInt) + "," : "";
+            insertCommand += objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "" ? AddParameterValue(insertValues, RFIDIssueNo + RFIDCardNumberInt) + "," : "";
+            insertCommand += objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "" ? AddParameterValue(insertValues, RFIDIssueNo) + "," : "";
             insertCommand += objParallelDatabaseExport.DeviceNameMappedField.Trim() != "" ? AddParameterValue(insertValues, DeviceName) + "," : "";
             insertCommand += objParallelDatabaseExport.DeviceIdMappedField.Trim() != "" ? AddParameterValue(insertValues, DeviceId) + "," : "";
             insertCommand += objParallelDatabaseExport.PunchDirectionMappedField.Trim() != "" ? AddParameterValue(insertValues, punchDirection) + "," : "";
@@ -1347,7 +1354,7 @@ namespace PushDataCollectorService
 
             if (Command.EndsWith("where "))
             {
-                Command = Command.Remove(Command.LastIndexOf("where"));
+                Command += "1=0";
             }
             if (Command.EndsWith("and "))
             {
