@@ -49,7 +49,7 @@ namespace eTimeMate.Tests
         }
 
         // Runs a job against a single-row settings table and puts the given columns back afterwards.
-        private static void Restoring(string table, string columns, Action job)
+        internal static void Restoring(string table, string columns, Action job)
         {
             var names = columns.Split(',');
             var values = names.Select(c => Db.Scalar("SELECT " + c + " FROM " + table)).ToList();

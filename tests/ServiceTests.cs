@@ -19,14 +19,14 @@ namespace eTimeMate.Tests
 
         public void Dispose()
         {
-            Db.Execute("DELETE FROM Employees WHERE EmployeeCodeInDevice LIKE 'T16%'");
+            Db.Execute("DELETE FROM Employees WHERE EmployeeCodeInDevice LIKE 'T16%'; DELETE FROM EmployeesBio WHERE EmployeeCodeInDevice LIKE 'T16%'; DROP TABLE IF EXISTS ParallelLogs_T16");
             if (Directory.Exists(dir))
                 Directory.Delete(dir, true);
         }
 
         // Copies the service's bin with a WebPath.txt naming a new site folder, drops the file into
-        // its DeviceLogs and runs the service until the file is consumed; returns the site folder.
-        private string Run(string fileName, string lines)
+        // its DeviceLogs and runs the service until the file is consumed (and until holds); returns the site folder.
+        private string Run(string fileName, string lines, Func<bool> until = null)
         {
             var root = AppContext.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "148_PullDataCollectorService")))
@@ -43,24 +43,33 @@ namespace eTimeMate.Tests
             File.WriteAllText(file, lines);
             using var service = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "PullDataCollectorService.exe") + "\" --console") { RedirectStandardOutput = true });
             service.BeginOutputReadLine();
-            for (int i = 0; i < 60 && File.Exists(file); i++)
+            for (int i = 0; i < 60 && (File.Exists(file) || until?.Invoke() == false); i++)
                 Thread.Sleep(1000);
             service.Kill();
             service.WaitForExit();
             return site;
         }
 
-        // The month's table is new: the service creates it and still stores the first punch.
+        // The month's table is new: the service creates it and still stores the first punch. Parallel export
+        // is on, into a table of this database with the RFID issue number mapped and no uniqueness flag set:
+        // each punch is copied there too, not only the table's first.
         [Fact]
         public void PushedPunchesLandInTheMonthlyDeviceLogsTable()
         {
-            Run("9601_77_2001-01-31 18-00-00",
-                "9601,2001-01-31 18:00:00,T16A1,2001-01-31 09:00:00,in,in,0,0,FP\n" +
-                "9601,2001-01-31 18:00:00,T16A2,2001-01-31 09:05:00,in,in,0,0,FP\n" +
-                "9601,2001-01-31 18:00:00,T16A1,2001-01-31 17:30:00,out,out,0,0,FP\n");
+            Db.Execute("CREATE TABLE ParallelLogs_T16 (UserId VARCHAR(50), LogDateTime DATETIME, IssueNo VARCHAR(10)); INSERT INTO EmployeesBio (EmployeeCodeInDevice, CardNumber) VALUES ('T16A1', '5001'), ('T16A2', '5002')");
+            AdminTests.Restoring("ParallelDatabaseExportDetails", "IsParallelDatabaseExport,Authentication,DatabaseServer,DatabaseName,UserName,DatabasePassword,TableNameMappedField,EmployeeCodeMappedField,LogDateTimeMappedField,RFIDIssueNoMappedField", () =>
+            {
+                Db.Execute("UPDATE ParallelDatabaseExportDetails SET IsParallelDatabaseExport=1, Authentication='SQL Server Authentication', DatabaseServer='127.0.0.1,3307', DatabaseName='etimemate_test', UserName='etimemate', DatabasePassword='etimemate',"
+                    + " TableNameMappedField='ParallelLogs_T16', EmployeeCodeMappedField='UserId', LogDateTimeMappedField='LogDateTime', RFIDIssueNoMappedField='IssueNo'");
+                Run("9601_77_2001-01-31 18-00-00",
+                    "9601,2001-01-31 18:00:00,T16A1,2001-01-31 09:00:00,in,in,0,0,FP\n" +
+                    "9601,2001-01-31 18:00:00,T16A2,2001-01-31 09:05:00,in,in,0,0,FP\n" +
+                    "9601,2001-01-31 18:00:00,T16A1,2001-01-31 17:30:00,out,out,0,0,FP\n", () => Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM ParallelLogs_T16")) == 3);
+            });
             Assert.Equal(3L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM DeviceLogs_1_2001 WHERE DeviceId=9601 AND UserId LIKE 'T16A%'")));
             Assert.Equal("out", Db.Scalar("SELECT Direction FROM DeviceLogs_1_2001 WHERE UserId='T16A1' AND LogDate='2001-01-31 17:30:00'"));
             Assert.Equal(2L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM Employees WHERE EmployeeCodeInDevice LIKE 'T16A%' AND EmployeeAddedFromService=1")));
+            Assert.Equal("T16A1 09:00:00 1,T16A2 09:05:00 1,T16A1 17:30:00 1", Db.Scalar("SELECT GROUP_CONCAT(CONCAT(UserId, ' ', TIME(LogDateTime), ' ', IssueNo) ORDER BY LogDateTime) FROM ParallelLogs_T16"));
         }
 
         [Fact]
