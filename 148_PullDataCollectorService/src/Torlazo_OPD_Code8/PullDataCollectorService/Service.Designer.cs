@@ -1291,6 +1291,7 @@ namespace PushDataCollectorService
             insertCommand += objParallelDatabaseExport.ReservedField3MappedField.Trim() != "" ? objParallelDatabaseExport.ReservedField3MappedField.Trim() + "," : "";
             insertCommand = insertCommand.Remove(insertCommand.LastIndexOf(","));
 
+            string RFIDNoWithIssueNoInt = RFIDIssueNo.ToString() + RFIDCardNumberInt.ToString();
             System.Collections.Generic.List<object> insertValues = new System.Collections.Generic.List<object>();
             insertCommand += ") Values(";
 
@@ -1300,7 +1301,7 @@ namespace PushDataCollectorService
             insertCommand += objParallelDatabaseExport.LogDateTimeMappedField.Trim() != "" ? LogDateTimeMapped + "," : "";
             insertCommand += objParallelDatabaseExport.LogTimeMappedField.Trim() != "" ? "'" + LogTimeMapped + "'," : "";
             insertCommand += objParallelDatabaseExport.RFIDMappedField.Trim() != "" ? AddParameterValue(insertValues, RFIDCardNumberInt) + "," : "";
-            insertCommand += objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "" ? AddParameterValue(insertValues, RFIDIssueNo + RFIDCardNumberInt) + "," : "";
+            insertCommand += objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "" ? AddParameterValue(insertValues, RFIDNoWithIssueNoInt) + "," : "";
             insertCommand += objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "" ? AddParameterValue(insertValues, RFIDIssueNo) + "," : "";
             insertCommand += objParallelDatabaseExport.DeviceNameMappedField.Trim() != "" ? AddParameterValue(insertValues, DeviceName) + "," : "";
             insertCommand += objParallelDatabaseExport.DeviceIdMappedField.Trim() != "" ? AddParameterValue(insertValues, DeviceId) + "," : "";
@@ -1344,8 +1345,6 @@ namespace PushDataCollectorService
             {
                 Command += objParallelDatabaseExport.RFIDMappedField + "=" + AddParameterValue(commandValues, RFIDCardNumberInt) + " and ";
             }
-
-            string RFIDNoWithIssueNoInt = RFIDIssueNo.ToString() + RFIDCardNumberInt.ToString();
 
             if (System.Convert.ToBoolean(objParallelDatabaseExport.IsRFIDNoWithIssueNoUnique))
             {
