@@ -3,4 +3,4 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v q eTimeMate.Web.csproj
-dotnet build -nologo -v q 148_PullDataCollectorService/PullDataCollectorService.csproj
+dotnet build -nologo -v q PullDataCollectorService/PullDataCollectorService.csproj

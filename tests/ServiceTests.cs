@@ -29,13 +29,13 @@ namespace eTimeMate.Tests
         private string Run(string fileName, string lines, Func<bool> until = null)
         {
             var root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "148_PullDataCollectorService")))
+            while (!Directory.Exists(Path.Combine(root, "PullDataCollectorService")))
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             var bin = Path.Combine(dir, "bin");
             var site = Path.Combine(dir, "site");
             Directory.CreateDirectory(bin);
             Directory.CreateDirectory(Path.Combine(site, "DeviceLogs"));
-            foreach (var f in Directory.GetFiles(Path.Combine(root, "148_PullDataCollectorService", "bin")))
+            foreach (var f in Directory.GetFiles(Path.Combine(root, "PullDataCollectorService", "bin")))
                 File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
             File.WriteAllText(Path.Combine(bin, "WebPath.txt"), site);
             File.Copy(Path.Combine(root, ".run", "testsite", "DatabaseSettings.txt"), Path.Combine(site, "DatabaseSettings.txt"));
