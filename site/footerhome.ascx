@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" Inherits="WebUserControl" %>
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="footerhome" %>
 <div class="footer">
     <asp:Label ID="lbl_CompanyName" runat="server" />
     <asp:Label ID="lbl_Address" runat="server" />

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-public class WebUserControl : System.Web.UI.UserControl
+public class footerhome : System.Web.UI.UserControl
 {
     protected System.Web.UI.WebControls.Label lbl_CompanyName;
     protected System.Web.UI.WebControls.Label lbl_Address;
