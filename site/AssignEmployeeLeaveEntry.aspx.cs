@@ -55,7 +55,7 @@ public partial class AssignEmployeeLeaveEntry : System.Web.UI.Page
         }
         DataGridManagement objDataGridManagement = new DataGridManagement();
         string rowcount = "0";
-        DataTable dt_Properties = objDataGridManagement.getDataGridRecordsWithMaxRecords("Employee", FilterExpression, (int)Convert.ToInt16(rowcount), "", "");
+        DataTable dt_Properties = objDataGridManagement.getDataGridRecordsWithMaxRecords("Employee", FilterExpression, Convert.ToInt16(rowcount), "", "");
         Grid_Employee.DataSource = dt_Properties;
         SetCustomText();
     }
@@ -188,7 +188,7 @@ public partial class AssignEmployeeLeaveEntry : System.Web.UI.Page
         string FromMonthFirstDay = "";
         string ToMonthLastDay = "";
         LeaveTypeManagement objLeaveTypeManagement = new LeaveTypeManagement();
-        LeaveType objLeaveType = objLeaveTypeManagement.GetLeaveTypeDetails((int)Convert.ToInt16(drp_LeaveType.SelectedValue));
+        LeaveType objLeaveType = objLeaveTypeManagement.GetLeaveTypeDetails(Convert.ToInt16(drp_LeaveType.SelectedValue));
         string strErrorInTextForLeaveType = "";
 
         EmployeeManagement objEmployeeManagement = new EmployeeManagement();
@@ -300,10 +300,10 @@ public partial class AssignEmployeeLeaveEntry : System.Web.UI.Page
             MessageBox("Please select at least one Employee.", "Failure");
             return;
         }
-        objEmployeeLeaveEntry.LeaveTypeId = (int)Convert.ToInt16(drp_LeaveType.SelectedValue);
+        objEmployeeLeaveEntry.LeaveTypeId = Convert.ToInt16(drp_LeaveType.SelectedValue);
         objEmployeeLeaveEntry.LeaveDate = dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd");
         objEmployeeLeaveEntry.ToDate = dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd");
-        objEmployeeLeaveEntry.IsApproved = (int)Convert.ToInt16(chk_IsApproved.Checked);
+        objEmployeeLeaveEntry.IsApproved = Convert.ToInt16(chk_IsApproved.Checked);
         objEmployeeLeaveEntry.ApprovedBy = chk_IsApproved.Checked ? txt_ApprovedBy.Text.Trim() : "";
         objEmployeeLeaveEntry.Remarks = txt_Remarks.Text;
         objEmployeeLeaveEntry.LastModifiedBy = objSystemUser.LoginName;

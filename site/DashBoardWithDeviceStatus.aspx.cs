@@ -163,7 +163,7 @@ public class DashBoardWithDeviceStatus : Page
         string Maxrecords = "0";
 
         string Selclause = "LastPing>='" + System.DateTime.Now.AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss")+"'";
-        DataTable DT = DG.getDataGridRecordsWithMaxRecords("Device", Selclause, (int)Convert.ToInt16(Maxrecords), "", "");
+        DataTable DT = DG.getDataGridRecordsWithMaxRecords("Device", Selclause, Convert.ToInt16(Maxrecords), "", "");
 
         Grid_Device.DataSource = DT;
     }
@@ -174,7 +174,7 @@ public class DashBoardWithDeviceStatus : Page
         string Maxrecords = "0";
 
         string Selclause = "(LastPing<='" + System.DateTime.Now.AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss") + "'  or LastPing is null)";
-        DataTable DT = DG.getDataGridRecordsWithMaxRecords("Device", Selclause, (int)Convert.ToInt16(Maxrecords), "", "");
+        DataTable DT = DG.getDataGridRecordsWithMaxRecords("Device", Selclause, Convert.ToInt16(Maxrecords), "", "");
         dg_DeviceDisconnected.DataSource = DT;
     }
 

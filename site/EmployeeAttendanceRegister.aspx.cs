@@ -229,7 +229,7 @@ public class EmployeeAttendanceRegister : System.Web.UI.Page, System.Web.Session
                                CompanySName = table2["CompanySName"].ToString(),
                                DepartmentSName = table2["DepartmentSName"].ToString(),
                                IsonSpecialOff = Convert.ToInt16(table1["IsonSpecialOff"].ToString()),
-                               StatusCode = Convert.ToString(table1["StatusCode"].ToString()),
+                               StatusCode = table1["StatusCode"].ToString(),
                                AttendanceDate = Convert.ToDateTime(table1["AttendanceDate"].ToString()),
                            };
         if (EmployeeList != null)

@@ -391,7 +391,7 @@ public class EmployeeShiftRegister : System.Web.UI.Page
             ObjShift.LastModifiedBy = ObjSysUser.LoginName;
             ObjShift.Shiftdate = Filter;
             ObjShift.ToDate = Filter;
-            ObjShift.ShiftId = (int)Convert.ToInt16(drp_Shift.SelectedValue);
+            ObjShift.ShiftId = Convert.ToInt16(drp_Shift.SelectedValue);
             ObjShift.ShiftType = "Shift";
             objEmployeeShift.AssignEmployeeShift(ObjShift, "");
 

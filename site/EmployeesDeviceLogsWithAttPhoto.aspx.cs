@@ -67,7 +67,7 @@ public partial class EmployeesDeviceLogsWithAttPhoto : System.Web.UI.Page
                
 
         string strDateFrom = drp_Year.Text + "-" + drp_Month.SelectedValue.ToString() + "-01 00:00";
-        string strDateTo = drp_Year.Text + "-" + drp_Month.SelectedValue.ToString() + "-" + DateTime.DaysInMonth((int)Convert.ToInt16(drp_Year.Text), (int)Convert.ToInt16(drp_Month.SelectedValue.ToString())).ToString() + @" 23:59";
+        string strDateTo = drp_Year.Text + "-" + drp_Month.SelectedValue.ToString() + "-" + DateTime.DaysInMonth(Convert.ToInt16(drp_Year.Text), Convert.ToInt16(drp_Month.SelectedValue.ToString())).ToString() + @" 23:59";
         string CurrentMonthTable = "DeviceLogs_" + Convert.ToDateTime(strDateFrom).Month + "_" + Convert.ToDateTime(strDateFrom).Year;
         ralroNor.Data_Access_Layler.DeviceManagement objDevice = new ralroNor.Data_Access_Layler.DeviceManagement();
         DataTable dt_DeviceLogHistory = new DataTable();
