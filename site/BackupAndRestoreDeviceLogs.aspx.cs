@@ -85,17 +85,17 @@ public class BackupAndRestoreDeviceLogs :System.Web.UI.Page,System.Web.SessionSt
         }
       
         string[] dataStringArray = resultStr.Split('\n');
-        if (this.chk_ClearLogRecords.Checked)
-        {
-            ralroNor.Data_Access_Layler.DeviceManagement dM = new ralroNor.Data_Access_Layler.DeviceManagement();
-            dM.DeleteDeviceLogs(conditionStr.Replace("Devices.", ""),dtp_FromDate.SelectedDate.Value,dtp_ToDate.SelectedDate.Value);
-        }
         string DeviceLogFileName = "DeviceLogs_" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "-" + dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd")+".bck";
         if (System.IO.File.Exists(Server.MapPath("FileUpload_PostedFile//") + DeviceLogFileName))
         {
             System.IO.File.Delete(Server.MapPath("FileUpload_PostedFile//") + DeviceLogFileName);
         }
         System.IO.File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + DeviceLogFileName, resultStr);
+        if (this.chk_ClearLogRecords.Checked)
+        {
+            ralroNor.Data_Access_Layler.DeviceManagement dM = new ralroNor.Data_Access_Layler.DeviceManagement();
+            dM.DeleteDeviceLogs(conditionStr.Replace("Devices.", ""),dtp_FromDate.SelectedDate.Value,dtp_ToDate.SelectedDate.Value);
+        }
 
 
         Response.Clear();
