@@ -5,7 +5,7 @@ using Xunit;
 namespace eTimeMate.Tests
 {
     // Device-log, leave, employee and multi-shift reports. Their data goes to Reports/ReportViewer.aspx
-    // through static state, so report tests share one collection and never run side by side.
+    // through the session (GlobalReportViewerClass); report tests share one collection.
     [Collection("ReportViewer")]
     public class OtherReportsTests
     {
@@ -99,8 +99,10 @@ namespace eTimeMate.Tests
             Assert.Contains("Employee Details Report(Working)", html);
             Assert.Contains("<td>O+</td>", html);
             Assert.Contains("Meera " + Run, html);
+            Db.Execute("INSERT INTO EmployeeShift(EmployeeId,ShiftId,ShiftDate,ToDate) SELECT EmployeeId,1,'2099-01-01','2099-01-31' FROM Employees WHERE EmployeeCode='" + Single + "'");
             var csv = Report("EmployeeDetailsReport.aspx?Status=Working", Single, button: "btn_GenerateExcel").Html;
             Assert.Contains("Default," + Single + ",Meera " + Run + ",Female,", csv);
+            Assert.Contains(",01-Jan-2024,,00,00,0,0,", csv);
             Assert.Contains("No Employee exists", Report("EmployeeDetailsReport.aspx?Status=Working", Single, V("drp_Status", "Resigned")).Html);
         }
 

@@ -251,9 +251,9 @@ public partial class Reports_EmployeeDetailsReport : System.Web.UI.Page
                             "," + duration + "," + CsvField(objDR["Location"]) + "," + DOJDate + "," + DOR;
 
             EmployeeShiftManagement objEmployeeShiftManage = new EmployeeShiftManagement();
-            objEmployeeShiftManage.GetEmployeeShiftDetailsByEmployeeId(Convert.ToInt64(objDR["EmployeeId"]));
+            int AssignedShiftId = objEmployeeShiftManage.GetEmployeeShiftDetailsByEmployeeId(Convert.ToInt64(objDR["EmployeeId"])).ShiftId;
             ShiftManagement objShiftManage = new ShiftManagement();
-            ralroNor.ClassObj.Shift sft = objShiftManage.GetShiftDetails(5);
+            ralroNor.ClassObj.Shift sft = objShiftManage.GetShiftDetails(AssignedShiftId > 0 ? AssignedShiftId : 5);
             string shiftTimeFrom = sft.BeginTime.Split(':')[0];
             string shiftTimeTo = sft.EndTime.Split(':')[0];
             string breakhoursDay = CommonFunction.DateDiff(DateInterval.Minute, sft.Break1BeginTime, sft.Break1EndTime).ToString();
