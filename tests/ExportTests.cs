@@ -47,7 +47,10 @@ namespace eTimeMate.Tests
         [Fact]
         public void DeviceLogsExportWritesEachPunchWithItsDevice()
         {
-            var lines = Lines(Generate("ExportDeviceLogsReport.aspx"));
+            var b = Generate("ExportDeviceLogsReport.aspx");
+            Generate("ExportAttendanceLogsReport.aspx"); // another user's export in between
+            b.Get("Reports/ExcelExportReport.aspx");
+            var lines = Lines(b);
             Assert.Equal("Sl No,Download Date,Employee Code,Employee Name,Device,LogDate,AttDirection", lines[0]);
             Assert.Equal(new[] { "1:in", "2:out", "3:in", "4:out" }, lines.Skip(1).Where(l => l.Contains($",{code},Asha {code},G{code},")).Select(l => l.Split(',')[0] + ":" + l.Split(',')[6]));
         }

@@ -34,7 +34,7 @@ namespace eTimeMate.Tests
     {
     }
 
-    // The report pages hand their rows to ReportViewer.aspx through static state: one report at a time.
+    // The report pages hand their rows to ReportViewer.aspx through the session (GlobalReportViewerClass).
     [Collection("ReportViewer")]
     public class ReportsTests
     {
