@@ -339,7 +339,7 @@ namespace ralroNor.Data_Access_Layler
                             if (objAttendanceLogs.ApplicableSession == "Session1" &&
                                 App_Shift_HalfDayStartFrom > Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 00:00"))
                             {
-                                App_Shift_EndTime = App_Shift_HalfDayStartFrom;
+                                App_Shift_BeginTime = App_Shift_HalfDayStartFrom;
                                 if (App_Shift_IsGraceTimeApplicable == true)
                                 {
                                     App_Shift_GraceTime = App_Shift_HalfDayGraceTime;
@@ -347,7 +347,7 @@ namespace ralroNor.Data_Access_Layler
                             }
                             else if (objAttendanceLogs.ApplicableSession == "Session2" && App_Shift_HalfDayStartFrom > Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 00:00"))
                             {
-                                App_Shift_BeginTime = App_Shift_HalfDayStartFrom;
+                                App_Shift_EndTime = App_Shift_HalfDayStartFrom;
                                 if (App_Shift_IsGraceTimeApplicable == true)
                                 {
                                     App_Shift_GraceTime = App_Shift_HalfDayGraceTime;
