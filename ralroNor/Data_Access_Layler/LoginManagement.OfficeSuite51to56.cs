@@ -31,15 +31,15 @@ namespace ralroNor.Data_Access_Layler
                         {
                             strCommand = "DROP TABLE UsersFP";
                             eTime_ExecuteNonQueryWithTransaction(strCommand, OleDbTran);
-
-                            strCommand = "CREATE TABLE UsersFP (UsersFPId AUTOINCREMENT "
-                                     + "Not Null Primary key,EmployeeCodeInDevice Text,BioVersion Text,FID Number,FingerPrint Memo)";
-                            eTime_ExecuteNonQueryWithTransaction(strCommand, OleDbTran);
                         }
                         catch (Exception)
                         {
                             //Do nothing
                         }
+
+                        strCommand = "CREATE TABLE UsersFP (UsersFPId AUTOINCREMENT "
+                                 + "Not Null Primary key,EmployeeCodeInDevice Text,BioVersion Text,FID Number,FingerPrint Memo)";
+                        eTime_ExecuteNonQueryWithTransaction(strCommand, OleDbTran);
 
                         strCommand = "ALTER TABLE EmployeesBio ADD DeviceId int";
                         eTime_ExecuteNonQueryWithTransaction(strCommand, OleDbTran);
